@@ -1,0 +1,841 @@
+namespace LiveMixApplication
+{
+	using System;
+	using System.Drawing;
+	using System.IO;
+	using System.Windows.Forms;
+	using System.Xml.Serialization;
+
+	public partial class SlideEditor : System.Windows.Forms.UserControl
+	{
+		private void chkAdvance_CheckedChanged(object sender, System.EventArgs e)
+		{
+			// The flag stops handlers from re-entering when they set control values themselves,
+			// such as unchecking the other box below; every handler that sets it must clear it in
+			// finally.
+			if (IZOTrnrEn3) // only allow one update thread
+			{
+				return;
+			}
+
+			try
+			{
+				IZOTrnrEn3 = true;
+
+				MainWindow.TheMainWindow.Cursor = Cursors.WaitCursor;
+
+				if (null != CurrentEditSlide)
+				{
+					// The slide is serialised before any change so History gets a before and after
+					// pair for undo.
+					string oldSlideXml = Program.XML<MediaSlide>(CurrentEditSlide);
+
+					CurrentEditSlide.AdvanceAtEnd = sapLlNWR4R.Checked;
+					CurrentEditSlide.LoopBackground = false;
+					CurrentEditSlide.DoUpdate("Advance at end changed");
+
+					MainWindow.History.UpdateSlide(oldSlideXml, Program.XML<MediaSlide>(CurrentEditSlide), CurrentEditSlide.SlideGroup.Index, CurrentEditSlide.Index);
+				}
+
+				// With the group box checked the whole group is also updated and recorded as a
+				// separate group entry, both under one undo point.
+				if ((true == Ki0LER67MC.Checked) && (null != CurrentEditSlide) && (null != CurrentEditSlide.SlideGroup))
+				{
+					string oldGroupXml = Program.XML<SlideGroup>(CurrentEditSlide.SlideGroup);
+
+					foreach (MediaSlide b in CurrentEditSlide.SlideGroup.Slides)
+					{
+						b.AdvanceAtEnd = sapLlNWR4R.Checked;
+						b.LoopBackground = false;
+						b.DoUpdate("Advance at end changed");
+					}
+					MainWindow.History.UpdateSlideGroup(oldGroupXml, Program.XML<SlideGroup>(CurrentEditSlide.SlideGroup), CurrentEditSlide.SlideGroup.Index);
+				}
+
+				MainWindow.History.SetUndoPoint("Advance at end changed");
+
+				// Advance at end and the other option are kept mutually exclusive; setting Checked
+				// here re-enters a handler, which the flag makes return early.
+				if (sapLlNWR4R.Checked)
+					qjLxUL32R5.Checked = false;
+			}
+			catch (System.Exception x)
+			{
+				Program.WriteAppException(x);
+			}
+			finally
+			{
+				IZOTrnrEn3 = false;
+
+				MainWindow.TheMainWindow.Cursor = Cursors.Default;
+			}
+		}
+
+		private void chkApplyToGroup_CheckedChanged(object sender, System.EventArgs e)
+		{
+			NipT3dg29K(sender, e);
+		}
+
+		private void MediaSlideEditor_Enter(object sender, System.EventArgs e)
+		{
+			try
+			{
+				if (tabProperties.SelectedTab.Name == tabInfo.Name)
+				{
+					pgxxnYFH04.SelectAll();
+					pgxxnYFH04.Focus();
+				}
+				else if (tabProperties.SelectedTab.Name == iO3x632i7c.Name)
+				{
+					OEvxMMBSh8.SelectAll();
+					OEvxMMBSh8.Focus();
+				}
+				else if (tabProperties.SelectedTab.Name == aRAx80A92b.Name)
+				{
+					abjxjHs2IM.SelectAll();
+					abjxjHs2IM.Focus();
+				}
+				UpdatePropertyTabs();
+			}
+			catch (System.Exception x)
+			{
+				Program.WriteAppException(x);
+			}
+		}
+
+		private void newSlideToolstripMenuitem_DropDownOpening(object sender, System.EventArgs e)
+		{
+			try
+			{
+				t5cxr71hJJ.DropDown = MainWindow.TheMainWindow.ScriptView.RefreshTemplateMenu();
+				// Reassigning the same drop-down makes the menu pick up the rebuilt template list.
+				t5cxr71hJJ.DropDown = t5cxr71hJJ.DropDown; // force update
+			}
+			catch (System.Exception x)
+			{
+				Program.WriteAppException(x);
+			}
+		}
+
+		private void templatesToolStripMenuItem_Clicked(object sender, System.Windows.Forms.ToolStripItemClickedEventArgs e)
+		{
+			try
+			{
+				// A string tag names a template to insert; a MediaSlide tag is a slide to copy;
+				// any other tag inserts nothing but still sets an undo point.
+				if (e.ClickedItem.Tag is string)
+				{
+					MainWindow.TheMainWindow.ScriptView.InsertSlideFromTemplate(e.ClickedItem.Tag.ToString());
+				}
+				else if (e.ClickedItem.Tag is MediaSlide)
+				{
+					MainWindow.TheMainWindow.ScriptView.InsertCopyOfSlide((MediaSlide)e.ClickedItem.Tag);
+				}
+				MainWindow.History.SetUndoPoint("Inserted Slide " + e.ClickedItem.Text);
+				OEvxMMBSh8.SelectAll();
+				OEvxMMBSh8.Focus();
+			}
+			catch (System.Exception x)
+			{
+				Program.WriteAppException(x);
+			}
+		}
+
+		private void updatePropertyInfoTabSetting(object sender, System.EventArgs e)
+		{
+			if (IZOTrnrEn3) // only allow one update thread
+			{
+				return;
+			}
+			try
+			{
+				// Only edits made while the Info tab is shown update the group.
+				if (tabProperties.SelectedTab.Name != tabInfo.Name)
+				{
+					return;
+				}
+				IZOTrnrEn3 = true;
+
+				// Process information tab
+				if (CurrentEditSlide != null && CurrentEditSlide.SlideGroup != null)
+				{
+					var sg = CurrentEditSlide.SlideGroup;
+
+					string oldGroupXml = Program.XML<SlideGroup>(sg);
+
+					sg.Title = pgxxnYFH04.Text;
+					sg.Author = iiSxOGSIMe.Text;
+					sg.Copyright = q2kxeq5tB8.Text;
+					sg.License = VNoxoAQGlI.Text;
+					MainWindow.TheMainWindow.Cursor = Cursors.WaitCursor;
+					MainWindow.TheMainWindow.ScriptView.Grid.InvalidateRow(sg.GridRow.Index);
+					foreach (var s in sg.Slides)
+					{
+						if (System.Text.RegularExpressions.Regex.IsMatch(s.Text, "%\\w+%"))
+						{
+							s.ID = Guid.NewGuid();
+							s.DoUpdate("Updated SlideGroup ID");
+						}
+					}
+
+					MainWindow.History.UpdateSlideGroup(oldGroupXml, Program.XML<SlideGroup>(sg), sg.Index);
+					MainWindow.History.SetUndoPoint("Updated information tab");
+					// SetupEditor runs while the flag is still set, so control changes it makes do
+					// not call back into this handler.
+					SetupEditor();
+				}
+			}
+			catch (System.Exception x)
+			{
+				Program.WriteAppException(x);
+			}
+			finally
+			{
+				IZOTrnrEn3 = false;
+
+				MainWindow.TheMainWindow.Cursor = Cursors.Default;
+			}
+		}
+
+		private void updateRenderBlockValueTabSetting(object sender, System.EventArgs e)
+		{
+			if (IZOTrnrEn3) // only allow one update thread
+			{
+				return;
+			}
+			try
+			{
+				// Both shadow fields must hold text; a half-typed pair is ignored until both are
+				// filled.
+				if ((0 == NFDxSsGgXv.Text.Length) || (0 == MyFxmFXMdn.Text.Length))
+				{
+					return;
+				}
+
+				// The selected block is found through the parent of this control, whose Tag holds
+				// the RenderBlock; with no parent or no tag the edit is ignored.
+				System.Windows.Forms.Control ctl = PvfxL6j1Z7.Parent;
+				if (null == ctl)
+				{
+					return;
+				}
+
+				RenderBlock block = (RenderBlock)ctl.Tag;
+				if (null == block)
+				{
+					return;
+				}
+
+				IZOTrnrEn3 = true;
+
+				int x = block.ShadowOffset.Width;
+				int y = block.ShadowOffset.Height;
+
+				// int.TryParse writes 0 into x when the text does not parse, so a non-numeric
+				// entry sets the offset to 0 rather than keeping the block's current value; the
+				// box is then rewritten to show that result.
+				int.TryParse(NFDxSsGgXv.Text, out x);
+				int.TryParse(MyFxmFXMdn.Text, out y);
+
+				block.ShadowOffset = new Size(x, y);
+
+				NFDxSsGgXv.Text = x.ToString();
+				MyFxmFXMdn.Text = y.ToString();
+			}
+			catch (System.Exception x)
+			{
+				Program.WriteAppException(x);
+			}
+			finally
+			{
+				IZOTrnrEn3 = false;
+			}
+		}
+
+		private void updateRenderBlockTextRenderTabSetting(object sender, System.EventArgs e)
+		{
+			if (IZOTrnrEn3) // only allow one update thread
+			{
+				return;
+			}
+			try
+			{
+				System.Windows.Forms.Control ctl = PvfxL6j1Z7.Parent;
+				if (null == ctl)
+				{
+					return;
+				}
+
+				var block = (RenderBlock)ctl.Tag;
+				if (null == block)
+				{
+					return;
+				}
+
+				IZOTrnrEn3 = true;
+
+				double val = block.OutlineWidth;
+
+				// A failed parse sets val to 0.
+				double.TryParse(abjxjHs2IM.Text, out val);
+
+				block.OutlineWidth = val;
+				abjxjHs2IM.Text = val.ToString();
+			}
+			catch (System.Exception x)
+			{
+				Program.WriteAppException(x);
+			}
+			finally
+			{
+				IZOTrnrEn3 = false;
+			}
+		}
+
+		private void menuDeleteObj_Click(object sender, System.EventArgs e)
+		{
+			try
+			{
+				System.Windows.Forms.Control ctl = PvfxL6j1Z7.Parent;
+				if (null == ctl)
+				{
+					return;
+				}
+
+				var block = (RenderBlock)ctl.Tag;
+				if (null == block)
+				{
+					return;
+				}
+
+				var slide = block.ParentSlide;
+				if (null == slide)
+				{
+					return;
+				}
+
+				string oldXml = Program.XML<MediaSlide>(slide);
+
+				slide.RenderBlocks.Remove(block);
+				// A new ID marks the slide as changed so cached renders of it are not reused.
+				slide.ID = Guid.NewGuid();
+				slide.DoUpdate("Removed Render Block");
+
+				MainWindow.History.UpdateSlide(oldXml, Program.XML<MediaSlide>(slide), slide.SlideGroup.Index, slide.Index);
+
+				MainWindow.History.SetUndoPoint("Delete Render Block");
+			}
+			catch (System.Exception x)
+			{
+				Program.WriteAppException(x);
+			}
+		}
+
+		public void mnuSaveSlideGroupAs_Click(object sender, System.EventArgs e)
+		{
+			try
+			{
+				if ((null == CurrentEditSlide) || (null == CurrentEditSlide.SlideGroup))
+				{
+					return;
+				}
+
+				SaveFileDialog dlg = new SaveFileDialog();
+
+				dlg.Filter = "LiveMix Slide Group Files(*.mlmd) | *.mlmd";
+				dlg.Title = "Save Slide Group As...";
+				dlg.FileName = CurrentEditSlide.SlideGroup.Title;
+				// Characters not allowed in file names become spaces, then "*" becomes "Untitled",
+				// so an empty or invalid title still gives a usable name.
+				foreach (char c in Path.GetInvalidFileNameChars())
+				{
+					dlg.FileName = dlg.FileName.Replace(c, ' ');
+				}
+				dlg.FileName = dlg.FileName.Replace("*", "Untitled");
+				dlg.FileName = dlg.FileName.Trim();
+
+				dlg.InitialDirectory = Program.SlideGroupPath;
+
+				if (DialogResult.OK == dlg.ShowDialog(this))
+				{
+					// The stored auto-save name is relative to SlideGroupPath when the file was
+					// saved under that folder.
+					CurrentEditSlide.SlideGroup.AutoSaveFile = dlg.FileName.Replace(Program.SlideGroupPath, "");
+					SaveSlideGroup(CurrentEditSlide.SlideGroup, dlg.FileName);
+					pxcx2elZwP.Text = CurrentEditSlide.SlideGroup.AutoSaveFile;
+				}
+				else
+				{
+					// Cancelling the dialog unchecks the save-file box so it does not show a save
+					// that never took place.
+					da2xWp2noo.Checked = false;
+				}
+			}
+			catch (System.Exception x)
+			{
+				Program.WriteAppException(x);
+			}
+		}
+
+		/// <summary>
+		/// Saves the slide group to the specified file
+		/// </summary>
+		/// <returns>True if saved ok</returns>
+		public static bool SaveSlideGroup(SlideGroup SlideGroup, string FileName)
+		{
+			try
+			{
+				if (null == SlideGroup)
+				{
+					return false;
+				}
+
+				// Every "." in the name is replaced by SlideGroupPath, so a name starting with "."
+				// resolves under that folder.
+				FileName = FileName.Replace(".", Program.SlideGroupPath);
+
+				XmlSerializer sr = new XmlSerializer(typeof(SlideGroup));
+
+				// StreamWriter creates or overwrites the file; any failure is logged and false
+				// returned.
+				using (StreamWriter wr = new StreamWriter(FileName))
+				{
+					sr.Serialize(wr, SlideGroup);
+				}
+
+				return true;
+			}
+			catch (System.Exception x)
+			{
+				Program.WriteAppException(x);
+			}
+			return false;
+		}
+
+		private void copyToolStripMenuItem_Click(object sender, System.EventArgs e)
+		{
+			try
+			{
+				System.Windows.Forms.Control ctl = PvfxL6j1Z7.Parent;
+				if (null == ctl)
+				{
+					return;
+				}
+
+				var block = (RenderBlock)ctl.Tag;
+				if (null == block)
+				{
+					return;
+				}
+
+				XmlSerializer sr = new XmlSerializer(typeof(RenderBlock));
+
+				using (var str = new MemoryStream())
+				{
+					sr.Serialize(str, block);
+					// Clipboard is cleared first so only the block data, under its custom format
+					// name, is on it.
+					Clipboard.Clear();
+					var ss = System.Text.Encoding.UTF8.GetString(str.ToArray());
+					Clipboard.SetData("LiveMixRenderBlock", ss);
+				}
+			}
+			catch (System.Exception x)
+			{
+				Program.WriteAppException(x);
+			}
+		}
+
+		private void cutToolStripMenuItem_Click(object sender, System.EventArgs e)
+		{
+			try
+			{
+				// Cut is copy then delete, so the delete's undo point is the only one recorded.
+				copyToolStripMenuItem_Click(sender, e);
+				menuDeleteObj_Click(sender, e);
+			}
+			catch (System.Exception x)
+			{
+				Program.WriteAppException(x);
+			}
+		}
+
+		private void pasteToolStripMenuItem_Click(object sender, System.EventArgs e)
+		{
+			try
+			{
+				if ((null != CurrentEditSlide) && Clipboard.ContainsData("LiveMixRenderBlock"))
+				{
+					XmlSerializer sr = new XmlSerializer(typeof(RenderBlock));
+
+					var s = Clipboard.GetData("LiveMixRenderBlock").ToString();
+
+					using (var str = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(s)))
+					{
+						RenderBlock block = (RenderBlock)sr.Deserialize(str);
+
+						// ParentSlide is set on the pasted copy because it belongs to the slide it
+						// is pasted into, not the one it was copied from.
+						block.ParentSlide = CurrentEditSlide;
+						string oldSlideXml = Program.XML<MediaSlide>(CurrentEditSlide);
+
+						CurrentEditSlide.RenderBlocks.Add(block);
+						CurrentEditSlide.ID = Guid.NewGuid();
+						CurrentEditSlide.DoUpdate("Pasted Render Block");
+
+						MainWindow.History.UpdateSlide(oldSlideXml, Program.XML<MediaSlide>(CurrentEditSlide), CurrentEditSlide.SlideGroup.Index, CurrentEditSlide.Index);
+						MainWindow.History.SetUndoPoint("Paste Render Block");
+					}
+				}
+			}
+			catch (System.Exception x)
+			{
+				Program.WriteAppException(x);
+			}
+		}
+
+		private void chkApplyToGroup_Click(object sender, System.EventArgs e)
+		{
+			mnuSaveSlideGroupAs_Click(sender, e);
+		}
+
+		private void chkSaveFile_CheckedChanged(object sender, System.EventArgs e)
+		{
+			if (IZOTrnrEn3)
+			{
+				return;
+			}
+			try
+			{
+				IZOTrnrEn3 = true;
+
+				if (da2xWp2noo.Checked)
+				{
+					mnuSaveSlideGroupAs_Click(sender, e);
+				}
+				else
+				{
+					pxcx2elZwP.Text = "";
+					CurrentEditSlide.SlideGroup.AutoSaveFile = "";
+				}
+			}
+			catch (System.Exception x)
+			{
+				Program.WriteAppException(x);
+			}
+			finally
+			{
+				IZOTrnrEn3 = false;
+			}
+		}
+
+		private void panelBackgroundColor_Click(object sender, System.EventArgs e)
+		{
+			if (IZOTrnrEn3)
+			{
+				return;
+			}
+			try
+			{
+				IZOTrnrEn3 = true;
+
+				MainWindow.TheMainWindow.Cursor = Cursors.WaitCursor;
+
+				string oldXml = Program.XML<MediaSlide>(CurrentEditSlide);
+
+				// The background becomes a solid colour block covering the whole slide size, and
+				// stretch is set to Fill so it covers the slide.
+				CurrentEditSlide.Background = new RenderBlock(CurrentEditSlide, new System.Windows.Rect(0.0f, 0.0f, CurrentEditSlide.SlideGroup.SlideSize.Width, CurrentEditSlide.SlideGroup.SlideSize.Height), vrtL760FSD.Color);
+				CurrentEditSlide.StretchMode = System.Windows.Media.Stretch.Fill;
+				CurrentEditSlide.DoUpdate("Background changed");
+
+				MainWindow.History.UpdateSlide(oldXml, Program.XML<MediaSlide>(CurrentEditSlide), CurrentEditSlide.SlideGroup.Index, CurrentEditSlide.Index);
+
+				if (Ki0LER67MC.Checked)
+				{
+					var sg = CurrentEditSlide.SlideGroup;
+					if (null != sg)
+					{
+						oldXml = Program.XML<SlideGroup>(sg);
+						// Each slide in the group takes the colour and image file of the edited
+						// slide; the edited slide is also in the group and is recorded twice, once
+						// alone and once in the group entry.
+						foreach (var s in sg)
+						{
+							s.Background.BackgroundColor = CurrentEditSlide.Background.BackgroundColor;
+							s.Background.OriginalImageFile = CurrentEditSlide.Background.OriginalImageFile;
+							s.StretchMode = System.Windows.Media.Stretch.Fill;
+							s.DoUpdate("Background changed");
+						}
+						MainWindow.History.UpdateSlideGroup(oldXml, Program.XML<SlideGroup>(sg), sg.Index);
+					}
+				}
+				MainWindow.History.SetUndoPoint("Background changed");
+			}
+			catch (System.Exception x)
+			{
+				Program.WriteAppException(x);
+			}
+			finally
+			{
+				IZOTrnrEn3 = false;
+
+				MainWindow.TheMainWindow.Cursor = Cursors.Default;
+			}
+		}
+
+		private void panelBackgroundColor_Scroll(object sender, System.EventArgs e)
+		{
+			if (IZOTrnrEn3)
+			{
+				return;
+			}
+			try
+			{
+				IZOTrnrEn3 = true;
+
+				// Scrolling over the colour box opens its drop-down list instead of changing the
+				// colour.
+				vrtL760FSD.DroppedDown = true;
+			}
+			catch (System.Exception x)
+			{
+				Program.WriteAppException(x);
+			}
+			finally
+			{
+				IZOTrnrEn3 = false;
+			}
+		}
+
+		/// <summary>
+		/// Called when the slide size value changes
+		/// </summary>
+		private void updateRenderBlockSizeValues(object sender, System.EventArgs e)
+		{
+			if (IZOTrnrEn3)
+			{
+				return;
+			}
+
+			try
+			{
+				if (null == CurrentEditSlide || (null == CurrentEditSlide.SlideGroup))
+				{
+					return;
+				}
+				IZOTrnrEn3 = true;
+
+				MainWindow.TheMainWindow.Cursor = Cursors.WaitCursor;
+
+				int w = CurrentEditSlide.SlideGroup.SlideSize.Width;
+				int h = CurrentEditSlide.SlideGroup.SlideSize.Height;
+
+				// A failed parse sets w or h to 0, not to the current size, so the preset values
+				// above are replaced either way.
+				int.TryParse(BR0LwXQ1ld.Text, out w);
+				int.TryParse(hQMLyRQoqw.Text, out h);
+
+				// The scale factors are taken before SlideSize is replaced, so each block's bounds
+				// scale by new/old size, e.g. 1024 to 1280 wide gives multh 1.25 and a block at
+				// Left 400 moves to 500.
+				float multh = (float)w / (float)CurrentEditSlide.SlideGroup.SlideSize.Width;
+				float multv = (float)h / (float)CurrentEditSlide.SlideGroup.SlideSize.Height;
+				string oldGroupXml = Program.XML<SlideGroup>(CurrentEditSlide.SlideGroup);
+
+				CurrentEditSlide.SlideGroup.SlideSize = new System.Drawing.Size(w, h);
+
+				foreach (var s in CurrentEditSlide.SlideGroup)
+				{
+					// Backgrounds are reset to the new full slide size rather than scaled, so they
+					// always fill the slide.
+					s.Background.Bounds = new System.Windows.Rect(0.0f, 0.0f, CurrentEditSlide.SlideGroup.SlideSize.Width, CurrentEditSlide.SlideGroup.SlideSize.Height);
+
+					foreach (var ff in s.RenderBlocks)
+					{
+						// Left, Top, Width and Height are each scaled and rounded to whole pixels,
+						// so repeated resizes can shift blocks by a pixel.
+						ff.Bounds = new System.Windows.Rect(System.Math.Round(ff.Bounds.Left * multh), System.Math.Round(ff.Bounds.Top * multv), System.Math.Round(ff.Bounds.Width * multh), System.Math.Round(ff.Bounds.Height * multv));
+					}
+					s.ID = Guid.NewGuid();
+					s.DoUpdate("Size changed");
+				}
+
+				MainWindow.History.UpdateSlideGroup(oldGroupXml, Program.XML<SlideGroup>(CurrentEditSlide.SlideGroup), CurrentEditSlide.SlideGroup.Index);
+				MainWindow.History.SetUndoPoint("Size changed");
+				UpdatePropertyTabs();
+			}
+			catch (System.Exception x)
+			{
+				Program.WriteAppException(x);
+			}
+			finally
+			{
+				IZOTrnrEn3 = false;
+
+				MainWindow.TheMainWindow.Cursor = Cursors.Default;
+			}
+		}
+
+		private void tbShadowX_ValidStringTyped(object sender, System.EventArgs e)
+		{
+			if (IZOTrnrEn3)
+			{
+				return;
+			}
+			try
+			{
+				System.Windows.Forms.Control ctl = PvfxL6j1Z7.Parent;
+				if (null == ctl)
+				{
+					return;
+				}
+
+				RenderBlock block = (RenderBlock)ctl.Tag;
+				if (null == block)
+				{
+					return;
+				}
+
+				IZOTrnrEn3 = true;
+
+				// The current bounds are truncated to int before parsing; a field that fails to
+				// parse gives 0 for that value.
+				int x = (int)block.Bounds.Left;
+				int y = (int)block.Bounds.Top;
+				int w = (int)block.Bounds.Width;
+				int h = (int)block.Bounds.Height;
+
+				int.TryParse(O3QLnnNXTa.Text, out x);
+				int.TryParse(zVWLjQdiQU.Text, out y);
+				int.TryParse(NDlLmGT5l3.Text, out w);
+				int.TryParse(mPNLSOJiee.Text, out h);
+
+				string oldSlideXml = Program.XML<MediaSlide>(block.ParentSlide);
+
+				block.Bounds = new System.Windows.Rect(x, y, w, h);
+
+				block.ParentSlide.DoUpdate("Bounds changed");
+
+				MainWindow.History.UpdateSlide(oldSlideXml, Program.XML<MediaSlide>(block.ParentSlide), block.ParentSlide.SlideGroup.Index, block.ParentSlide.Index);
+				MainWindow.History.SetUndoPoint("Render block bounds updated");
+
+				// The boxes are rewritten from the stored bounds so they show the whole-number
+				// values actually kept.
+				O3QLnnNXTa.Text = ((int)block.Bounds.Left).ToString();
+				zVWLjQdiQU.Text = ((int)block.Bounds.Top).ToString();
+				NDlLmGT5l3.Text = ((int)block.Bounds.Width).ToString();
+				mPNLSOJiee.Text = ((int)block.Bounds.Height).ToString();
+			}
+			catch (System.Exception x)
+			{
+				Program.WriteAppException(x);
+			}
+			finally
+			{
+				IZOTrnrEn3 = false;
+			}
+		}
+
+		private void btnRefreshWebsite_Click(object sender, System.EventArgs e)
+		{
+			try
+			{
+				MainWindow.TheMainWindow.btnTake_Click(sender, e);
+			}
+			catch (System.Exception x)
+			{
+				Program.WriteAppException(x);
+			}
+		}
+
+		private void tbWidth_TextChanged(object sender, System.EventArgs e)
+		{
+			if (IZOTrnrEn3)
+			{
+				return;
+			}
+			try
+			{
+				// Only with the group box checked are the current slide's background and advance
+				// settings copied to every slide in the group.
+				if (Ki0LER67MC.Checked)
+				{
+					IZOTrnrEn3 = true;
+
+					MainWindow.TheMainWindow.Cursor = Cursors.WaitCursor;
+					if (null != CurrentEditSlide)
+					{
+						var sg = CurrentEditSlide.SlideGroup;
+						if (null != sg)
+						{
+							string oldGroupXml = Program.XML<SlideGroup>(sg);
+
+							foreach (var s in sg.Slides)
+							{
+								s.LoopBackground = CurrentEditSlide.LoopBackground;
+								s.AdvanceAtEnd = CurrentEditSlide.AdvanceAtEnd;
+								s.StretchMode = CurrentEditSlide.StretchMode;
+								s.Background.OriginalImageFile = CurrentEditSlide.Background.OriginalImageFile;
+								s.Background.BackgroundColor = CurrentEditSlide.Background.BackgroundColor;
+								s.DoUpdate("Background changed");
+							}
+							MainWindow.History.UpdateSlideGroup(oldGroupXml, Program.XML<SlideGroup>(sg), sg.Index);
+							MainWindow.History.SetUndoPoint("Copy information to file");
+						}
+					}
+				}
+			}
+			catch (System.Exception x)
+			{
+				Program.WriteAppException(x);
+			}
+			finally
+			{
+				IZOTrnrEn3 = false;
+
+				MainWindow.TheMainWindow.Cursor = Cursors.Default;
+			}
+		}
+
+		private void txtDurationTransition_ValueUpdated(object sender, System.EventArgs e)
+		{
+			try
+			{
+				if (CurrentEditSlide == null)
+				{
+					return;
+				}
+				// oldSlideXml starts empty but is always filled, since a null slide has already
+				// returned.
+				string oldSlideXml = "";
+
+				if (null != CurrentEditSlide)
+				{
+					oldSlideXml = Program.XML<MediaSlide>(CurrentEditSlide);
+				}
+				// The box holds seconds while AutoAdvance holds milliseconds, e.g. "2.5" becomes
+				// 2500; an unparsable entry yields 0, which leaves the box empty.
+				double dTmp = CurrentEditSlide.AutoAdvance / 1000.0;
+				double.TryParse(UIwLpeROuo.Text, out dTmp);
+				// Negative entries are turned positive, so "-3" is stored as 3000.
+				dTmp = Math.Abs(dTmp);
+				CurrentEditSlide.AutoAdvance = (int)(dTmp * 1000.0);
+				if (CurrentEditSlide.AutoAdvance > 0)
+				{
+					UIwLpeROuo.Text = (CurrentEditSlide.AutoAdvance / 1000.0).ToString("0.0##");
+				}
+				else
+				{
+					UIwLpeROuo.Text = "";
+				}
+				MainWindow.History.UpdateSlide(oldSlideXml, Program.XML<MediaSlide>(CurrentEditSlide), CurrentEditSlide.SlideGroup.Index, CurrentEditSlide.Index);
+				MainWindow.History.SetUndoPoint("Duration Changed");
+			}
+			catch (System.Exception x)
+			{
+				Program.WriteAppException(x);
+			}
+		}
+	}
+}
