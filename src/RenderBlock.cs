@@ -79,6 +79,29 @@ namespace LiveMixApplication
             }
         }
 
+        /// <summary>
+        /// A block of one colour: the colour is kept as a one-colour image file, since the
+        /// serializer cannot keep a System.Drawing.Color.
+        /// </summary>
+        public RenderBlock(MediaSlide ParentSlide, System.Windows.Rect Bounds, System.Windows.Media.Color Color)
+            : this(ParentSlide, Bounds, (String)null)
+        {
+            try
+            {
+                BackgroundColor = System.Drawing.Color.FromArgb(Color.A, Color.R, Color.G, Color.B);
+                OriginalImageFileName = GetBackgroundColorText(Color);
+            }
+            catch (Exception ex)
+            {
+                Program.WriteAppException(ex);
+            }
+        }
+
+        public RenderBlock(MediaSlide ParentSlide, System.Windows.Rect Bounds, System.Drawing.Color Color)
+            : this(ParentSlide, Bounds, System.Windows.Media.Color.FromArgb(Color.A, Color.R, Color.G, Color.B))
+        {
+        }
+
         public void DoUpdate(string UpdateName)
         {
             try
@@ -1370,7 +1393,7 @@ namespace LiveMixApplication
                 {
                     FileInfo fi = new FileInfo(OriginalImageFileName);
 
-                    if (fi.DirectoryName.Contains(Path.GetTempPath()) && fi.Exists)
+                    if (fi.FullName.Contains(Path.GetTempPath()) && fi.Exists)
                     {
                         return File.ReadAllBytes(fi.FullName);
                     }
