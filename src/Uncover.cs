@@ -56,11 +56,12 @@ namespace LiveMixApplication
             try
             {
                 base.Begin();
-                // The current text and background are kept above the next ones, so the current
-                // slide covers the next one until it slides away.
+                // The current slide is kept above the next one, so it covers it until it slides
+                // away. Both texts sit above both backgrounds: the next text shows, through its
+                // mask, where the current slide has moved away, even when the background stays.
                 Panel.SetZIndex(Viewer._CurrentTextElement, 4);
-                Panel.SetZIndex(Viewer.CurrentBackgroundElement, 3);
-                Panel.SetZIndex(Viewer._NextTextElement, 2);
+                Panel.SetZIndex(Viewer.CurrentBackgroundElement, 2);
+                Panel.SetZIndex(Viewer._NextTextElement, 3);
                 Panel.SetZIndex(Viewer.NextBackgroundElement, 1);
                 // Both text layers must be visible from the start; only the z-order and the mask
                 // decide what shows.
@@ -170,12 +171,9 @@ namespace LiveMixApplication
         {
             try
             {
+                // The effect ends with the next slide fully uncovered. The viewer puts the margins
+                // back when the slide is taken.
                 base.End();
-                // The next layers are hidden at the end. The margin of the current text is not
-                // reset here.
-                Viewer._NextTextElement.Opacity = 0;
-                Viewer.NextBackgroundImage.Opacity = 0;
-                Viewer.NextBackgroundMovie.Opacity = 0;
             }
             catch (Exception exc)
             {
