@@ -37,6 +37,14 @@ namespace LiveMixApplication
 			InitializeComponent();
 		}
 
+		private void InitializeComponent()
+		{
+			this.SuspendLayout();
+			this.Name = "PPTOCX";
+			this.Resize += new System.EventHandler(this.PPTOCX_Resize);
+			this.ResumeLayout(false);
+		}
+
 
 
 		// PowerPoint-Application Functions below ------------------------------------------

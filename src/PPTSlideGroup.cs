@@ -123,7 +123,7 @@ namespace LiveMixApplication
                 }
                 // The status label is cleared even when the bar belongs to an outer caller.
                 MainWindow.TheMainWindow.lblStatus.Text = "";
-                return false;
+                return true;
             }
             catch (Exception exc) { Program.WriteAppException(exc); }
             return false;
