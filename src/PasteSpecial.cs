@@ -25,8 +25,55 @@ namespace LiveMixApplication
         private CheckBox AutoAdvanceCB;
 
         /// <summary>
+        /// The source is the first slide of the "Slides" clipboard data that Copy wrote: its first
+        /// text block gives the font and colour, and it gives the transition, background and
+        /// auto-advance. A box whose source is missing stays disabled.
+        /// </summary>
+        public PasteSpecial()
+        {
+            InitializeComponent();
+            FontNameCB.Enabled = false;
+            FontSizeCB.Enabled = false;
+            FontStyleCB.Enabled = false;
+            FontColorCB.Enabled = false;
+            TransitionCB.Enabled = false;
+            BackgroundCB.Enabled = false;
+            AutoAdvanceCB.Enabled = false;
+            try
+            {
+                if (Clipboard.ContainsData("Slides"))
+                {
+                    MediaSlide[] Slides = null;
+                    Program.FromXML(ref Slides, Clipboard.GetData("Slides").ToString());
+                    if (Slides.Length > 0)
+                    {
+                        MediaSlide Source = Slides[0];
+                        foreach (RenderBlock rb in Source.RenderBlocks)
+                        {
+                            if (rb.RTF.Length > 0)
+                            {
+                                InitPasteSpecial(rb.RTF);
+                                break;
+                            }
+                        }
+                        PSTrans = Source.Transition;
+                        TransitionCB.Enabled = (PSTrans != null);
+                        PSBackground = Source.Background;
+                        BackgroundCB.Enabled = (PSBackground != null);
+                        PSAutoadvance = Source.AutoAdvance;
+                        AutoAdvanceCB.Enabled = true;
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                Program.WriteAppException(e);
+            }
+        }
+
+        /// <summary>
         /// Takes its values from the first character of the source RTF; when the text is empty, the
-        /// font checkboxes keep their designer state and MyFont stays null.
+        /// font checkboxes stay disabled and MyFont stays null.
         /// </summary>
         private void InitPasteSpecial(string TheRTF)
         {

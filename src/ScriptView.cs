@@ -85,6 +85,12 @@ namespace LiveMixApplication
 		/// </summary>
 		Point DragStartPoint;
 
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public ScriptView()
+		{
+			InitializeComponent();
+		}
+
 		public SlideGroup CurrentSlideGroup
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -179,7 +185,7 @@ namespace LiveMixApplication
 						else if (Row.Tag is MediaSlide)
 						{
 							var Group = ((MediaSlide)Row.Tag).SlideGroup;
-							if (Group.GridRow.Cells[Column_Expand.Index].Value.ToString() == "▼" && !list.Values.Contains(Group))
+							if (Group.GridRow.Cells[Column_Expand.Index].Value.ToString() == "◄" && !list.Values.Contains(Group))
 								list.Add(Grid.Rows.IndexOf(Group.GridRow), Group);
 						}
 					}
@@ -556,7 +562,7 @@ namespace LiveMixApplication
 		#region events
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void Slides_PreDisplayEvent (object sender, EventArgs e)
+		public void Slides_PreDisplayEvent (object sender, EventArgs e)
 		{
 			try
 			{
@@ -569,7 +575,7 @@ namespace LiveMixApplication
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-        private void Slides_DisplayEvent(object sender, EventArgs e)
+        public void Slides_DisplayEvent(object sender, EventArgs e)
         {
             try
             {
@@ -594,7 +600,7 @@ namespace LiveMixApplication
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void Slides_PreSelectEvent (object sender, EventArgs e)
+		public void Slides_PreSelectEvent (object sender, EventArgs e)
 		{
 			try
 			{
@@ -611,7 +617,7 @@ namespace LiveMixApplication
 		/// buttons, and scrolls to it.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void Slides_SelectEvent (object sender, EventArgs e)
+		public void Slides_SelectEvent (object sender, EventArgs e)
 		{
 			try
 			{
@@ -822,30 +828,33 @@ namespace LiveMixApplication
 				{
 					if (MainWindow.TheMainWindow.SlideEditor.CurrentEditSlide.Transition == null)
 						return;
+					string OldXML = null;
 					if (MainWindow.TheMainWindow.SlideEditor.CurrentEditSlide.Transition != null)
-						Program.XML<Transition> (MainWindow.TheMainWindow.SlideEditor.CurrentEditSlide.Transition);
+						OldXML = Program.XML<MediaSlide> (MainWindow.TheMainWindow.SlideEditor.CurrentEditSlide);
 					int time = MainWindow.TheMainWindow.SlideEditor.CurrentEditSlide.Transition.TransitionTime;
 					if (time == 0)
 						time = 500;
 					if (item.Tag == null)
-						MainWindow.TheMainWindow.SlideEditor.CurrentEditSlide.Transition = (Transition)e.ClickedItem.Tag;
+						MainWindow.TheMainWindow.SlideEditor.CurrentEditSlide.Transition = ((Transition)e.ClickedItem.Tag).MakeCopy ();
 					else
 					{
-						MainWindow.TheMainWindow.SlideEditor.CurrentEditSlide.Transition = (Transition)item.Tag;
+						MainWindow.TheMainWindow.SlideEditor.CurrentEditSlide.Transition = ((Transition)item.Tag).MakeCopy ();
 						if (e.ClickedItem.Tag is Transition.Directions)
 							MainWindow.TheMainWindow.SlideEditor.CurrentEditSlide.Transition.Direction = (Transition.Directions)e.ClickedItem.Tag;
 					}
 					MainWindow.TheMainWindow.SlideEditor.CurrentEditSlide.Transition.TransitionTime = time;
 					if (MainWindow.TheMainWindow.SlideEditor.CurrentEditSlide.Transition != null)
 						MainWindow.TheMainWindow.SlideEditor.CurrentEditSlide.DoUpdate ("TransitionMenuDropDownClick");
+					MainWindow.History.UpdateSlide (OldXML, Program.XML<MediaSlide> (MainWindow.TheMainWindow.SlideEditor.CurrentEditSlide), MainWindow.TheMainWindow.SlideEditor.CurrentEditSlide.SlideGroup.Index, MainWindow.TheMainWindow.SlideEditor.CurrentEditSlide.Index);
 					MainWindow.History.SetUndoPoint ("Slide Transition Change");
 				}
 				else
 				{
 					if (MainWindow.TheMainWindow.NextTransition == null)
 						return;
+					string OldXML = null;
 					if (MainWindow.Viewer.NextSlide != null)
-						Program.XML<MediaSlide> (MainWindow.Viewer.NextSlide);
+						OldXML = Program.XML<MediaSlide> (MainWindow.Viewer.NextSlide);
 					int time = MainWindow.TheMainWindow.NextTransition.TransitionTime;
 					if (time == 0)
 						time = 500;
@@ -862,6 +871,7 @@ namespace LiveMixApplication
 					{
 						MainWindow.Viewer.NextSlide.DoUpdate ("TransitionMenuDropDownClick");
 						MainWindow.TheMainWindow.UpdatePlaybackControls ();
+						MainWindow.History.UpdateSlide (OldXML, Program.XML<MediaSlide> (MainWindow.Viewer.NextSlide), MainWindow.Viewer.NextSlide.SlideGroup.Index, MainWindow.Viewer.NextSlide.Index);
 					}
 					MainWindow.History.SetUndoPoint ("Manual Transition Change");
 				}
@@ -997,11 +1007,11 @@ namespace LiveMixApplication
 						if (group.Count > 1)
 							if (Row.Cells[Column_Expand.Index].Value.ToString() == "▼")
 							{
-								ExpandSlideGroup(group);
+								CollapseSlideGroup(group);
 							}
 							else if (Row.Cells[Column_Expand.Index].Value.ToString() == "◄")
 							{
-								CollapseSlideGroup(group);
+								ExpandSlideGroup(group);
 							}
 					}
 					else if (e.X <= Row.Cells[ColumnText.Index].AccessibilityObject.Bounds.Width - editTitleBox.Height || e.ColumnIndex != ColumnText.Index)
@@ -1061,7 +1071,7 @@ namespace LiveMixApplication
 			try
 			{
 				e.Effect = DragDropEffects.Move;
-				if (Math.Abs(DragStartPoint.X - e.X) <= 2 || Math.Abs(DragStartPoint.Y - e.Y) <= 2)  //Deadzone prevents initiating contextmenu dragdrop
+				if (Math.Abs(DragStartPoint.X - e.X) <= 2 && Math.Abs(DragStartPoint.Y - e.Y) <= 2)  //Deadzone prevents initiating contextmenu dragdrop
 					return;
 
 				DataGridViewRow dropOnRow = null;
@@ -1127,7 +1137,7 @@ namespace LiveMixApplication
 						Grid.Rows.Remove (PasteLine);
 					Grid.Rows.Insert (Grid.Rows.Count, PasteLine);
 				}
-				else if (e.Data.GetDataPresent("MULTISLIDE"))
+				else if (e.Data.GetDataPresent("MultiSlideObject"))
 				{
 					if (Grid.Rows.IndexOf (PasteLine) >= 0)
 						Grid.Rows.Remove (PasteLine);
@@ -1138,7 +1148,7 @@ namespace LiveMixApplication
 					else
 						Grid.Rows.Insert (Grid.Rows.IndexOf (dropOnRow), PasteLine);
 				}
-				else if (e.Data.GetDataPresent("MULTISLIDEGROUP") || e.Data.GetDataPresent("OPERATOROBJECT"))
+				else if (e.Data.GetDataPresent("MultiSlideGroupObject") || e.Data.GetDataPresent("OPERATOROBJECT"))
 				{
 					SlideGroup group = null;
 					if (dropOnRow.Tag is SlideGroup)
@@ -1790,7 +1800,7 @@ namespace LiveMixApplication
 
 		/// <summary>
 		/// Applies the rename box text to the group when it changed, and records it for undo.
-		/// Slides whose text holds the "|SlideGroup|" token get a new ID and an update, so their
+		/// Slides whose text holds the "{title}" token get a new ID and an update, so their
 		/// text shows the new title.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1809,7 +1819,7 @@ namespace LiveMixApplication
                     //Update text tokens
                     foreach (var slide in group.Slides)
 					{
-						if (slide.Text.Contains ("|SlideGroup|"))
+						if (slide.Text.Contains ("{title}"))
 						{
 							slide.ID = Guid.NewGuid ();
 							slide.DoUpdate ("Update Slide Synched Text");
@@ -2510,14 +2520,14 @@ namespace LiveMixApplication
 			this.mnuCopySlides.Name = "mnuCopySlides";
 			this.mnuCopySlides.Size = new System.Drawing.Size(201, 22);
 			this.mnuCopySlides.Text = "&Copy Slide";
-			this.mnuCopySlides.Click += new System.EventHandler(this.mnuCut_Click);
+			this.mnuCopySlides.Click += new System.EventHandler(this.mnuCopy_Click);
 			// 
 			// mnuDeleteSlide
 			// 
 			this.mnuDeleteSlide.Name = "mnuDeleteSlide";
 			this.mnuDeleteSlide.Size = new System.Drawing.Size(201, 22);
 			this.mnuDeleteSlide.Text = "&Delete Slide";
-			this.mnuDeleteSlide.Click += new System.EventHandler(this.mnuCopy_Click);
+			this.mnuDeleteSlide.Click += new System.EventHandler(this.mnuDeleteSlide_Click);
 			// 
 			// mnuPaste
 			// 
@@ -2543,7 +2553,7 @@ namespace LiveMixApplication
 			this.mnuImportGraphics.Name = "mnuImportGraphics";
 			this.mnuImportGraphics.Size = new System.Drawing.Size(201, 22);
 			this.mnuImportGraphics.Text = "Import Graphics";
-			this.mnuImportGraphics.Click += new System.EventHandler(this.mnuDeleteSlide_Click);
+			this.mnuImportGraphics.Click += new System.EventHandler(this.mnuImportGraphics_Click);
 			// 
 			// mnuDeleteSlideGroup
 			// 
