@@ -30,7 +30,7 @@ namespace LiveMixApplication
 					// pair for undo.
 					string oldSlideXml = Program.XML<MediaSlide>(CurrentEditSlide);
 
-					CurrentEditSlide.AdvanceAtEnd = sapLlNWR4R.Checked;
+					CurrentEditSlide.AdvanceAtEnd = ckAutoAdvanceAtEnd.Checked;
 					CurrentEditSlide.LoopBackground = false;
 					CurrentEditSlide.DoUpdate("Advance at end changed");
 
@@ -39,13 +39,13 @@ namespace LiveMixApplication
 
 				// With the group box checked the whole group is also updated and recorded as a
 				// separate group entry, both under one undo point.
-				if ((true == Ki0LER67MC.Checked) && (null != CurrentEditSlide) && (null != CurrentEditSlide.SlideGroup))
+				if ((true == ckAllSlides.Checked) && (null != CurrentEditSlide) && (null != CurrentEditSlide.SlideGroup))
 				{
 					string oldGroupXml = Program.XML<SlideGroup>(CurrentEditSlide.SlideGroup);
 
 					foreach (MediaSlide b in CurrentEditSlide.SlideGroup.Slides)
 					{
-						b.AdvanceAtEnd = sapLlNWR4R.Checked;
+						b.AdvanceAtEnd = ckAutoAdvanceAtEnd.Checked;
 						b.LoopBackground = false;
 						b.DoUpdate("Advance at end changed");
 					}
@@ -56,8 +56,8 @@ namespace LiveMixApplication
 
 				// Advance at end and the other option are kept mutually exclusive; setting Checked
 				// here re-enters a handler, which the flag makes return early.
-				if (sapLlNWR4R.Checked)
-					qjLxUL32R5.Checked = false;
+				if (ckAutoAdvanceAtEnd.Checked)
+					ckLoopVideo.Checked = false;
 			}
 			catch (System.Exception x)
 			{
@@ -82,18 +82,18 @@ namespace LiveMixApplication
 			{
 				if (tabProperties.SelectedTab.Name == tabInfo.Name)
 				{
-					pgxxnYFH04.SelectAll();
-					pgxxnYFH04.Focus();
+					tbSlideGroupTitle.SelectAll();
+					tbSlideGroupTitle.Focus();
 				}
-				else if (tabProperties.SelectedTab.Name == iO3x632i7c.Name)
+				else if (tabProperties.SelectedTab.Name == slideTab.Name)
 				{
-					OEvxMMBSh8.SelectAll();
-					OEvxMMBSh8.Focus();
+					txtSlideName.SelectAll();
+					txtSlideName.Focus();
 				}
-				else if (tabProperties.SelectedTab.Name == aRAx80A92b.Name)
+				else if (tabProperties.SelectedTab.Name == textTab.Name)
 				{
-					abjxjHs2IM.SelectAll();
-					abjxjHs2IM.Focus();
+					tbObjOutlineWidth.SelectAll();
+					tbObjOutlineWidth.Focus();
 				}
 				UpdatePropertyTabs();
 			}
@@ -132,8 +132,8 @@ namespace LiveMixApplication
 					MainWindow.TheMainWindow.ScriptView.InsertCopyOfSlide((MediaSlide)e.ClickedItem.Tag);
 				}
 				MainWindow.History.SetUndoPoint("Inserted Slide " + e.ClickedItem.Text);
-				OEvxMMBSh8.SelectAll();
-				OEvxMMBSh8.Focus();
+				txtSlideName.SelectAll();
+				txtSlideName.Focus();
 			}
 			catch (System.Exception x)
 			{
@@ -163,10 +163,10 @@ namespace LiveMixApplication
 
 					string oldGroupXml = Program.XML<SlideGroup>(sg);
 
-					sg.Title = pgxxnYFH04.Text;
-					sg.Author = iiSxOGSIMe.Text;
-					sg.Copyright = q2kxeq5tB8.Text;
-					sg.License = VNoxoAQGlI.Text;
+					sg.Title = tbSlideGroupTitle.Text;
+					sg.Author = tbGroupAuthor.Text;
+					sg.Copyright = tbGroupCopyright.Text;
+					sg.License = tbGroupLicense.Text;
 					MainWindow.TheMainWindow.Cursor = Cursors.WaitCursor;
 					MainWindow.TheMainWindow.ScriptView.Grid.InvalidateRow(sg.GridRow.Index);
 					foreach (var s in sg.Slides)
@@ -207,14 +207,14 @@ namespace LiveMixApplication
 			{
 				// Both shadow fields must hold text; a half-typed pair is ignored until both are
 				// filled.
-				if ((0 == NFDxSsGgXv.Text.Length) || (0 == MyFxmFXMdn.Text.Length))
+				if ((0 == tbObjShadowWidth.Text.Length) || (0 == tbObjShadowHeight.Text.Length))
 				{
 					return;
 				}
 
 				// The selected block is found through the parent of this control, whose Tag holds
 				// the RenderBlock; with no parent or no tag the edit is ignored.
-				System.Windows.Forms.Control ctl = PvfxL6j1Z7.Parent;
+				System.Windows.Forms.Control ctl = rtbEditBlock.Parent;
 				if (null == ctl)
 				{
 					return;
@@ -234,13 +234,13 @@ namespace LiveMixApplication
 				// int.TryParse writes 0 into x when the text does not parse, so a non-numeric
 				// entry sets the offset to 0 rather than keeping the block's current value; the
 				// box is then rewritten to show that result.
-				int.TryParse(NFDxSsGgXv.Text, out x);
-				int.TryParse(MyFxmFXMdn.Text, out y);
+				int.TryParse(tbObjShadowWidth.Text, out x);
+				int.TryParse(tbObjShadowHeight.Text, out y);
 
 				block.ShadowOffset = new Size(x, y);
 
-				NFDxSsGgXv.Text = x.ToString();
-				MyFxmFXMdn.Text = y.ToString();
+				tbObjShadowWidth.Text = x.ToString();
+				tbObjShadowHeight.Text = y.ToString();
 			}
 			catch (System.Exception x)
 			{
@@ -260,7 +260,7 @@ namespace LiveMixApplication
 			}
 			try
 			{
-				System.Windows.Forms.Control ctl = PvfxL6j1Z7.Parent;
+				System.Windows.Forms.Control ctl = rtbEditBlock.Parent;
 				if (null == ctl)
 				{
 					return;
@@ -277,10 +277,10 @@ namespace LiveMixApplication
 				double val = block.OutlineWidth;
 
 				// A failed parse sets val to 0.
-				double.TryParse(abjxjHs2IM.Text, out val);
+				double.TryParse(tbObjOutlineWidth.Text, out val);
 
 				block.OutlineWidth = val;
-				abjxjHs2IM.Text = val.ToString();
+				tbObjOutlineWidth.Text = val.ToString();
 			}
 			catch (System.Exception x)
 			{
@@ -296,7 +296,7 @@ namespace LiveMixApplication
 		{
 			try
 			{
-				System.Windows.Forms.Control ctl = PvfxL6j1Z7.Parent;
+				System.Windows.Forms.Control ctl = rtbEditBlock.Parent;
 				if (null == ctl)
 				{
 					return;
@@ -342,7 +342,7 @@ namespace LiveMixApplication
 
 				SaveFileDialog dlg = new SaveFileDialog();
 
-				dlg.Filter = "LiveMix Slide Group Files(*.mlmd) | *.mlmd";
+				dlg.Filter = "LiveMix Slide Group Files (*.livemix)|*.livemix";
 				dlg.Title = "Save Slide Group As...";
 				dlg.FileName = CurrentEditSlide.SlideGroup.Title;
 				// Characters not allowed in file names become spaces, then "*" becomes "Untitled",
@@ -362,13 +362,13 @@ namespace LiveMixApplication
 					// saved under that folder.
 					CurrentEditSlide.SlideGroup.AutoSaveFile = dlg.FileName.Replace(Program.SlideGroupPath, "");
 					SaveSlideGroup(CurrentEditSlide.SlideGroup, dlg.FileName);
-					pxcx2elZwP.Text = CurrentEditSlide.SlideGroup.AutoSaveFile;
+					tbGroupAutoFilePath.Text = CurrentEditSlide.SlideGroup.AutoSaveFile;
 				}
 				else
 				{
 					// Cancelling the dialog unchecks the save-file box so it does not show a save
 					// that never took place.
-					da2xWp2noo.Checked = false;
+					ckGroupAutoSave.Checked = false;
 				}
 			}
 			catch (System.Exception x)
@@ -389,10 +389,6 @@ namespace LiveMixApplication
 				{
 					return false;
 				}
-
-				// Every "." in the name is replaced by SlideGroupPath, so a name starting with "."
-				// resolves under that folder.
-				FileName = FileName.Replace(".", Program.SlideGroupPath);
 
 				XmlSerializer sr = new XmlSerializer(typeof(SlideGroup));
 
@@ -416,7 +412,7 @@ namespace LiveMixApplication
 		{
 			try
 			{
-				System.Windows.Forms.Control ctl = PvfxL6j1Z7.Parent;
+				System.Windows.Forms.Control ctl = rtbEditBlock.Parent;
 				if (null == ctl)
 				{
 					return;
@@ -509,13 +505,13 @@ namespace LiveMixApplication
 			{
 				IZOTrnrEn3 = true;
 
-				if (da2xWp2noo.Checked)
+				if (ckGroupAutoSave.Checked)
 				{
 					mnuSaveSlideGroupAs_Click(sender, e);
 				}
 				else
 				{
-					pxcx2elZwP.Text = "";
+					tbGroupAutoFilePath.Text = "";
 					CurrentEditSlide.SlideGroup.AutoSaveFile = "";
 				}
 			}
@@ -545,13 +541,13 @@ namespace LiveMixApplication
 
 				// The background becomes a solid colour block covering the whole slide size, and
 				// stretch is set to Fill so it covers the slide.
-				CurrentEditSlide.Background = new RenderBlock(CurrentEditSlide, new System.Windows.Rect(0.0f, 0.0f, CurrentEditSlide.SlideGroup.SlideSize.Width, CurrentEditSlide.SlideGroup.SlideSize.Height), vrtL760FSD.Color);
+				CurrentEditSlide.Background = new RenderBlock(CurrentEditSlide, new System.Windows.Rect(0.0f, 0.0f, CurrentEditSlide.SlideGroup.SlideSize.Width, CurrentEditSlide.SlideGroup.SlideSize.Height), cboBackColor.Color);
 				CurrentEditSlide.StretchMode = System.Windows.Media.Stretch.Fill;
 				CurrentEditSlide.DoUpdate("Background changed");
 
 				MainWindow.History.UpdateSlide(oldXml, Program.XML<MediaSlide>(CurrentEditSlide), CurrentEditSlide.SlideGroup.Index, CurrentEditSlide.Index);
 
-				if (Ki0LER67MC.Checked)
+				if (ckAllSlides.Checked)
 				{
 					var sg = CurrentEditSlide.SlideGroup;
 					if (null != sg)
@@ -596,7 +592,7 @@ namespace LiveMixApplication
 
 				// Scrolling over the colour box opens its drop-down list instead of changing the
 				// colour.
-				vrtL760FSD.DroppedDown = true;
+				cboBackColor.DroppedDown = true;
 			}
 			catch (System.Exception x)
 			{
@@ -633,8 +629,8 @@ namespace LiveMixApplication
 
 				// A failed parse sets w or h to 0, not to the current size, so the preset values
 				// above are replaced either way.
-				int.TryParse(BR0LwXQ1ld.Text, out w);
-				int.TryParse(hQMLyRQoqw.Text, out h);
+				int.TryParse(tbSlideGroupWidth.Text, out w);
+				int.TryParse(tbSlideGroupHeight.Text, out h);
 
 				// The scale factors are taken before SlideSize is replaced, so each block's bounds
 				// scale by new/old size, e.g. 1024 to 1280 wide gives multh 1.25 and a block at
@@ -685,7 +681,7 @@ namespace LiveMixApplication
 			}
 			try
 			{
-				System.Windows.Forms.Control ctl = PvfxL6j1Z7.Parent;
+				System.Windows.Forms.Control ctl = rtbEditBlock.Parent;
 				if (null == ctl)
 				{
 					return;
@@ -706,10 +702,10 @@ namespace LiveMixApplication
 				int w = (int)block.Bounds.Width;
 				int h = (int)block.Bounds.Height;
 
-				int.TryParse(O3QLnnNXTa.Text, out x);
-				int.TryParse(zVWLjQdiQU.Text, out y);
-				int.TryParse(NDlLmGT5l3.Text, out w);
-				int.TryParse(mPNLSOJiee.Text, out h);
+				int.TryParse(windowLeftTB.Text, out x);
+				int.TryParse(windowTopTB.Text, out y);
+				int.TryParse(windowWidthTB.Text, out w);
+				int.TryParse(windowHeightTB.Text, out h);
 
 				string oldSlideXml = Program.XML<MediaSlide>(block.ParentSlide);
 
@@ -722,10 +718,10 @@ namespace LiveMixApplication
 
 				// The boxes are rewritten from the stored bounds so they show the whole-number
 				// values actually kept.
-				O3QLnnNXTa.Text = ((int)block.Bounds.Left).ToString();
-				zVWLjQdiQU.Text = ((int)block.Bounds.Top).ToString();
-				NDlLmGT5l3.Text = ((int)block.Bounds.Width).ToString();
-				mPNLSOJiee.Text = ((int)block.Bounds.Height).ToString();
+				windowLeftTB.Text = ((int)block.Bounds.Left).ToString();
+				windowTopTB.Text = ((int)block.Bounds.Top).ToString();
+				windowWidthTB.Text = ((int)block.Bounds.Width).ToString();
+				windowHeightTB.Text = ((int)block.Bounds.Height).ToString();
 			}
 			catch (System.Exception x)
 			{
@@ -759,7 +755,7 @@ namespace LiveMixApplication
 			{
 				// Only with the group box checked are the current slide's background and advance
 				// settings copied to every slide in the group.
-				if (Ki0LER67MC.Checked)
+				if (ckAllSlides.Checked)
 				{
 					IZOTrnrEn3 = true;
 
@@ -817,17 +813,17 @@ namespace LiveMixApplication
 				// The box holds seconds while AutoAdvance holds milliseconds, e.g. "2.5" becomes
 				// 2500; an unparsable entry yields 0, which leaves the box empty.
 				double dTmp = CurrentEditSlide.AutoAdvance / 1000.0;
-				double.TryParse(UIwLpeROuo.Text, out dTmp);
+				double.TryParse(nudAutoAdvance.Text, out dTmp);
 				// Negative entries are turned positive, so "-3" is stored as 3000.
 				dTmp = Math.Abs(dTmp);
 				CurrentEditSlide.AutoAdvance = (int)(dTmp * 1000.0);
 				if (CurrentEditSlide.AutoAdvance > 0)
 				{
-					UIwLpeROuo.Text = (CurrentEditSlide.AutoAdvance / 1000.0).ToString("0.0##");
+					nudAutoAdvance.Text = (CurrentEditSlide.AutoAdvance / 1000.0).ToString("0.0##");
 				}
 				else
 				{
-					UIwLpeROuo.Text = "";
+					nudAutoAdvance.Text = "";
 				}
 				MainWindow.History.UpdateSlide(oldSlideXml, Program.XML<MediaSlide>(CurrentEditSlide), CurrentEditSlide.SlideGroup.Index, CurrentEditSlide.Index);
 				MainWindow.History.SetUndoPoint("Duration Changed");

@@ -8,8 +8,6 @@ using System.Runtime.InteropServices;
 
 using System.Xml.Serialization;
 
-using LiveMixApplication.Timeline;
-
 using System.Windows.Media;
 
 
@@ -30,12 +28,12 @@ namespace LiveMixApplication
         {
             // Returns without recording anything when no box is hosted or no slide is being
             // edited, so calling this twice in a row is harmless.
-            if (myRichTextBox1 == null || CurrentEditSlide == null)
+            if (rtbEditBlock == null || CurrentEditSlide == null)
                 return;
 
             try
             {
-                Control p = myRichTextBox1.Parent;
+                Control p = rtbEditBlock.Parent;
                 if (p == null)
                     return;
 
@@ -50,13 +48,13 @@ namespace LiveMixApplication
 
                 // Store the RTF before clearing the parent's controls; after Clear the editor is
                 // detached from the block.
-                rb.RTF = myRichTextBox1.Rtf;
+                rb.RTF = rtbEditBlock.Rtf;
 
                 // Handlers are removed before the box leaves its parent, so a later focus or
                 // selection change cannot fire them against a block that is no longer being
                 // edited.
-                myRichTextBox1.SelectionChanged -= new System.EventHandler(this.myRichTextBox1_SelectionChanged);
-                myRichTextBox1.KeyDown -= new System.Windows.Forms.KeyEventHandler(this.myRichTextBox1_KeyDown);
+                rtbEditBlock.SelectionChanged -= new System.EventHandler(this.myRichTextBox1_SelectionChanged);
+                rtbEditBlock.KeyDown -= new System.Windows.Forms.KeyEventHandler(this.myRichTextBox1_KeyDown);
 
                 p.Controls.Clear();
 
@@ -76,7 +74,7 @@ namespace LiveMixApplication
         private void myRichTextBox1_LostFocus(object sender, EventArgs e)
         {
             CommitTextEdit();
-            myRichTextBox1.Visible = false;
+            rtbEditBlock.Visible = false;
         }
 
         private void myRichTextBox1_FontChanged(object sender, EventArgs e)
@@ -89,16 +87,16 @@ namespace LiveMixApplication
             try
             {
 
-            if (myRichTextBox1 != null)
+            if (rtbEditBlock != null)
             {
                 // Text typed into the font box is accepted only when it matches a listed font
                 // exactly. Otherwise the box falls back to the selection's font, whose
                 // SelectionFont is null when the selection mixes fonts; that case ends in the
                 // catch.
-                if (FontNameCtrl.FindStringExact(FontNameCtrl.Text) >= 0)
-                    FontNameCtrl.SelectedIndex = FontNameCtrl.FindStringExact(FontNameCtrl.Text);
+                if (fontComboBox.FindStringExact(fontComboBox.Text) >= 0)
+                    fontComboBox.SelectedIndex = fontComboBox.FindStringExact(fontComboBox.Text);
                 else
-                    FontNameCtrl.SelectedItem = myRichTextBox1.SelectionFont.Name;
+                    fontComboBox.SelectedItem = rtbEditBlock.SelectionFont.Name;
             }
             }
             catch (Exception ex)
@@ -112,8 +110,8 @@ namespace LiveMixApplication
         {
             try
             {
-                if (myRichTextBox1 != null)
-                    myRichTextBox1.SelectionColor = colorPickerTextCtrl.Color;
+                if (rtbEditBlock != null)
+                    rtbEditBlock.SelectionColor = fontColorCB.Color;
             }
             catch (Exception ex)
             {
@@ -138,7 +136,7 @@ namespace LiveMixApplication
                     MainWindow.TheMainWindow.Cursor = Cursors.WaitCursor;
                     // A file background replaces a colour one, so the colour picker goes back to
                     // black to match.
-                    colorPickerBackground.Color = System.Drawing.Color.Black;
+                    cboBackColor.Color = System.Drawing.Color.Black;
 
                     Settings.Default.LastImageLocation = Program.EncodeFilePath(Path.GetDirectoryName(dlg.FileNames[0]));
 
@@ -188,11 +186,11 @@ namespace LiveMixApplication
         {
             try
             {
-                if (myRichTextBox1 != null)
+                if (rtbEditBlock != null)
                 {
                     // Alignment applies to the whole block, not only to the selected paragraph.
-                    myRichTextBox1.SelectAll();
-                    myRichTextBox1.SelectionAlignment = System.Windows.Forms.HorizontalAlignment.Left;
+                    rtbEditBlock.SelectAll();
+                    rtbEditBlock.SelectionAlignment = System.Windows.Forms.HorizontalAlignment.Left;
                 }
                 UpdateEditText();
             }
@@ -207,10 +205,10 @@ namespace LiveMixApplication
         {
             try
             {
-                if (myRichTextBox1 != null)
+                if (rtbEditBlock != null)
                 {
-                    myRichTextBox1.SelectAll();
-                    myRichTextBox1.SelectionAlignment = System.Windows.Forms.HorizontalAlignment.Right;
+                    rtbEditBlock.SelectAll();
+                    rtbEditBlock.SelectionAlignment = System.Windows.Forms.HorizontalAlignment.Right;
                 }
                 UpdateEditText();
             }
@@ -225,10 +223,10 @@ namespace LiveMixApplication
         {
             try
             {
-                if (myRichTextBox1 != null)
+                if (rtbEditBlock != null)
                 {
-                    myRichTextBox1.SelectAll();
-                    myRichTextBox1.SelectionAlignment = System.Windows.Forms.HorizontalAlignment.Center;
+                    rtbEditBlock.SelectAll();
+                    rtbEditBlock.SelectionAlignment = System.Windows.Forms.HorizontalAlignment.Center;
                 }
                 UpdateEditText();
             }
@@ -243,7 +241,7 @@ namespace LiveMixApplication
             try
             {
                 SaveFileDialog dlg = new SaveFileDialog();
-                dlg.Filter = "Template Slide Files (*.tsld)|*.tsld";
+                dlg.Filter = "Template Slide Files (*.livemixslide)|*.livemixslide";
                 dlg.Title = "Save Slide Template As";
                 dlg.InitialDirectory = Program.SlideTemplatesPath;
                 if (dlg.ShowDialog(this) == DialogResult.OK)
@@ -287,8 +285,8 @@ namespace LiveMixApplication
             {
                 // The tag replaces any selected text and carries a leading space so it stays apart
                 // from the word before it.
-                if (myRichTextBox1 != null)
-                    myRichTextBox1.SelectedText = " {Clear}";
+                if (rtbEditBlock != null)
+                    rtbEditBlock.SelectedText = " {Clear}";
             }
             catch (Exception ex)
             {
@@ -300,8 +298,8 @@ namespace LiveMixApplication
         {
             try
             {
-                if (myRichTextBox1 != null)
-                    myRichTextBox1.SelectedText = " {Key=N}";
+                if (rtbEditBlock != null)
+                    rtbEditBlock.SelectedText = " {Key=N}";
             }
             catch (Exception ex)
             {
@@ -313,8 +311,8 @@ namespace LiveMixApplication
         {
             try
             {
-                if (myRichTextBox1 != null)
-                    myRichTextBox1.SelectedText = " {NameTag}";
+                if (rtbEditBlock != null)
+                    rtbEditBlock.SelectedText = " {NameTag}";
             }
             catch (Exception ex)
             {
@@ -326,8 +324,8 @@ namespace LiveMixApplication
         {
             try
             {
-                if (myRichTextBox1 != null)
-                    myRichTextBox1.SelectedText = " {Background=No}";
+                if (rtbEditBlock != null)
+                    rtbEditBlock.SelectedText = " {Background=No}";
             }
             catch (Exception ex)
             {
@@ -365,12 +363,12 @@ namespace LiveMixApplication
             }
         }
 
-        private void pasteToolStripMenuItem_Click(object sender, EventArgs e)
+        private void pastePlainTextToolStripMenuItem_Click(object sender, EventArgs e)
         {
             try
             {
-                if (myRichTextBox1 != null)
-                    myRichTextBox1.Paste(System.Windows.Forms.DataFormats.GetFormat(System.Windows.Forms.DataFormats.Text));
+                if (rtbEditBlock != null)
+                    rtbEditBlock.Paste(System.Windows.Forms.DataFormats.GetFormat(System.Windows.Forms.DataFormats.Text));
             }
             catch (Exception ex)
             {
@@ -383,9 +381,9 @@ namespace LiveMixApplication
         {
             try
             {
-                if (myRichTextBox1 != null)
+                if (rtbEditBlock != null)
                 {
-                    Control p = myRichTextBox1.Parent;
+                    Control p = rtbEditBlock.Parent;
                     if (p == null)
                         return;
                     RenderBlock rb = p.Tag as RenderBlock;
@@ -405,15 +403,15 @@ namespace LiveMixApplication
                     char SearchFor = CurrentEditSlide.SpliitSeq;
                     // Selects from the caret to the end of the text. That tail is moved to the new
                     // slide and removed here, so the commit saves only the text before the caret.
-                    myRichTextBox1.SelectionLength = myRichTextBox1.TextLength;
-                    string str = myRichTextBox1.SelectedRtf;
-                    myRichTextBox1.SelectedText = "";
+                    rtbEditBlock.SelectionLength = rtbEditBlock.TextLength;
+                    string str = rtbEditBlock.SelectedRtf;
+                    rtbEditBlock.SelectedText = "";
 
                     // The commit records its own undo entry for the shortened text, so one split
                     // makes two history entries: "Change Text" and then "Split".
                     CommitTextEdit();
 
-                    myRichTextBox1.Visible = false;
+                    rtbEditBlock.Visible = false;
 
                     MediaSlide mr = MainWindow.TheMainWindow.ScriptView.InsertSlide(CurrentEditSlide);
                     mr.RenderBlocks[0].RTF = str;
@@ -428,9 +426,9 @@ namespace LiveMixApplication
                     MainWindow.History.SetUndoPoint("Split");
 
                     // Rebuilds the editor's slide panels so the inserted slide shows up. This
-                    // casts the first child of slideViewPanel to Panel and throws if that child is
+                    // casts the first child of imgSlide to Panel and throws if that child is
                     // missing or of another type.
-                    SetupSlides((Panel)slideViewPanel.Controls[0]);
+                    SetupSlides((Panel)imgSlide.Controls[0]);
                 }
             }
             catch (Exception ex)
@@ -481,9 +479,9 @@ namespace LiveMixApplication
                             c.Enabled = false;
                     }
                 }
-                else if (tabProperties.SelectedTab.Name == tabSlide.Name)
+                else if (tabProperties.SelectedTab.Name == slideTab.Name)
                 {
-                    tbImage.Text = "";
+                    txtBackgroundImage.Text = "";
                     cmbStretchMode.SelectedIndex = -1;
                     ckLoopVideo.Checked = false;
                     ckLoopVideo.Visible = false;
@@ -493,17 +491,17 @@ namespace LiveMixApplication
                     if (CurrentEditSlide != null  && CurrentEditSlide.SlideGroup != null)
                     {
 
-                        foreach (Control c in tabSlide.Controls)
+                        foreach (Control c in slideTab.Controls)
                             c.Enabled = true;
 
-                        tbImage.Text = CurrentEditSlide.Background.OriginalImageFile;
+                        txtBackgroundImage.Text = CurrentEditSlide.Background.OriginalImageFile;
 
                         // The combo lists stretch modes starting at enum value 1, so the index is
                         // the enum value minus one; value 0 maps to -1, which clears the
                         // selection.
                         cmbStretchMode.SelectedIndex = (int)CurrentEditSlide.StretchMode - 1;
 
-                        if (RenderBlock.IsVideoFile(tbImage.Text))
+                        if (RenderBlock.IsVideoFile(txtBackgroundImage.Text))
                         {
                             ckLoopVideo.Checked = CurrentEditSlide.LoopBackground;
                             ckLoopVideo.Visible = true;
@@ -522,15 +520,15 @@ namespace LiveMixApplication
                         // not apply.
                         if (ImageFile.StartsWith(Path.Combine(Program.TempPath, "*None")))
                         {
-                            colorPickerBackground.Color = CurrentEditSlide.Background.BackgroundColor;
-                            radioButtonColorBack.Checked = true;
-                            tbImage.Text = "";
+                            cboBackColor.Color = CurrentEditSlide.Background.BackgroundColor;
+                            rdBtnColor.Checked = true;
+                            txtBackgroundImage.Text = "";
                             cmbStretchMode.Enabled = false;
                         }
                         else
                         {
-                            colorPickerBackground.Color = System.Drawing.Color.Black;
-                            radioButtonFileBack.Checked = true;
+                            cboBackColor.Color = System.Drawing.Color.Black;
+                            rdBtnImage.Checked = true;
                             cmbStretchMode.Enabled = true;
                         }
 
@@ -558,7 +556,7 @@ namespace LiveMixApplication
                             if (CurrentEditSlide.Transition.Direction != 0)
                                 Trans += " " + CurrentEditSlide.Transition.Direction.ToString();
 
-                            btnTransition.Text = Trans;
+                            cmTransition.Text = Trans;
                             if (CurrentEditSlide.Transition != null && CurrentEditSlide.Transition.TransitionTime > 0)
                                 nudTransition.Text = ((double)CurrentEditSlide.Transition.TransitionTime / 1000).ToString("#0.0");
                             else
@@ -570,19 +568,19 @@ namespace LiveMixApplication
                     }
                     else
                     {
-                        foreach (Control c in tabSlide.Controls)
+                        foreach (Control c in slideTab.Controls)
                             c.Enabled = false;
                     }
                 }
-                else if (tabProperties.SelectedTab.Name == tabObject.Name)
+                else if (tabProperties.SelectedTab.Name == textTab.Name)
                 {
                     RenderBlock rb = null;
-                    Control p = myRichTextBox1.Parent;
+                    Control p = rtbEditBlock.Parent;
                     if (p != null)
                         rb = p.Tag as RenderBlock;
                     if (rb == null)
                     {
-                        foreach (Control c in tabObject.Controls)
+                        foreach (Control c in textTab.Controls)
                             c.Enabled = false;
                         // With no block in edit, the tab is disabled and the finally block still
                         // clears the flag.
@@ -590,7 +588,7 @@ namespace LiveMixApplication
                     }
                     else
                     {
-                        foreach (Control c in tabObject.Controls)
+                        foreach (Control c in textTab.Controls)
                             c.Enabled = true;
                     }
 
@@ -598,13 +596,13 @@ namespace LiveMixApplication
                     tbObjShadowWidth.Text = rb.ShadowOffset.Width.ToString();
                     tbObjShadowHeight.Text = rb.ShadowOffset.Height.ToString();
 
-                    tbObjPosLeft.Text = ((int)rb.Bounds.Left).ToString();
-                    tbObjPosTop.Text = ((int)rb.Bounds.Top).ToString();
-                    tbObjWidth.Text = ((int)rb.Bounds.Width).ToString();
-                    tbObjHeight.Text = ((int)rb.Bounds.Height).ToString();
+                    windowLeftTB.Text = ((int)rb.Bounds.Left).ToString();
+                    windowTopTB.Text = ((int)rb.Bounds.Top).ToString();
+                    windowWidthTB.Text = ((int)rb.Bounds.Width).ToString();
+                    windowHeightTB.Text = ((int)rb.Bounds.Height).ToString();
 
                     // Gives focus back to the text box so typing carries on after the tab refresh.
-                    myRichTextBox1.Focus();
+                    rtbEditBlock.Focus();
                 }
             }
             catch (Exception ex)

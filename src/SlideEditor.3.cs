@@ -25,7 +25,7 @@ namespace LiveMixApplication
                     // restore the previous track.
                     string oldState = Program.XML(selectedSlideGroup);
                     selectedSlideGroup.SoundTrack = Program.EncodeFilePath(ofd.FileName);
-                    cBJLJ3FV92.Text = selectedSlideGroup.SoundTrack;
+                    tbSlideGroupSound.Text = selectedSlideGroup.SoundTrack;
                     // The next audio dialog opens in the folder of this file.
                     Properties.Settings.Default.LastAudioLocation = Program.EncodeFilePath(System.IO.Path.GetDirectoryName(ofd.FileName));
                     MainWindow.History.UpdateSlideGroup(oldState, Program.XML(selectedSlideGroup), selectedSlideGroup.Index);
@@ -49,16 +49,16 @@ namespace LiveMixApplication
                 double animationTime = (CurrentEditSlide.Transition.TransitionTime / 1000.0);
                 // If the text does not parse, TryParse sets the value to 0, which clears the
                 // transition time rather than keeping the old one.
-                double.TryParse(SuLLbYGaeV.Text, out animationTime);
+                double.TryParse(nudTransition.Text, out animationTime);
                 // A negative entry is taken as its absolute value, so "-2" becomes 2 seconds.
                 animationTime = Math.Abs(animationTime);
                 // The field holds seconds and the slide holds milliseconds; for example "1.25" is
                 // stored as 1250 and shown again as "1.3".
                 CurrentEditSlide.Transition.TransitionTime = (int)(animationTime * 1000);
                 if (CurrentEditSlide.Transition.TransitionTime > 0) {
-                    this.SuLLbYGaeV.Text = (CurrentEditSlide.Transition.TransitionTime / 1000.0).ToString("n1");
+                    this.nudTransition.Text = (CurrentEditSlide.Transition.TransitionTime / 1000.0).ToString("n1");
                 } else {
-                    this.SuLLbYGaeV.Text = "";
+                    this.nudTransition.Text = "";
                 }
                 MainWindow.History.UpdateSlide(oldState, Program.XML(CurrentEditSlide), CurrentEditSlide.SlideGroup.Index, CurrentEditSlide.Index);
                 MainWindow.History.SetUndoPoint("TRANSITION TIME UPDATED");                
@@ -75,7 +75,7 @@ namespace LiveMixApplication
         /// <param name="e">The EventArgs object.</param>
         private void cogButton_Click(object sender, EventArgs e) {
             // The menu opens just below the button, at its bottom-left corner.
-            this.S3ILDH3DyK.ContextMenuStrip.Show(this.S3ILDH3DyK, new System.Drawing.Point(0, S3ILDH3DyK.Height));
+            this.cmTransition.ContextMenuStrip.Show(this.cmTransition, new System.Drawing.Point(0, cmTransition.Height));
         }
         /// <summary>
         /// Occurs when the slide title field has lost focus.
@@ -86,12 +86,12 @@ namespace LiveMixApplication
             try {
                 if (CurrentEditSlide != null) {
                     // An unchanged title records no history and sets no undo point.
-                    if (CurrentEditSlide.Title == this.OEvxMMBSh8.Text) {
+                    if (CurrentEditSlide.Title == this.txtSlideName.Text) {
                         return;
                     }
                     MediaSlide slide = CurrentEditSlide;
                     string oldState = Program.XML(slide);
-                    slide.Title = this.OEvxMMBSh8.Text;
+                    slide.Title = this.txtSlideName.Text;
                     slide.DoUpdate("TITLE");
                     MainWindow.History.UpdateSlide(oldState, Program.XML(slide), slide.SlideGroup.Index, slide.Index);
                     // SpliitSeq above a space marks a slide split into parts; each part must carry
@@ -107,7 +107,7 @@ namespace LiveMixApplication
                         // after.
                         while (true) {
                             oldState = Program.XML(slide);
-                            slide.Title = this.OEvxMMBSh8.Text;
+                            slide.Title = this.txtSlideName.Text;
                             slide.DoUpdate("NOTES");
                             MainWindow.History.UpdateSlide(oldState, Program.XML(slide), slide.SlideGroup.Index, slide.Index);
                             if (slide.SlideGroup != null && slide.Index < slide.SlideGroup.Slides.Count - 1) {
@@ -133,8 +133,8 @@ namespace LiveMixApplication
         }
 
         protected override void Dispose(bool disposing) {
-            if (disposing && (y0qTPI3iKl != null)) {
-                y0qTPI3iKl.Dispose();
+            if (disposing && (components != null)) {
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -12,7 +12,6 @@ namespace LiveMixApplication
             this.cutBtn = new System.Windows.Forms.ToolStripButton();
             this.copyBtn = new System.Windows.Forms.ToolStripButton();
             this.pasteBtn = new System.Windows.Forms.ToolStripButton();
-            this.pasteChildNodeBtn = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
             this.undoButton = new System.Windows.Forms.ToolStripButton();
             this.redoBtn = new System.Windows.Forms.ToolStripButton();
@@ -36,7 +35,6 @@ namespace LiveMixApplication
             this.cmiCut = new System.Windows.Forms.ToolStripMenuItem();
             this.cmiCopy = new System.Windows.Forms.ToolStripMenuItem();
             this.cmiPaste = new System.Windows.Forms.ToolStripMenuItem();
-            this.cmiPasteChildNode = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator7 = new System.Windows.Forms.ToolStripSeparator();
             this.cmiAddLayer = new System.Windows.Forms.ToolStripMenuItem();
             this.cmiArrange = new System.Windows.Forms.ToolStripMenuItem();
@@ -52,51 +50,20 @@ namespace LiveMixApplication
             this.txtSlideName = new System.Windows.Forms.TextBox();
             this.tabProperties = new System.Windows.Forms.TabControl();
             this.tabInfo = new System.Windows.Forms.TabPage();
-            this.lblFooterColor = new System.Windows.Forms.Label();
-            this.cmdFooterBackColor = new System.Windows.Forms.Button();
-            this.txtFooterBackColor = new System.Windows.Forms.TextBox();
-            this.lblFooterHeading = new System.Windows.Forms.Label();
             this.menuStrip5 = new System.Windows.Forms.MenuStrip();
             this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.saveSlideGroupAsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.lblHeader = new System.Windows.Forms.Label();
-            this.txtHeader = new System.Windows.Forms.TextBox();
-            this.txtFooterRight = new System.Windows.Forms.TextBox();
-            this.lblFooterRight = new System.Windows.Forms.Label();
-            this.txtFooterCenter = new System.Windows.Forms.TextBox();
-            this.lblFooterCenter = new System.Windows.Forms.Label();
-            this.txtFooterLeft = new System.Windows.Forms.TextBox();
-            this.lblFooterLeft = new System.Windows.Forms.Label();
-            this.cmdFontColor = new System.Windows.Forms.CheckBox();
-            this.cmdApplyOnAllSlides = new System.Windows.Forms.Button();
-            this.txtFooterColor = new System.Windows.Forms.TextBox();
             this.slideTab = new System.Windows.Forms.TabPage();
-            this.lblImage = new System.Windows.Forms.Label();
-            this.txtSlideIndex = new System.Windows.Forms.TextBox();
-            this.lblSlideIndex = new System.Windows.Forms.Label();
-            this.cmdClearImageObject = new System.Windows.Forms.Button();
-            this.slideTitle = new System.Windows.Forms.TextBox();
-            this.lblMainTitle = new System.Windows.Forms.Label();
-            this.txtScaleX = new System.Windows.Forms.TextBox();
-            this.lblScaleX = new System.Windows.Forms.Label();
-            this.txtScaleY = new System.Windows.Forms.TextBox();
-            this.lblScaleY = new System.Windows.Forms.Label();
             this.groupBoxBackground = new System.Windows.Forms.GroupBox();
-            this.chkMib = new System.Windows.Forms.CheckBox();
-            this.chkHideSlideGroup = new System.Windows.Forms.CheckBox();
             this.cboBackColor = new OfficePickers.ColorPicker.ComboBoxColorPicker();
             this.rdBtnImage = new System.Windows.Forms.RadioButton();
             this.rdBtnColor = new System.Windows.Forms.RadioButton();
             this.txtBackgroundImage = new System.Windows.Forms.TextBox();
             this.cmdFindPath = new System.Windows.Forms.Button();
-            this.lblPosition = new System.Windows.Forms.Label();
-            this.chkReserved = new System.Windows.Forms.CheckBox();
-            this.cboPosition = new System.Windows.Forms.ComboBox();
             this.lblSlideHeading = new System.Windows.Forms.Label();
             this.menuStrip3 = new System.Windows.Forms.MenuStrip();
             this.fileToolStripMenuItemSlideMode = new System.Windows.Forms.ToolStripMenuItem();
             this.saveSlideGroupAsToolStripMenuItemSlideMode = new System.Windows.Forms.ToolStripMenuItem();
-            this.trashMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.imageToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.selectImageToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.removeImageToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -112,12 +79,6 @@ namespace LiveMixApplication
             this.windowLeftTB = new System.Windows.Forms.TextBox();
             this.windowLLabel = new System.Windows.Forms.Label();
             this.lblWindowHeading = new System.Windows.Forms.Label();
-            this.txtGridColumns = new System.Windows.Forms.TextBox();
-            this.lblGrid = new System.Windows.Forms.Label();
-            this.txtGridRows = new System.Windows.Forms.TextBox();
-            this.lblGridX = new System.Windows.Forms.Label();
-            this.txtLayerCount = new System.Windows.Forms.TextBox();
-            this.lblLayerCount = new System.Windows.Forms.Label();
             this.menuStrip6 = new System.Windows.Forms.MenuStrip();
             this.arrangeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.topToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
@@ -156,7 +117,6 @@ namespace LiveMixApplication
             this.cutBtn,
             this.copyBtn,
             this.pasteBtn,
-            this.pasteChildNodeBtn,
             this.toolStripSeparator4,
             this.undoButton,
             this.redoBtn,
@@ -218,17 +178,6 @@ namespace LiveMixApplication
             this.pasteBtn.Size = new System.Drawing.Size(23, 23);
             this.pasteBtn.Text = "toolStripButton5";
             this.pasteBtn.Click += new System.EventHandler(this.pasteBtn_Click);
-            // 
-            // pasteChildNodeBtn
-            // 
-            this.pasteChildNodeBtn.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.pasteChildNodeBtn.Image = ((System.Drawing.Image)(resources.GetObject("pasteChildNodeBtn.Image")));
-            this.pasteChildNodeBtn.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.pasteChildNodeBtn.Name = "pasteChildNodeBtn";
-            this.pasteChildNodeBtn.Size = new System.Drawing.Size(23, 23);
-            this.pasteChildNodeBtn.Text = "toolStripButton5";
-            this.pasteChildNodeBtn.ToolTipText = "Paste as Child";
-            this.pasteChildNodeBtn.Click += new System.EventHandler(this.pasteChildNodeBtn_Click);
             // 
             // toolStripSeparator4
             // 
@@ -436,7 +385,6 @@ namespace LiveMixApplication
             this.cmiCut,
             this.cmiCopy,
             this.cmiPaste,
-            this.cmiPasteChildNode,
             this.toolStripSeparator7,
             this.cmiAddLayer,
             this.cmiArrange,
@@ -467,13 +415,6 @@ namespace LiveMixApplication
             this.cmiPaste.Size = new System.Drawing.Size(210, 22);
             this.cmiPaste.Text = "Paste";
             this.cmiPaste.Click += new System.EventHandler(this.pasteBtn_Click);
-            // 
-            // cmiPasteChildNode
-            // 
-            this.cmiPasteChildNode.Name = "cmiPasteChildNode";
-            this.cmiPasteChildNode.Size = new System.Drawing.Size(210, 22);
-            this.cmiPasteChildNode.Text = "Paste As Child";
-            this.cmiPasteChildNode.Click += new System.EventHandler(this.pasteChildNodeBtn_Click);
             // 
             // toolStripSeparator7
             // 
@@ -583,69 +524,14 @@ namespace LiveMixApplication
             // 
             // tabInfo
             // 
-            this.tabInfo.Controls.Add(this.lblFooterColor);
-            this.tabInfo.Controls.Add(this.cmdFooterBackColor);
-            this.tabInfo.Controls.Add(this.txtFooterBackColor);
-            this.tabInfo.Controls.Add(this.lblFooterHeading);
             this.tabInfo.Controls.Add(this.menuStrip5);
-            this.tabInfo.Controls.Add(this.lblHeader);
-            this.tabInfo.Controls.Add(this.txtHeader);
-            this.tabInfo.Controls.Add(this.txtFooterRight);
-            this.tabInfo.Controls.Add(this.lblFooterRight);
-            this.tabInfo.Controls.Add(this.txtFooterCenter);
-            this.tabInfo.Controls.Add(this.lblFooterCenter);
-            this.tabInfo.Controls.Add(this.txtFooterLeft);
-            this.tabInfo.Controls.Add(this.lblFooterLeft);
-            this.tabInfo.Controls.Add(this.cmdFontColor);
-            this.tabInfo.Controls.Add(this.cmdApplyOnAllSlides);
-            this.tabInfo.Controls.Add(this.txtFooterColor);
             this.tabInfo.Location = new System.Drawing.Point(4, 22);
             this.tabInfo.Name = "tabInfo";
             this.tabInfo.Padding = new System.Windows.Forms.Padding(3);
             this.tabInfo.Size = new System.Drawing.Size(646, 271);
             this.tabInfo.TabIndex = 3;
-            this.tabInfo.Text = "Date & Text";
+            this.tabInfo.Text = "Slide Group";
             this.tabInfo.UseVisualStyleBackColor = true;
-            // 
-            // lblFooterColor
-            // 
-            this.lblFooterColor.AutoSize = true;
-            this.lblFooterColor.Location = new System.Drawing.Point(9, 190);
-            this.lblFooterColor.Name = "lblFooterColor";
-            this.lblFooterColor.Size = new System.Drawing.Size(69, 13);
-            this.lblFooterColor.TabIndex = 13;
-            this.lblFooterColor.Text = "Footer Color";
-            // 
-            // cmdFooterBackColor
-            // 
-            this.cmdFooterBackColor.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.cmdFooterBackColor.Location = new System.Drawing.Point(619, 185);
-            this.cmdFooterBackColor.Name = "cmdFooterBackColor";
-            this.cmdFooterBackColor.Size = new System.Drawing.Size(23, 23);
-            this.cmdFooterBackColor.TabIndex = 15;
-            this.cmdFooterBackColor.Text = "...";
-            this.cmdFooterBackColor.UseVisualStyleBackColor = true;
-            this.cmdFooterBackColor.Click += new System.EventHandler(this.cmdFooterBackColor_Click);
-            // 
-            // txtFooterBackColor
-            // 
-            this.txtFooterBackColor.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
-            | System.Windows.Forms.AnchorStyles.Right)));
-            this.txtFooterBackColor.Location = new System.Drawing.Point(91, 187);
-            this.txtFooterBackColor.Name = "txtFooterBackColor";
-            this.txtFooterBackColor.ReadOnly = true;
-            this.txtFooterBackColor.Size = new System.Drawing.Size(522, 20);
-            this.txtFooterBackColor.TabIndex = 14;
-            // 
-            // lblFooterHeading
-            // 
-            this.lblFooterHeading.AutoSize = true;
-            this.lblFooterHeading.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblFooterHeading.Location = new System.Drawing.Point(8, 32);
-            this.lblFooterHeading.Name = "lblFooterHeading";
-            this.lblFooterHeading.Size = new System.Drawing.Size(99, 19);
-            this.lblFooterHeading.TabIndex = 1;
-            this.lblFooterHeading.Text = "Footer Text";
             // 
             // menuStrip5
             // 
@@ -672,127 +558,8 @@ namespace LiveMixApplication
             this.saveSlideGroupAsToolStripMenuItem.Text = "Save Slide As ...";
             this.saveSlideGroupAsToolStripMenuItem.Click += new System.EventHandler(this.mnuSaveSlideGroupAs_Click);
             // 
-            // lblHeader
-            // 
-            this.lblHeader.AutoSize = true;
-            this.lblHeader.Location = new System.Drawing.Point(9, 60);
-            this.lblHeader.Name = "lblHeader";
-            this.lblHeader.Size = new System.Drawing.Size(27, 13);
-            this.lblHeader.TabIndex = 2;
-            this.lblHeader.Text = "Header";
-            // 
-            // txtHeader
-            // 
-            this.txtHeader.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
-            | System.Windows.Forms.AnchorStyles.Right)));
-            this.txtHeader.Location = new System.Drawing.Point(91, 57);
-            this.txtHeader.Name = "txtHeader";
-            this.txtHeader.Size = new System.Drawing.Size(522, 20);
-            this.txtHeader.TabIndex = 3;
-            this.txtHeader.Leave += new System.EventHandler(this.changeSlideDate);
-            // 
-            // txtFooterRight
-            // 
-            this.txtFooterRight.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
-            | System.Windows.Forms.AnchorStyles.Right)));
-            this.txtFooterRight.Location = new System.Drawing.Point(91, 135);
-            this.txtFooterRight.Name = "txtFooterRight";
-            this.txtFooterRight.Size = new System.Drawing.Size(522, 20);
-            this.txtFooterRight.TabIndex = 9;
-            this.txtFooterRight.Leave += new System.EventHandler(this.changeSlideDate);
-            // 
-            // lblFooterRight
-            // 
-            this.lblFooterRight.AutoSize = true;
-            this.lblFooterRight.Location = new System.Drawing.Point(9, 138);
-            this.lblFooterRight.Name = "lblFooterRight";
-            this.lblFooterRight.Size = new System.Drawing.Size(44, 13);
-            this.lblFooterRight.TabIndex = 8;
-            this.lblFooterRight.Text = "Footer Right";
-            // 
-            // txtFooterCenter
-            // 
-            this.txtFooterCenter.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
-            | System.Windows.Forms.AnchorStyles.Right)));
-            this.txtFooterCenter.Location = new System.Drawing.Point(91, 109);
-            this.txtFooterCenter.Name = "txtFooterCenter";
-            this.txtFooterCenter.Size = new System.Drawing.Size(522, 20);
-            this.txtFooterCenter.TabIndex = 7;
-            this.txtFooterCenter.Leave += new System.EventHandler(this.changeSlideDate);
-            // 
-            // lblFooterCenter
-            // 
-            this.lblFooterCenter.AutoSize = true;
-            this.lblFooterCenter.Location = new System.Drawing.Point(9, 112);
-            this.lblFooterCenter.Name = "lblFooterCenter";
-            this.lblFooterCenter.Size = new System.Drawing.Size(51, 13);
-            this.lblFooterCenter.TabIndex = 6;
-            this.lblFooterCenter.Text = "Footer Center";
-            // 
-            // txtFooterLeft
-            // 
-            this.txtFooterLeft.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
-            | System.Windows.Forms.AnchorStyles.Right)));
-            this.txtFooterLeft.Location = new System.Drawing.Point(91, 83);
-            this.txtFooterLeft.Name = "txtFooterLeft";
-            this.txtFooterLeft.Size = new System.Drawing.Size(522, 20);
-            this.txtFooterLeft.TabIndex = 5;
-            this.txtFooterLeft.Leave += new System.EventHandler(this.changeSlideDate);
-            // 
-            // lblFooterLeft
-            // 
-            this.lblFooterLeft.AutoSize = true;
-            this.lblFooterLeft.Location = new System.Drawing.Point(9, 86);
-            this.lblFooterLeft.Name = "lblFooterLeft";
-            this.lblFooterLeft.Size = new System.Drawing.Size(38, 13);
-            this.lblFooterLeft.TabIndex = 4;
-            this.lblFooterLeft.Text = "Footer Left";
-            // 
-            // cmdFontColor
-            // 
-            this.cmdFontColor.AutoSize = true;
-            this.cmdFontColor.CheckAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.cmdFontColor.Location = new System.Drawing.Point(9, 163);
-            this.cmdFontColor.Name = "cmdFontColor";
-            this.cmdFontColor.Size = new System.Drawing.Size(76, 17);
-            this.cmdFontColor.TabIndex = 10;
-            this.cmdFontColor.Text = "Font Color";
-            this.cmdFontColor.UseVisualStyleBackColor = true;
-            this.cmdFontColor.CheckedChanged += new System.EventHandler(this.cmdFontColor_CheckedChanged);
-            // 
-            // cmdApplyOnAllSlides
-            // 
-            this.cmdApplyOnAllSlides.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.cmdApplyOnAllSlides.Location = new System.Drawing.Point(619, 159);
-            this.cmdApplyOnAllSlides.Name = "cmdApplyOnAllSlides";
-            this.cmdApplyOnAllSlides.Size = new System.Drawing.Size(23, 23);
-            this.cmdApplyOnAllSlides.TabIndex = 12;
-            this.cmdApplyOnAllSlides.Text = "...";
-            this.cmdApplyOnAllSlides.UseVisualStyleBackColor = true;
-            this.cmdApplyOnAllSlides.Click += new System.EventHandler(this.btnApplyAll_Click);
-            // 
-            // txtFooterColor
-            // 
-            this.txtFooterColor.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
-            | System.Windows.Forms.AnchorStyles.Right)));
-            this.txtFooterColor.Location = new System.Drawing.Point(91, 161);
-            this.txtFooterColor.Name = "txtFooterColor";
-            this.txtFooterColor.ReadOnly = true;
-            this.txtFooterColor.Size = new System.Drawing.Size(522, 20);
-            this.txtFooterColor.TabIndex = 11;
-            // 
             // slideTab
             // 
-            this.slideTab.Controls.Add(this.lblImage);
-            this.slideTab.Controls.Add(this.txtSlideIndex);
-            this.slideTab.Controls.Add(this.lblSlideIndex);
-            this.slideTab.Controls.Add(this.cmdClearImageObject);
-            this.slideTab.Controls.Add(this.slideTitle);
-            this.slideTab.Controls.Add(this.lblMainTitle);
-            this.slideTab.Controls.Add(this.txtScaleX);
-            this.slideTab.Controls.Add(this.lblScaleX);
-            this.slideTab.Controls.Add(this.txtScaleY);
-            this.slideTab.Controls.Add(this.lblScaleY);
             this.slideTab.Controls.Add(this.groupBoxBackground);
             this.slideTab.Controls.Add(this.lblSlideHeading);
             this.slideTab.Controls.Add(this.txtSlideName);
@@ -806,148 +573,21 @@ namespace LiveMixApplication
             this.slideTab.Text = "Slide";
             this.slideTab.UseVisualStyleBackColor = true;
             // 
-            // lblImage
-            // 
-            this.lblImage.AutoSize = true;
-            this.lblImage.Location = new System.Drawing.Point(9, 220);
-            this.lblImage.Name = "lblImage";
-            this.lblImage.Size = new System.Drawing.Size(53, 13);
-            this.lblImage.TabIndex = 5;
-            this.lblImage.Text = "Image Object";
-            // 
-            // txtSlideIndex
-            // 
-            this.txtSlideIndex.Location = new System.Drawing.Point(253, 217);
-            this.txtSlideIndex.Name = "txtSlideIndex";
-            this.txtSlideIndex.Size = new System.Drawing.Size(44, 20);
-            this.txtSlideIndex.TabIndex = 8;
-            this.txtSlideIndex.Leave += new System.EventHandler(this.changeSlideIndex);
-            // 
-            // lblSlideIndex
-            // 
-            this.lblSlideIndex.AutoSize = true;
-            this.lblSlideIndex.Location = new System.Drawing.Point(212, 220);
-            this.lblSlideIndex.Name = "lblSlideIndex";
-            this.lblSlideIndex.Size = new System.Drawing.Size(38, 13);
-            this.lblSlideIndex.TabIndex = 7;
-            this.lblSlideIndex.Text = "Slide";
-            // 
-            // cmdClearImageObject
-            // 
-            this.cmdClearImageObject.AutoEllipsis = true;
-            this.cmdClearImageObject.Enabled = false;
-            this.cmdClearImageObject.FlatAppearance.BorderColor = System.Drawing.Color.Silver;
-            this.cmdClearImageObject.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.cmdClearImageObject.Image = ((System.Drawing.Image)(resources.GetObject("cmdClearImageObject.Image")));
-            this.cmdClearImageObject.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.cmdClearImageObject.Location = new System.Drawing.Point(68, 215);
-            this.cmdClearImageObject.Name = "cmdClearImageObject";
-            this.cmdClearImageObject.Size = new System.Drawing.Size(138, 23);
-            this.cmdClearImageObject.TabIndex = 6;
-            this.cmdClearImageObject.Text = "X";
-            this.cmdClearImageObject.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.cmdClearImageObject.TextImageRelation = System.Windows.Forms.TextImageRelation.TextBeforeImage;
-            this.cmdClearImageObject.UseVisualStyleBackColor = true;
-            this.cmdClearImageObject.Click += new System.EventHandler(this.cmdClearImageObject_Click);
-            // 
-            // slideTitle
-            // 
-            this.slideTitle.Location = new System.Drawing.Point(384, 217);
-            this.slideTitle.Name = "slideTitle";
-            this.slideTitle.Size = new System.Drawing.Size(44, 20);
-            this.slideTitle.TabIndex = 10;
-            this.slideTitle.Leave += new System.EventHandler(this.slideTitle_Leave);
-            // 
-            // lblMainTitle
-            // 
-            this.lblMainTitle.AutoSize = true;
-            this.lblMainTitle.Location = new System.Drawing.Point(303, 220);
-            this.lblMainTitle.Name = "lblMainTitle";
-            this.lblMainTitle.Size = new System.Drawing.Size(75, 13);
-            this.lblMainTitle.TabIndex = 9;
-            this.lblMainTitle.Text = "Title";
-            // 
-            // txtScaleX
-            // 
-            this.txtScaleX.Location = new System.Drawing.Point(517, 217);
-            this.txtScaleX.Name = "txtScaleX";
-            this.txtScaleX.Size = new System.Drawing.Size(33, 20);
-            this.txtScaleX.TabIndex = 12;
-            this.txtScaleX.Text = "100";
-            this.txtScaleX.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.txtScaleX.Leave += new System.EventHandler(this.changeLayerState);
-            // 
-            // lblScaleX
-            // 
-            this.lblScaleX.AutoSize = true;
-            this.lblScaleX.Location = new System.Drawing.Point(450, 220);
-            this.lblScaleX.Name = "lblScaleX";
-            this.lblScaleX.Size = new System.Drawing.Size(61, 13);
-            this.lblScaleX.TabIndex = 11;
-            this.lblScaleX.Text = "W: %";
-            // 
-            // txtScaleY
-            // 
-            this.txtScaleY.Location = new System.Drawing.Point(600, 217);
-            this.txtScaleY.Name = "txtScaleY";
-            this.txtScaleY.Size = new System.Drawing.Size(33, 20);
-            this.txtScaleY.TabIndex = 14;
-            this.txtScaleY.Text = "100";
-            this.txtScaleY.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.txtScaleY.Leave += new System.EventHandler(this.changeLayerState);
-            // 
-            // lblScaleY
-            // 
-            this.lblScaleY.AutoSize = true;
-            this.lblScaleY.Location = new System.Drawing.Point(556, 220);
-            this.lblScaleY.Name = "lblScaleY";
-            this.lblScaleY.Size = new System.Drawing.Size(38, 13);
-            this.lblScaleY.TabIndex = 13;
-            this.lblScaleY.Text = "H: %";
-            // 
             // groupBoxBackground
             // 
             this.groupBoxBackground.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.groupBoxBackground.Controls.Add(this.chkMib);
-            this.groupBoxBackground.Controls.Add(this.chkHideSlideGroup);
             this.groupBoxBackground.Controls.Add(this.cboBackColor);
             this.groupBoxBackground.Controls.Add(this.rdBtnImage);
             this.groupBoxBackground.Controls.Add(this.rdBtnColor);
             this.groupBoxBackground.Controls.Add(this.txtBackgroundImage);
             this.groupBoxBackground.Controls.Add(this.cmdFindPath);
-            this.groupBoxBackground.Controls.Add(this.lblPosition);
-            this.groupBoxBackground.Controls.Add(this.chkReserved);
-            this.groupBoxBackground.Controls.Add(this.cboPosition);
             this.groupBoxBackground.Location = new System.Drawing.Point(12, 83);
             this.groupBoxBackground.Name = "groupBoxBackground";
             this.groupBoxBackground.Size = new System.Drawing.Size(621, 126);
             this.groupBoxBackground.TabIndex = 4;
             this.groupBoxBackground.TabStop = false;
             this.groupBoxBackground.Text = "Background";
-            // 
-            // chkMib
-            // 
-            this.chkMib.AutoSize = true;
-            this.chkMib.BackColor = System.Drawing.SystemColors.ButtonHighlight;
-            this.chkMib.Location = new System.Drawing.Point(6, 17);
-            this.chkMib.Name = "chkMib";
-            this.chkMib.Size = new System.Drawing.Size(241, 17);
-            this.chkMib.TabIndex = 0;
-            this.chkMib.Text = "Multi-image background (slow the drill down)";
-            this.chkMib.UseVisualStyleBackColor = false;
-            this.chkMib.CheckedChanged += new System.EventHandler(this.chkMib_CheckedChanged);
-            // 
-            // chkHideSlideGroup
-            // 
-            this.chkHideSlideGroup.AutoSize = true;
-            this.chkHideSlideGroup.Location = new System.Drawing.Point(321, 96);
-            this.chkHideSlideGroup.Name = "chkHideSlideGroup";
-            this.chkHideSlideGroup.Size = new System.Drawing.Size(103, 17);
-            this.chkHideSlideGroup.TabIndex = 9;
-            this.chkHideSlideGroup.Text = "Hide slides group";
-            this.chkHideSlideGroup.UseVisualStyleBackColor = true;
-            this.chkHideSlideGroup.CheckedChanged += new System.EventHandler(this.chkHideSlideGroup_CheckedChanged);
             // 
             // cboBackColor
             // 
@@ -1093,40 +733,6 @@ namespace LiveMixApplication
             this.cmdFindPath.UseVisualStyleBackColor = true;
             this.cmdFindPath.Click += new System.EventHandler(this.selectBackgroundImage_Click);
             // 
-            // lblPosition
-            // 
-            this.lblPosition.AutoSize = true;
-            this.lblPosition.Location = new System.Drawing.Point(31, 97);
-            this.lblPosition.Name = "lblPosition";
-            this.lblPosition.Size = new System.Drawing.Size(71, 13);
-            this.lblPosition.TabIndex = 6;
-            this.lblPosition.Text = "Position:";
-            // 
-            // chkReserved
-            // 
-            this.chkReserved.AutoSize = true;
-            this.chkReserved.Location = new System.Drawing.Point(235, 96);
-            this.chkReserved.Name = "chkReserved";
-            this.chkReserved.Size = new System.Drawing.Size(80, 17);
-            this.chkReserved.TabIndex = 8;
-            this.chkReserved.Text = "Save space";
-            this.chkReserved.UseVisualStyleBackColor = true;
-            this.chkReserved.CheckedChanged += new System.EventHandler(this.chkReserved_CheckedChanged);
-            // 
-            // cboPosition
-            // 
-            this.cboPosition.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cboPosition.FormattingEnabled = true;
-            this.cboPosition.Items.AddRange(new object[] {
-            "Top left",
-            "Top Right",
-            "Bottom Right"});
-            this.cboPosition.Location = new System.Drawing.Point(108, 94);
-            this.cboPosition.Name = "cboPosition";
-            this.cboPosition.Size = new System.Drawing.Size(121, 21);
-            this.cboPosition.TabIndex = 7;
-            this.cboPosition.SelectionChangeCommitted += new System.EventHandler(this.cboPosition_SelectionChangeCommitted);
-            // 
             // lblSlideHeading
             // 
             this.lblSlideHeading.AutoSize = true;
@@ -1141,7 +747,6 @@ namespace LiveMixApplication
             // 
             this.menuStrip3.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.fileToolStripMenuItemSlideMode,
-            this.trashMenuItem,
             this.imageToolStripMenuItem});
             this.menuStrip3.Location = new System.Drawing.Point(3, 3);
             this.menuStrip3.Name = "menuStrip3";
@@ -1163,14 +768,6 @@ namespace LiveMixApplication
             this.saveSlideGroupAsToolStripMenuItemSlideMode.Size = new System.Drawing.Size(167, 22);
             this.saveSlideGroupAsToolStripMenuItemSlideMode.Text = "Save Slide As ...";
             this.saveSlideGroupAsToolStripMenuItemSlideMode.Click += new System.EventHandler(this.saveSlideGroupAsToolStripMenuItemSlideMode_Click);
-            // 
-            // trashMenuItem
-            // 
-            this.trashMenuItem.Name = "trashMenuItem";
-            this.trashMenuItem.Size = new System.Drawing.Size(76, 20);
-            this.trashMenuItem.Text = "Trash";
-            this.trashMenuItem.DropDownOpening += new System.EventHandler(this.cmdReadRecycledFiles_OnOpening);
-            this.trashMenuItem.DropDownItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.cmdReadRecycledFiles_OnClick);
             // 
             // imageToolStripMenuItem
             // 
@@ -1207,12 +804,6 @@ namespace LiveMixApplication
             // 
             this.textTab.Controls.Add(this.gbWindow);
             this.textTab.Controls.Add(this.lblWindowHeading);
-            this.textTab.Controls.Add(this.txtGridColumns);
-            this.textTab.Controls.Add(this.lblGrid);
-            this.textTab.Controls.Add(this.txtGridRows);
-            this.textTab.Controls.Add(this.lblGridX);
-            this.textTab.Controls.Add(this.txtLayerCount);
-            this.textTab.Controls.Add(this.lblLayerCount);
             this.textTab.Controls.Add(this.menuStrip6);
             this.textTab.Location = new System.Drawing.Point(4, 22);
             this.textTab.Name = "textTab";
@@ -1323,63 +914,6 @@ namespace LiveMixApplication
             this.lblWindowHeading.Size = new System.Drawing.Size(143, 19);
             this.lblWindowHeading.TabIndex = 1;
             this.lblWindowHeading.Text = "Content Window";
-            // 
-            // txtGridColumns
-            // 
-            this.txtGridColumns.Location = new System.Drawing.Point(245, 58);
-            this.txtGridColumns.Name = "txtGridColumns";
-            this.txtGridColumns.Size = new System.Drawing.Size(33, 20);
-            this.txtGridColumns.TabIndex = 5;
-            this.txtGridColumns.Text = "1";
-            this.txtGridColumns.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.txtGridColumns.TextChanged += new System.EventHandler(this.gridSize_TextChanged);
-            // 
-            // lblGrid
-            // 
-            this.lblGrid.AutoSize = true;
-            this.lblGrid.Location = new System.Drawing.Point(149, 61);
-            this.lblGrid.Name = "lblGrid";
-            this.lblGrid.Size = new System.Drawing.Size(90, 13);
-            this.lblGrid.TabIndex = 4;
-            this.lblGrid.Text = "Grid (cols x rows):";
-            // 
-            // txtGridRows
-            // 
-            this.txtGridRows.Location = new System.Drawing.Point(304, 58);
-            this.txtGridRows.Name = "txtGridRows";
-            this.txtGridRows.Size = new System.Drawing.Size(33, 20);
-            this.txtGridRows.TabIndex = 7;
-            this.txtGridRows.Text = "1";
-            this.txtGridRows.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.txtGridRows.TextChanged += new System.EventHandler(this.gridSize_TextChanged);
-            // 
-            // lblGridX
-            // 
-            this.lblGridX.AutoSize = true;
-            this.lblGridX.Location = new System.Drawing.Point(284, 61);
-            this.lblGridX.Name = "lblGridX";
-            this.lblGridX.Size = new System.Drawing.Size(14, 13);
-            this.lblGridX.TabIndex = 6;
-            this.lblGridX.Text = "x";
-            // 
-            // txtLayerCount
-            // 
-            this.txtLayerCount.Location = new System.Drawing.Point(110, 58);
-            this.txtLayerCount.Name = "txtLayerCount";
-            this.txtLayerCount.Size = new System.Drawing.Size(33, 20);
-            this.txtLayerCount.TabIndex = 3;
-            this.txtLayerCount.Text = "1";
-            this.txtLayerCount.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.txtLayerCount.TextChanged += new System.EventHandler(this.layerCount_TextChanged);
-            // 
-            // lblLayerCount
-            // 
-            this.lblLayerCount.AutoSize = true;
-            this.lblLayerCount.Location = new System.Drawing.Point(9, 61);
-            this.lblLayerCount.Name = "lblLayerCount";
-            this.lblLayerCount.Size = new System.Drawing.Size(95, 13);
-            this.lblLayerCount.TabIndex = 2;
-            this.lblLayerCount.Text = "Number of layers:";
             // 
             // menuStrip6
             // 
@@ -1519,6 +1053,407 @@ namespace LiveMixApplication
             this.PerformLayout();
         }
 
+        /// <summary>
+        /// Creates the editor's controls that InitializeComponent lacks: the slide group's details
+        /// (Slide Group tab), the slide's background and playback settings (Slide tab), the block's
+        /// outline and shadow (Window tab) and the edit box's split and tag items.
+        /// </summary>
+        private void InitializeEditControls()
+        {
+            this.lblGroupTitle = new System.Windows.Forms.Label();
+            this.tbSlideGroupTitle = new System.Windows.Forms.TextBox();
+            this.lblGroupAuthor = new System.Windows.Forms.Label();
+            this.tbGroupAuthor = new System.Windows.Forms.TextBox();
+            this.lblGroupCopyright = new System.Windows.Forms.Label();
+            this.tbGroupCopyright = new System.Windows.Forms.TextBox();
+            this.lblGroupLicense = new System.Windows.Forms.Label();
+            this.tbGroupLicense = new System.Windows.Forms.TextBox();
+            this.lblGroupSound = new System.Windows.Forms.Label();
+            this.tbSlideGroupSound = new System.Windows.Forms.TextBox();
+            this.ckGroupAutoSave = new System.Windows.Forms.CheckBox();
+            this.tbGroupAutoFilePath = new System.Windows.Forms.TextBox();
+            this.ckAllSlides = new System.Windows.Forms.CheckBox();
+            this.lblStretchMode = new System.Windows.Forms.Label();
+            this.cmbStretchMode = new System.Windows.Forms.ComboBox();
+            this.ckLoopVideo = new System.Windows.Forms.CheckBox();
+            this.ckAutoAdvanceAtEnd = new System.Windows.Forms.CheckBox();
+            this.lblAutoAdvance = new System.Windows.Forms.Label();
+            this.nudAutoAdvance = new System.Windows.Forms.TextBox();
+            this.lblTransition = new System.Windows.Forms.Label();
+            this.nudTransition = new System.Windows.Forms.TextBox();
+            this.lblSlideGroupSize = new System.Windows.Forms.Label();
+            this.tbSlideGroupWidth = new System.Windows.Forms.TextBox();
+            this.lblSlideGroupSizeX = new System.Windows.Forms.Label();
+            this.tbSlideGroupHeight = new System.Windows.Forms.TextBox();
+            this.t5cxr71hJJ = new System.Windows.Forms.ToolStripMenuItem();
+            this.saveAsTemplateToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.lblObjOutlineWidth = new System.Windows.Forms.Label();
+            this.tbObjOutlineWidth = new System.Windows.Forms.TextBox();
+            this.lblObjShadow = new System.Windows.Forms.Label();
+            this.tbObjShadowWidth = new System.Windows.Forms.TextBox();
+            this.tbObjShadowHeight = new System.Windows.Forms.TextBox();
+            this.splitSlideToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.insertTagToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.tagClearToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.tagKeyToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.tagNameTagToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.tagBackgroundToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.button1 = new System.Windows.Forms.Button();
+            this.cmTransition = new System.Windows.Forms.Button();
+            this.tabInfo.SuspendLayout();
+            this.slideTab.SuspendLayout();
+            this.groupBoxBackground.SuspendLayout();
+            this.textTab.SuspendLayout();
+            // 
+            // lblGroupTitle
+            // 
+            this.lblGroupTitle.AutoSize = true;
+            this.lblGroupTitle.Location = new System.Drawing.Point(9, 36);
+            this.lblGroupTitle.Name = "lblGroupTitle";
+            this.lblGroupTitle.Text = "Title";
+            this.tabInfo.Controls.Add(this.lblGroupTitle);
+            // 
+            // tbSlideGroupTitle
+            // 
+            this.tbSlideGroupTitle.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.tbSlideGroupTitle.Location = new System.Drawing.Point(91, 33);
+            this.tbSlideGroupTitle.Name = "tbSlideGroupTitle";
+            this.tbSlideGroupTitle.Size = new System.Drawing.Size(522, 20);
+            this.tbSlideGroupTitle.Leave += new System.EventHandler(this.updatePropertyInfoTabSetting);
+            this.tabInfo.Controls.Add(this.tbSlideGroupTitle);
+            // 
+            // lblGroupAuthor
+            // 
+            this.lblGroupAuthor.AutoSize = true;
+            this.lblGroupAuthor.Location = new System.Drawing.Point(9, 62);
+            this.lblGroupAuthor.Name = "lblGroupAuthor";
+            this.lblGroupAuthor.Text = "Author";
+            this.tabInfo.Controls.Add(this.lblGroupAuthor);
+            // 
+            // tbGroupAuthor
+            // 
+            this.tbGroupAuthor.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.tbGroupAuthor.Location = new System.Drawing.Point(91, 59);
+            this.tbGroupAuthor.Name = "tbGroupAuthor";
+            this.tbGroupAuthor.Size = new System.Drawing.Size(522, 20);
+            this.tbGroupAuthor.Leave += new System.EventHandler(this.updatePropertyInfoTabSetting);
+            this.tabInfo.Controls.Add(this.tbGroupAuthor);
+            // 
+            // lblGroupCopyright
+            // 
+            this.lblGroupCopyright.AutoSize = true;
+            this.lblGroupCopyright.Location = new System.Drawing.Point(9, 88);
+            this.lblGroupCopyright.Name = "lblGroupCopyright";
+            this.lblGroupCopyright.Text = "Copyright";
+            this.tabInfo.Controls.Add(this.lblGroupCopyright);
+            // 
+            // tbGroupCopyright
+            // 
+            this.tbGroupCopyright.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.tbGroupCopyright.Location = new System.Drawing.Point(91, 85);
+            this.tbGroupCopyright.Name = "tbGroupCopyright";
+            this.tbGroupCopyright.Size = new System.Drawing.Size(522, 20);
+            this.tbGroupCopyright.Leave += new System.EventHandler(this.updatePropertyInfoTabSetting);
+            this.tabInfo.Controls.Add(this.tbGroupCopyright);
+            // 
+            // lblGroupLicense
+            // 
+            this.lblGroupLicense.AutoSize = true;
+            this.lblGroupLicense.Location = new System.Drawing.Point(9, 114);
+            this.lblGroupLicense.Name = "lblGroupLicense";
+            this.lblGroupLicense.Text = "License";
+            this.tabInfo.Controls.Add(this.lblGroupLicense);
+            // 
+            // tbGroupLicense
+            // 
+            this.tbGroupLicense.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.tbGroupLicense.Location = new System.Drawing.Point(91, 111);
+            this.tbGroupLicense.Name = "tbGroupLicense";
+            this.tbGroupLicense.Size = new System.Drawing.Size(522, 20);
+            this.tbGroupLicense.Leave += new System.EventHandler(this.updatePropertyInfoTabSetting);
+            this.tabInfo.Controls.Add(this.tbGroupLicense);
+            // 
+            // lblGroupSound
+            // 
+            this.lblGroupSound.AutoSize = true;
+            this.lblGroupSound.Location = new System.Drawing.Point(9, 140);
+            this.lblGroupSound.Name = "lblGroupSound";
+            this.lblGroupSound.Text = "Soundtrack";
+            this.tabInfo.Controls.Add(this.lblGroupSound);
+            // 
+            // tbSlideGroupSound
+            // 
+            this.tbSlideGroupSound.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.tbSlideGroupSound.Location = new System.Drawing.Point(91, 137);
+            this.tbSlideGroupSound.Name = "tbSlideGroupSound";
+            this.tbSlideGroupSound.ReadOnly = true;
+            this.tbSlideGroupSound.Size = new System.Drawing.Size(522, 20);
+            this.tabInfo.Controls.Add(this.tbSlideGroupSound);
+            // 
+            // button1
+            // 
+            this.button1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.button1.Location = new System.Drawing.Point(619, 135);
+            this.button1.Name = "button1";
+            this.button1.Size = new System.Drawing.Size(23, 23);
+            this.button1.Text = "...";
+            this.button1.UseVisualStyleBackColor = true;
+            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.tabInfo.Controls.Add(this.button1);
+            // 
+            // ckGroupAutoSave
+            // 
+            this.ckGroupAutoSave.AutoSize = true;
+            this.ckGroupAutoSave.Location = new System.Drawing.Point(9, 165);
+            this.ckGroupAutoSave.Name = "ckGroupAutoSave";
+            this.ckGroupAutoSave.Text = "Auto save";
+            this.ckGroupAutoSave.UseVisualStyleBackColor = true;
+            this.ckGroupAutoSave.CheckedChanged += new System.EventHandler(this.chkSaveFile_CheckedChanged);
+            this.tabInfo.Controls.Add(this.ckGroupAutoSave);
+            // 
+            // tbGroupAutoFilePath
+            // 
+            this.tbGroupAutoFilePath.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.tbGroupAutoFilePath.Location = new System.Drawing.Point(91, 163);
+            this.tbGroupAutoFilePath.Name = "tbGroupAutoFilePath";
+            this.tbGroupAutoFilePath.ReadOnly = true;
+            this.tbGroupAutoFilePath.Size = new System.Drawing.Size(522, 20);
+            this.tabInfo.Controls.Add(this.tbGroupAutoFilePath);
+            // 
+            // ckAllSlides
+            // 
+            this.ckAllSlides.AutoSize = true;
+            this.ckAllSlides.Location = new System.Drawing.Point(6, 17);
+            this.ckAllSlides.Name = "ckAllSlides";
+            this.ckAllSlides.Text = "Apply to all slides of the group";
+            this.ckAllSlides.UseVisualStyleBackColor = true;
+            this.ckAllSlides.CheckedChanged += new System.EventHandler(this.chkApplyToGroup_CheckedChanged);
+            this.groupBoxBackground.Controls.Add(this.ckAllSlides);
+            // 
+            // lblStretchMode
+            // 
+            this.lblStretchMode.AutoSize = true;
+            this.lblStretchMode.Location = new System.Drawing.Point(31, 97);
+            this.lblStretchMode.Name = "lblStretchMode";
+            this.lblStretchMode.Text = "Stretch:";
+            this.groupBoxBackground.Controls.Add(this.lblStretchMode);
+            // 
+            // cmbStretchMode
+            // 
+            this.cmbStretchMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbStretchMode.Items.AddRange(new object[] {
+            "Fill",
+            "Uniform",
+            "Uniform To Fill"});
+            this.cmbStretchMode.Location = new System.Drawing.Point(108, 94);
+            this.cmbStretchMode.Name = "cmbStretchMode";
+            this.cmbStretchMode.Size = new System.Drawing.Size(121, 21);
+            this.cmbStretchMode.SelectedIndexChanged += new System.EventHandler(this.cmbStretchMode_SelectedIndexChanged);
+            this.groupBoxBackground.Controls.Add(this.cmbStretchMode);
+            // 
+            // ckLoopVideo
+            // 
+            this.ckLoopVideo.AutoSize = true;
+            this.ckLoopVideo.Location = new System.Drawing.Point(235, 96);
+            this.ckLoopVideo.Name = "ckLoopVideo";
+            this.ckLoopVideo.Text = "Loop";
+            this.ckLoopVideo.UseVisualStyleBackColor = true;
+            this.ckLoopVideo.CheckedChanged += new System.EventHandler(this.ckLoopVideo_CheckedChanged);
+            this.groupBoxBackground.Controls.Add(this.ckLoopVideo);
+            // 
+            // ckAutoAdvanceAtEnd
+            // 
+            this.ckAutoAdvanceAtEnd.AutoSize = true;
+            this.ckAutoAdvanceAtEnd.Location = new System.Drawing.Point(321, 96);
+            this.ckAutoAdvanceAtEnd.Name = "ckAutoAdvanceAtEnd";
+            this.ckAutoAdvanceAtEnd.Text = "Advance at end";
+            this.ckAutoAdvanceAtEnd.UseVisualStyleBackColor = true;
+            this.ckAutoAdvanceAtEnd.CheckedChanged += new System.EventHandler(this.chkAdvance_CheckedChanged);
+            this.groupBoxBackground.Controls.Add(this.ckAutoAdvanceAtEnd);
+            // 
+            // lblAutoAdvance
+            // 
+            this.lblAutoAdvance.AutoSize = true;
+            this.lblAutoAdvance.Location = new System.Drawing.Point(9, 220);
+            this.lblAutoAdvance.Name = "lblAutoAdvance";
+            this.lblAutoAdvance.Text = "Auto advance (s)";
+            this.slideTab.Controls.Add(this.lblAutoAdvance);
+            // 
+            // nudAutoAdvance
+            // 
+            this.nudAutoAdvance.Location = new System.Drawing.Point(105, 217);
+            this.nudAutoAdvance.Name = "nudAutoAdvance";
+            this.nudAutoAdvance.Size = new System.Drawing.Size(44, 20);
+            this.nudAutoAdvance.Leave += new System.EventHandler(this.txtDurationTransition_ValueUpdated);
+            this.slideTab.Controls.Add(this.nudAutoAdvance);
+            // 
+            // lblTransition
+            // 
+            this.lblTransition.AutoSize = true;
+            this.lblTransition.Location = new System.Drawing.Point(160, 220);
+            this.lblTransition.Name = "lblTransition";
+            this.lblTransition.Text = "Transition";
+            this.slideTab.Controls.Add(this.lblTransition);
+            // 
+            // cmTransition
+            // 
+            this.cmTransition.Location = new System.Drawing.Point(220, 215);
+            this.cmTransition.Name = "cmTransition";
+            this.cmTransition.Size = new System.Drawing.Size(140, 23);
+            this.cmTransition.UseVisualStyleBackColor = true;
+            this.cmTransition.Click += new System.EventHandler(this.cogButton_Click);
+            this.slideTab.Controls.Add(this.cmTransition);
+            // 
+            // nudTransition
+            // 
+            this.nudTransition.Location = new System.Drawing.Point(366, 217);
+            this.nudTransition.Name = "nudTransition";
+            this.nudTransition.Size = new System.Drawing.Size(44, 20);
+            this.nudTransition.Leave += new System.EventHandler(this.txtAnimationTime_LostFocus);
+            this.slideTab.Controls.Add(this.nudTransition);
+            // 
+            // lblSlideGroupSize
+            // 
+            this.lblSlideGroupSize.AutoSize = true;
+            this.lblSlideGroupSize.Location = new System.Drawing.Point(450, 220);
+            this.lblSlideGroupSize.Name = "lblSlideGroupSize";
+            this.lblSlideGroupSize.Text = "Size";
+            this.slideTab.Controls.Add(this.lblSlideGroupSize);
+            // 
+            // tbSlideGroupWidth
+            // 
+            this.tbSlideGroupWidth.Location = new System.Drawing.Point(485, 217);
+            this.tbSlideGroupWidth.Name = "tbSlideGroupWidth";
+            this.tbSlideGroupWidth.Size = new System.Drawing.Size(44, 20);
+            this.tbSlideGroupWidth.Leave += new System.EventHandler(this.updateRenderBlockSizeValues);
+            this.slideTab.Controls.Add(this.tbSlideGroupWidth);
+            // 
+            // lblSlideGroupSizeX
+            // 
+            this.lblSlideGroupSizeX.AutoSize = true;
+            this.lblSlideGroupSizeX.Location = new System.Drawing.Point(533, 220);
+            this.lblSlideGroupSizeX.Name = "lblSlideGroupSizeX";
+            this.lblSlideGroupSizeX.Text = "x";
+            this.slideTab.Controls.Add(this.lblSlideGroupSizeX);
+            // 
+            // tbSlideGroupHeight
+            // 
+            this.tbSlideGroupHeight.Location = new System.Drawing.Point(548, 217);
+            this.tbSlideGroupHeight.Name = "tbSlideGroupHeight";
+            this.tbSlideGroupHeight.Size = new System.Drawing.Size(44, 20);
+            this.tbSlideGroupHeight.Leave += new System.EventHandler(this.updateRenderBlockSizeValues);
+            this.slideTab.Controls.Add(this.tbSlideGroupHeight);
+            // 
+            // t5cxr71hJJ
+            // 
+            this.t5cxr71hJJ.Name = "t5cxr71hJJ";
+            this.t5cxr71hJJ.Text = "New Slide";
+            this.fileToolStripMenuItemSlideMode.DropDownItems.Add(this.t5cxr71hJJ);
+            this.fileToolStripMenuItemSlideMode.DropDownOpening += new System.EventHandler(this.newSlideToolstripMenuitem_DropDownOpening);
+            // 
+            // saveAsTemplateToolStripMenuItem
+            // 
+            this.saveAsTemplateToolStripMenuItem.Name = "saveAsTemplateToolStripMenuItem";
+            this.saveAsTemplateToolStripMenuItem.Text = "Save As Template ...";
+            this.saveAsTemplateToolStripMenuItem.Click += new System.EventHandler(this.saveAsTemplateToolStripMenuItem_Click);
+            this.fileToolStripMenuItemSlideMode.DropDownItems.Add(this.saveAsTemplateToolStripMenuItem);
+            // 
+            // lblObjOutlineWidth
+            // 
+            this.lblObjOutlineWidth.AutoSize = true;
+            this.lblObjOutlineWidth.Location = new System.Drawing.Point(200, 90);
+            this.lblObjOutlineWidth.Name = "lblObjOutlineWidth";
+            this.lblObjOutlineWidth.Text = "Outline";
+            this.textTab.Controls.Add(this.lblObjOutlineWidth);
+            // 
+            // tbObjOutlineWidth
+            // 
+            this.tbObjOutlineWidth.Location = new System.Drawing.Point(260, 87);
+            this.tbObjOutlineWidth.Name = "tbObjOutlineWidth";
+            this.tbObjOutlineWidth.Size = new System.Drawing.Size(33, 20);
+            this.tbObjOutlineWidth.Leave += new System.EventHandler(this.updateRenderBlockTextRenderTabSetting);
+            this.textTab.Controls.Add(this.tbObjOutlineWidth);
+            // 
+            // lblObjShadow
+            // 
+            this.lblObjShadow.AutoSize = true;
+            this.lblObjShadow.Location = new System.Drawing.Point(200, 116);
+            this.lblObjShadow.Name = "lblObjShadow";
+            this.lblObjShadow.Text = "Shadow";
+            this.textTab.Controls.Add(this.lblObjShadow);
+            // 
+            // tbObjShadowWidth
+            // 
+            this.tbObjShadowWidth.Location = new System.Drawing.Point(260, 113);
+            this.tbObjShadowWidth.Name = "tbObjShadowWidth";
+            this.tbObjShadowWidth.Size = new System.Drawing.Size(33, 20);
+            this.tbObjShadowWidth.Leave += new System.EventHandler(this.updateRenderBlockValueTabSetting);
+            this.textTab.Controls.Add(this.tbObjShadowWidth);
+            // 
+            // tbObjShadowHeight
+            // 
+            this.tbObjShadowHeight.Location = new System.Drawing.Point(299, 113);
+            this.tbObjShadowHeight.Name = "tbObjShadowHeight";
+            this.tbObjShadowHeight.Size = new System.Drawing.Size(33, 20);
+            this.tbObjShadowHeight.Leave += new System.EventHandler(this.updateRenderBlockValueTabSetting);
+            this.textTab.Controls.Add(this.tbObjShadowHeight);
+            // 
+            // splitSlideToolStripMenuItem
+            // 
+            this.splitSlideToolStripMenuItem.Name = "splitSlideToolStripMenuItem";
+            this.splitSlideToolStripMenuItem.Text = "Split Slide Here";
+            this.splitSlideToolStripMenuItem.Click += new System.EventHandler(this.splitSlideToolStripMenuItem_Click);
+            this.contextMenuStrip1.Items.Add(this.splitSlideToolStripMenuItem);
+            // 
+            // insertTagToolStripMenuItem
+            // 
+            this.insertTagToolStripMenuItem.Name = "insertTagToolStripMenuItem";
+            this.insertTagToolStripMenuItem.Text = "Insert Tag";
+            this.contextMenuStrip1.Items.Add(this.insertTagToolStripMenuItem);
+            // 
+            // tagClearToolStripMenuItem
+            // 
+            this.tagClearToolStripMenuItem.Name = "tagClearToolStripMenuItem";
+            this.tagClearToolStripMenuItem.Text = "{Clear}";
+            this.tagClearToolStripMenuItem.Click += new System.EventHandler(this.pastToolStripMenuItem_TextOnly_Click);
+            this.insertTagToolStripMenuItem.DropDownItems.Add(this.tagClearToolStripMenuItem);
+            // 
+            // tagKeyToolStripMenuItem
+            // 
+            this.tagKeyToolStripMenuItem.Name = "tagKeyToolStripMenuItem";
+            this.tagKeyToolStripMenuItem.Text = "{Key=N}";
+            this.tagKeyToolStripMenuItem.Click += new System.EventHandler(this.pastToolStripMenuItem1_ChangeKey_Click);
+            this.insertTagToolStripMenuItem.DropDownItems.Add(this.tagKeyToolStripMenuItem);
+            // 
+            // tagNameTagToolStripMenuItem
+            // 
+            this.tagNameTagToolStripMenuItem.Name = "tagNameTagToolStripMenuItem";
+            this.tagNameTagToolStripMenuItem.Text = "{NameTag}";
+            this.tagNameTagToolStripMenuItem.Click += new System.EventHandler(this.pasteToolStripMenuItem_NameTag_Click);
+            this.insertTagToolStripMenuItem.DropDownItems.Add(this.tagNameTagToolStripMenuItem);
+            // 
+            // tagBackgroundToolStripMenuItem
+            // 
+            this.tagBackgroundToolStripMenuItem.Name = "tagBackgroundToolStripMenuItem";
+            this.tagBackgroundToolStripMenuItem.Text = "{Background=No}";
+            this.tagBackgroundToolStripMenuItem.Click += new System.EventHandler(this.pasteToolStripMenuItem_BackgroundText_Click);
+            this.insertTagToolStripMenuItem.DropDownItems.Add(this.tagBackgroundToolStripMenuItem);
+            this.tabInfo.ResumeLayout(false);
+            this.tabInfo.PerformLayout();
+            this.slideTab.ResumeLayout(false);
+            this.slideTab.PerformLayout();
+            this.groupBoxBackground.ResumeLayout(false);
+            this.groupBoxBackground.PerformLayout();
+            this.textTab.ResumeLayout(false);
+            this.textTab.PerformLayout();
+        }
+
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.ToolStrip toolStrip;
         private System.Windows.Forms.ToolStripButton saveBtn;
@@ -1526,7 +1461,6 @@ namespace LiveMixApplication
         private System.Windows.Forms.ToolStripButton cutBtn;
         private System.Windows.Forms.ToolStripButton copyBtn;
         private System.Windows.Forms.ToolStripButton pasteBtn;
-        private System.Windows.Forms.ToolStripButton pasteChildNodeBtn;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
         private System.Windows.Forms.ToolStripButton undoButton;
         private System.Windows.Forms.ToolStripButton redoBtn;
@@ -1550,7 +1484,6 @@ namespace LiveMixApplication
         private System.Windows.Forms.ToolStripMenuItem cmiCut;
         private System.Windows.Forms.ToolStripMenuItem cmiCopy;
         private System.Windows.Forms.ToolStripMenuItem cmiPaste;
-        private System.Windows.Forms.ToolStripMenuItem cmiPasteChildNode;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator7;
         private System.Windows.Forms.ToolStripMenuItem cmiAddLayer;
         private System.Windows.Forms.ToolStripMenuItem cmiArrange;
@@ -1564,53 +1497,20 @@ namespace LiveMixApplication
         private System.Windows.Forms.ToolStripMenuItem delNodeCtxBtn;
         private System.Windows.Forms.Label lblSlideName;
         private System.Windows.Forms.TextBox txtSlideName;
-        private System.Windows.Forms.TabControl tabProperties;
-        private System.Windows.Forms.TabPage tabInfo;
-        private System.Windows.Forms.Label lblFooterColor;
-        private System.Windows.Forms.Button cmdFooterBackColor;
-        private System.Windows.Forms.TextBox txtFooterBackColor;
-        private System.Windows.Forms.Label lblFooterHeading;
         private System.Windows.Forms.MenuStrip menuStrip5;
         private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem saveSlideGroupAsToolStripMenuItem;
-        private System.Windows.Forms.Label lblHeader;
-        private System.Windows.Forms.TextBox txtHeader;
-        private System.Windows.Forms.TextBox txtFooterRight;
-        private System.Windows.Forms.Label lblFooterRight;
-        private System.Windows.Forms.TextBox txtFooterCenter;
-        private System.Windows.Forms.Label lblFooterCenter;
-        private System.Windows.Forms.TextBox txtFooterLeft;
-        private System.Windows.Forms.Label lblFooterLeft;
-        private System.Windows.Forms.CheckBox cmdFontColor;
-        private System.Windows.Forms.Button cmdApplyOnAllSlides;
-        private System.Windows.Forms.TextBox txtFooterColor;
         private System.Windows.Forms.TabPage slideTab;
-        private System.Windows.Forms.Label lblImage;
-        private System.Windows.Forms.TextBox txtSlideIndex;
-        private System.Windows.Forms.Label lblSlideIndex;
-        private System.Windows.Forms.Button cmdClearImageObject;
-        private System.Windows.Forms.TextBox slideTitle;
-        private System.Windows.Forms.Label lblMainTitle;
-        private System.Windows.Forms.TextBox txtScaleX;
-        private System.Windows.Forms.Label lblScaleX;
-        private System.Windows.Forms.TextBox txtScaleY;
-        private System.Windows.Forms.Label lblScaleY;
         private System.Windows.Forms.GroupBox groupBoxBackground;
-        private System.Windows.Forms.CheckBox chkMib;
-        private System.Windows.Forms.CheckBox chkHideSlideGroup;
         private OfficePickers.ColorPicker.ComboBoxColorPicker cboBackColor;
         private System.Windows.Forms.RadioButton rdBtnImage;
         private System.Windows.Forms.RadioButton rdBtnColor;
         private System.Windows.Forms.TextBox txtBackgroundImage;
         private System.Windows.Forms.Button cmdFindPath;
-        private System.Windows.Forms.Label lblPosition;
-        private System.Windows.Forms.CheckBox chkReserved;
-        private System.Windows.Forms.ComboBox cboPosition;
         private System.Windows.Forms.Label lblSlideHeading;
         private System.Windows.Forms.MenuStrip menuStrip3;
         private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItemSlideMode;
         private System.Windows.Forms.ToolStripMenuItem saveSlideGroupAsToolStripMenuItemSlideMode;
-        private System.Windows.Forms.ToolStripMenuItem trashMenuItem;
         private System.Windows.Forms.ToolStripMenuItem imageToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem selectImageToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem removeImageToolStripMenuItem;
@@ -1626,12 +1526,6 @@ namespace LiveMixApplication
         private System.Windows.Forms.TextBox windowLeftTB;
         private System.Windows.Forms.Label windowLLabel;
         private System.Windows.Forms.Label lblWindowHeading;
-        private System.Windows.Forms.TextBox txtGridColumns;
-        private System.Windows.Forms.Label lblGrid;
-        private System.Windows.Forms.TextBox txtGridRows;
-        private System.Windows.Forms.Label lblGridX;
-        private System.Windows.Forms.TextBox txtLayerCount;
-        private System.Windows.Forms.Label lblLayerCount;
         private System.Windows.Forms.MenuStrip menuStrip6;
         private System.Windows.Forms.ToolStripMenuItem arrangeToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem topToolStripMenuItem1;
@@ -1645,5 +1539,43 @@ namespace LiveMixApplication
         private System.Windows.Forms.ToolStripMenuItem layerPropertiesToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem deleteToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem saveSlideGroupAsToolStripMenuItem2;
+        private System.Windows.Forms.Label lblGroupTitle;
+        private System.Windows.Forms.TextBox tbSlideGroupTitle;
+        private System.Windows.Forms.Label lblGroupAuthor;
+        private System.Windows.Forms.TextBox tbGroupAuthor;
+        private System.Windows.Forms.Label lblGroupCopyright;
+        private System.Windows.Forms.TextBox tbGroupCopyright;
+        private System.Windows.Forms.Label lblGroupLicense;
+        private System.Windows.Forms.TextBox tbGroupLicense;
+        private System.Windows.Forms.Label lblGroupSound;
+        private System.Windows.Forms.TextBox tbSlideGroupSound;
+        private System.Windows.Forms.CheckBox ckGroupAutoSave;
+        private System.Windows.Forms.TextBox tbGroupAutoFilePath;
+        private System.Windows.Forms.CheckBox ckAllSlides;
+        private System.Windows.Forms.Label lblStretchMode;
+        private System.Windows.Forms.ComboBox cmbStretchMode;
+        private System.Windows.Forms.CheckBox ckLoopVideo;
+        private System.Windows.Forms.CheckBox ckAutoAdvanceAtEnd;
+        private System.Windows.Forms.Label lblAutoAdvance;
+        private System.Windows.Forms.TextBox nudAutoAdvance;
+        private System.Windows.Forms.Label lblTransition;
+        private System.Windows.Forms.TextBox nudTransition;
+        private System.Windows.Forms.Label lblSlideGroupSize;
+        private System.Windows.Forms.TextBox tbSlideGroupWidth;
+        private System.Windows.Forms.Label lblSlideGroupSizeX;
+        private System.Windows.Forms.TextBox tbSlideGroupHeight;
+        private System.Windows.Forms.ToolStripMenuItem t5cxr71hJJ;
+        private System.Windows.Forms.ToolStripMenuItem saveAsTemplateToolStripMenuItem;
+        private System.Windows.Forms.Label lblObjOutlineWidth;
+        private System.Windows.Forms.TextBox tbObjOutlineWidth;
+        private System.Windows.Forms.Label lblObjShadow;
+        private System.Windows.Forms.TextBox tbObjShadowWidth;
+        private System.Windows.Forms.TextBox tbObjShadowHeight;
+        private System.Windows.Forms.ToolStripMenuItem splitSlideToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem insertTagToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem tagClearToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem tagKeyToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem tagNameTagToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem tagBackgroundToolStripMenuItem;
     }
 }

@@ -14,32 +14,15 @@ namespace LiveMixApplication
         bool noEvents;
         bool AllowEvents;
 
-        private System.ComponentModel.IContainer components;
-        private ToolStrip tssAction;
         private ToolStripButton toolStripButton1;
         private ToolStripButton toolStripButton2;
         private ToolStripButton toolStripButton3;
-        private ToolStripSeparator toolStripSeparator1;
         private ToolStripButton toolStripButton4;
         private ToolStripButton toolStripButton5;
-        private ToolStripSeparator toolStripSeparator2;
-        private ToolStripButton btnBold;
-        private ToolStripButton btnItalic;
-        private ToolStripButton btnUnderline;
-        private PictureBox pblSlidePreview;
-        private ToolStripComboBox toolStripComboBox1;
-        private ToolStripComboBox toolStripComboBox2;
         private RichTextBox rtbEditBlock;
         private ToolStripColorPicker toolStripColorPicker1;
-        private ToolStripDropDownButton btnJustify;
-        private ToolStripMenuItem leftAlignToolStripMenuItem;
-        private ToolStripMenuItem rightAlignToolStripMenuItem;
-        private ToolStripMenuItem centerToolStripMenuItem;
         private Label label1;
-        private TextBox txtTitle;
         private ToolStripButton toolStripButton6;
-        private TabPage tabLayout;
-        private TabPage tabLayoutText;
         private Button button1;
         private TextBox textBox1;
         private Label label2;
@@ -76,7 +59,6 @@ namespace LiveMixApplication
         private ToolStripMenuItem toolStripMenuItem11;
         private ToolStripMenuItem toolStripMenuItem12;
         private ToolStripMenuItem toolStripMenuItem13;
-        private ToolStripSeparator toolStripSeparator3;
         private ToolStripMenuItem toolStripMenuItem14;
         private ToolStripMenuItem toolStripMenuItem15;
         private ToolStripMenuItem toolStripMenuItem16;
@@ -89,9 +71,7 @@ namespace LiveMixApplication
         private RadioButton radioButton2;
         private ComboBoxColorPicker comboBoxColorPicker1;
         public TabControl tabProperties;
-        private ContextMenuStrip cmTextItem;
         private ToolStripMenuItem toolStripMenuItem18;
-        private ToolStripSeparator toolStripSeparator4;
         private ToolStripMenuItem toolStripMenuItem19;
         private ToolStripMenuItem toolStripMenuItem20;
         private ToolStripMenuItem toolStripMenuItem21;
@@ -105,11 +85,9 @@ namespace LiveMixApplication
         private ToolStripMenuItem toolStripMenuItem28;
         private ToolStripMenuItem toolStripMenuItem29;
         private ToolStripMenuItem toolStripMenuItem30;
-        private ContextMenuStrip contextMenuStrip1;
         private ToolStripMenuItem toolStripMenuItem31;
         private ToolStripMenuItem toolStripMenuItem32;
         public TabPage tabInfo;
-        private MenuStrip menuStrip3;
         private ToolStripMenuItem toolStripMenuItem33;
         private ToolStripMenuItem toolStripMenuItem34;
         private ToolStripMenuItem toolStripMenuItem35;
@@ -124,7 +102,6 @@ namespace LiveMixApplication
         private TextBox textBox13;
         private Label label16;
         private ToolStripButton toolStripButton7;
-        private ToolStripSeparator toolStripSeparator6;
         private CheckBox checkBox3;
         private TextBox textBox14;
         private Label label17;
@@ -167,7 +144,7 @@ namespace LiveMixApplication
                     {
 
                         SetupEditor();
-                        tabProperties.SelectedTab = tabLayout;
+                        tabProperties.SelectedTab = slideTab;
                         textBox1_TextChanged(CurrentEditSlide, new EventArgs());
                         UpdatePropertyTabs();
                     }
@@ -197,6 +174,11 @@ namespace LiveMixApplication
         public SlideEditor()
         {
             InitializeComponent();
+            InitializeEditControls();
+
+            // Until a block is selected, the edit box is the designer's empty one, which belongs
+            // to no block.
+            rtbEditBlock = emptyContentTextBox;
 
             // Without the main window, as in the designer, the transition button gets no menu.
             if (MainWindow.TheMainWindow != null) cmTransition.ContextMenuStrip = MainWindow.TheMainWindow.mnuTransition;
@@ -205,7 +187,7 @@ namespace LiveMixApplication
 
             foreach (FontFamily f in fonts.Families)
             {
-                toolStripComboBox1.Items.Add(f.Name);
+                fontComboBox.Items.Add(f.Name);
             }
 
             if (MainWindow.Viewer != null)
@@ -223,53 +205,53 @@ namespace LiveMixApplication
                 // Skips rebuilding when there is nothing to draw into: no main window, a hidden
                 // preview, or a minimised window.
                 if (MainWindow.TheMainWindow == null) return;
-                if (pblSlidePreview.Visible == false) return;
+                if (imgSlide.Visible == false) return;
                 if (MainWindow.TheMainWindow.WindowState == FormWindowState.Minimized) return;
 
                 if (CurrentEditSlide == null)
                 {
-                    pblSlidePreview.Image = MainWindow.BlankPreviewImage;
+                    imgSlide.Image = MainWindow.BlankPreviewImage;
                     return;
                 }
 
                 this.PerformLayout();
 
-                txtTitle.Text = CurrentEditSlide.Title;
+                txtSlideName.Text = CurrentEditSlide.Title;
 
-                pblSlidePreview.SizeMode = PictureBoxSizeMode.Zoom;
+                imgSlide.SizeMode = PictureBoxSizeMode.Zoom;
 
                 // Ratios of slide size to preview size per axis; the larger ratio marks the axis
                 // that limits the fit, so the other axis is shrunk to keep the slide's aspect
                 // ratio.
-                double wRatio = (double)CurrentEditSlide.SlideGroup.SlideSize.Width / (double)pblSlidePreview.Width;
-                double hRatio = (double)CurrentEditSlide.SlideGroup.SlideSize.Height / (double)pblSlidePreview.Height;
+                double wRatio = (double)CurrentEditSlide.SlideGroup.SlideSize.Width / (double)imgSlide.Width;
+                double hRatio = (double)CurrentEditSlide.SlideGroup.SlideSize.Height / (double)imgSlide.Height;
 
                 // Repainting of the preview is frozen while child controls are rebuilt, so that
                 // the partly built layout does not flicker. It is released further down only on
                 // the normal path; an exception in between skips the release.
-                MainWindow.LockWindowUpdate(pblSlidePreview.Handle);
+                MainWindow.LockWindowUpdate(imgSlide.Handle);
 
                 // A fresh RenderSlide is built on every call and the old one is removed with
                 // Controls.Clear, so any selection state held by the previous instance is lost.
                 slideDisplay = new RenderSlide();
-                pblSlidePreview.Controls.Clear();
-                pblSlidePreview.Controls.Add(slideDisplay);
+                imgSlide.Controls.Clear();
+                imgSlide.Controls.Add(slideDisplay);
 
                 // Wider slide than the preview: use the full width and centre vertically. Example:
                 // slide 1920x1080 in a 400x400 preview gives wRatio 4.8 and hRatio 2.7, so the
                 // height is 400*2.7/4.8 = 225 and the top offset is (400-225)/2 = 87.
                 if (wRatio > hRatio)
                 {
-                    slideDisplay.Bounds = new Rectangle(0, (int)((pblSlidePreview.Height - (pblSlidePreview.Height * hRatio / wRatio)) / 2), pblSlidePreview.Width, (int)(pblSlidePreview.Height * hRatio / wRatio));
+                    slideDisplay.Bounds = new Rectangle(0, (int)((imgSlide.Height - (imgSlide.Height * hRatio / wRatio)) / 2), imgSlide.Width, (int)(imgSlide.Height * hRatio / wRatio));
                 }
                 else
                 {
-                    slideDisplay.Bounds = new Rectangle((int)((pblSlidePreview.Width - (pblSlidePreview.Width * wRatio / hRatio)) / 2), 0, (int)(pblSlidePreview.Width * wRatio / hRatio), pblSlidePreview.Height);
+                    slideDisplay.Bounds = new Rectangle((int)((imgSlide.Width - (imgSlide.Width * wRatio / hRatio)) / 2), 0, (int)(imgSlide.Width * wRatio / hRatio), imgSlide.Height);
                 }
 
                 // The composite thumbnail is rendered at the exact size of slideDisplay, so
                 // slideDisplay.Bounds must be set before this call.
-                pblSlidePreview.Image = Image.FromStream(RenderBlock.GetCompositeThumbnail(CurrentEditSlide.Background, CurrentEditSlide, slideDisplay.Size.Width, slideDisplay.Size.Height));
+                imgSlide.Image = Image.FromStream(RenderBlock.GetCompositeThumbnail(CurrentEditSlide.Background, CurrentEditSlide, slideDisplay.Size.Width, slideDisplay.Size.Height));
 
                 slideDisplay.BackColor = Color.Transparent;
 
@@ -329,7 +311,7 @@ namespace LiveMixApplication
                     panel.MouseUp += new MouseEventHandler(panel_MouseUp);
                     // Panels start hidden and are shown only after bounds and colour are set, so a
                     // half-placed outline is never drawn.
-                    panel.ContextMenuStrip = cmTextItem;
+                    panel.ContextMenuStrip = contextMenuStrip1;
                 }
 
 
@@ -366,7 +348,7 @@ namespace LiveMixApplication
                 UpdatePropertyBlockProperties();
                 rtbEditBlock.Visible = false;
                 slideDisplay.SetSelectedPanel(null);
-                tabProperties.SelectedTab = tabLayout;
+                tabProperties.SelectedTab = slideTab;
                 UpdatePropertyTabs();
             }
             catch (Exception ex)
@@ -429,6 +411,12 @@ namespace LiveMixApplication
             {
                 if (panel == null) return;
 
+                // Committing the block being left rebuilds the preview, so the clicked panel may
+                // have been replaced by a new one for the same block.
+                if (panel.Parent != slideDisplay)
+                    foreach (Control c in slideDisplay.Controls)
+                        if (c.Tag == panel.Tag) panel = (Panel)c;
+
                 slideDisplay.SetSelectedPanel(panel);
 
                 RenderBlock rb = (RenderBlock)panel.Tag;
@@ -441,7 +429,7 @@ namespace LiveMixApplication
                 rtbEditBlock.BackColor = Color.FromArgb(255, 64, 64, 64);
                 rtbEditBlock.Dock = DockStyle.Fill;
 
-                rtbEditBlock.ContextMenuStrip = cmTextItem;
+                rtbEditBlock.ContextMenuStrip = contextMenuStrip1;
                 rtbEditBlock.AutoWordSelection = true;
                 rtbEditBlock.HideSelection = false;
                 // ZoomFactor is reset to 1 before loading the RTF, then set to the preview scale
@@ -460,11 +448,11 @@ namespace LiveMixApplication
 
                 // Handlers are attached only after RefreshRTBSelectionSettings has run, so the
                 // initial toolbar sync does not fire SelectionChanged through this path.
-                rtbEditBlock.SelectionChanged += new EventHandler(rtbEditBlock_SelectionChanged);
-                rtbEditBlock.KeyDown += new KeyEventHandler(rtbEditBlock_KeyDown);
+                rtbEditBlock.SelectionChanged += new EventHandler(myRichTextBox1_SelectionChanged);
+                rtbEditBlock.KeyDown += new KeyEventHandler(myRichTextBox1_KeyDown);
 
 
-                tabProperties.SelectedTab = tabLayoutText;
+                tabProperties.SelectedTab = textTab;
                 UpdatePropertyTabs();
 
                 rtbEditBlock.Visible = true;
@@ -528,17 +516,17 @@ namespace LiveMixApplication
                 newSize.Width = ClientSize.Width;
                 newSize.Height = (int)(newSize.Width / aspectratio);
 
-                if (newSize.Height + tabProperties.Height + tssAction.Height + Margin.Vertical * 2 > ClientSize.Height)
+                if (newSize.Height + tabProperties.Height + toolStrip.Height + Margin.Vertical * 2 > ClientSize.Height)
                 {
-                    newSize.Height = ClientSize.Height - tabProperties.Height - tssAction.Height - Margin.Vertical * 2;
+                    newSize.Height = ClientSize.Height - tabProperties.Height - toolStrip.Height - Margin.Vertical * 2;
                     newSize.Width = (int)(newSize.Height * aspectratio);
                 }
 
-                pblSlidePreview.Size = newSize;
+                imgSlide.Size = newSize;
 
                 // The property tabs sit directly under the preview, so they move whenever the
                 // preview is resized.
-                tabProperties.Top = pblSlidePreview.Bottom + Margin.Vertical;
+                tabProperties.Top = imgSlide.Bottom + Margin.Vertical;
 
                 SetupEditor();
             }
@@ -548,7 +536,7 @@ namespace LiveMixApplication
             }
         }
 
-        void cutToolStripMenuItem_Click(object sender, EventArgs e)
+        void cutTextToolStripMenuItem_Click(object sender, EventArgs e)
         {
             try
             {
@@ -560,7 +548,7 @@ namespace LiveMixApplication
             }
         }
 
-        void copyToolStripMenuItem_Click(object sender, EventArgs e)
+        void copyTextToolStripMenuItem_Click(object sender, EventArgs e)
         {
             try
             {
@@ -572,7 +560,7 @@ namespace LiveMixApplication
             }
         }
 
-        void pasteToolStripMenuItem_Click(object sender, EventArgs e)
+        void pasteTextToolStripMenuItem_Click(object sender, EventArgs e)
         {
             try
             {
@@ -617,12 +605,12 @@ namespace LiveMixApplication
                 // The button's checked state, not the selection's font, decides whether the style
                 // is added or removed; the button is then toggled to match. A null SelectionFont,
                 // which happens on mixed-font selections, throws here and is logged.
-                if (!btnBold.Checked)
+                if (!boldBtn.Checked)
                     rtbEditBlock.SelectionFont = new Font(rtbEditBlock.SelectionFont, rtbEditBlock.SelectionFont.Style | FontStyle.Bold);
                 else
                     rtbEditBlock.SelectionFont = new Font(rtbEditBlock.SelectionFont, rtbEditBlock.SelectionFont.Style & ~FontStyle.Bold);
 
-                btnBold.Checked = !btnBold.Checked;
+                boldBtn.Checked = !boldBtn.Checked;
             }
             catch (Exception ex)
             {
@@ -636,12 +624,12 @@ namespace LiveMixApplication
             {
                 if (rtbEditBlock == null) return;
 
-                if (!btnItalic.Checked)
+                if (!italicBtn.Checked)
                     rtbEditBlock.SelectionFont = new Font(rtbEditBlock.SelectionFont, rtbEditBlock.SelectionFont.Style | FontStyle.Italic);
                 else
                     rtbEditBlock.SelectionFont = new Font(rtbEditBlock.SelectionFont, rtbEditBlock.SelectionFont.Style & ~FontStyle.Italic);
 
-                btnItalic.Checked = !btnItalic.Checked;
+                italicBtn.Checked = !italicBtn.Checked;
             }
             catch (Exception ex)
             {
@@ -655,12 +643,12 @@ namespace LiveMixApplication
             {
                 if (rtbEditBlock == null) return;
 
-                if (!btnUnderline.Checked)
+                if (!underlineBtn.Checked)
                     rtbEditBlock.SelectionFont = new Font(rtbEditBlock.SelectionFont, rtbEditBlock.SelectionFont.Style | FontStyle.Underline);
                 else
                     rtbEditBlock.SelectionFont = new Font(rtbEditBlock.SelectionFont, rtbEditBlock.SelectionFont.Style & ~FontStyle.Underline);
 
-                btnUnderline.Checked = !btnUnderline.Checked;
+                underlineBtn.Checked = !underlineBtn.Checked;
             }
             catch (Exception ex)
             {
@@ -680,24 +668,24 @@ namespace LiveMixApplication
                 Font f = rtbEditBlock.SelectionFont;
                 if (f != null)
                 {
-                    btnBold.Checked = f.Bold;
-                    btnItalic.Checked = f.Italic;
-                    btnUnderline.Checked = f.Underline;
-                    toolStripComboBox1.Text = f.FontFamily.Name;
-                    toolStripComboBox2.Text = f.Size.ToString();
+                    boldBtn.Checked = f.Bold;
+                    italicBtn.Checked = f.Italic;
+                    underlineBtn.Checked = f.Underline;
+                    fontComboBox.Text = f.FontFamily.Name;
+                    fontSizeComboBox.Text = f.Size.ToString();
                 }
 
                 // Justify alignment has no case, so the button keeps its last image.
                 switch (rtbEditBlock.SelectionAlignment)
                 {
                     case HorizontalAlignment.Left:
-                        btnJustify.Image = leftAlignToolStripMenuItem.Image;
+                        textAlignComboButton.Image = leftToolStripMenuItem.Image;
                         break;
                     case HorizontalAlignment.Right:
-                        btnJustify.Image = rightAlignToolStripMenuItem.Image;
+                        textAlignComboButton.Image = rightToolStripMenuItem.Image;
                         break;
                     case HorizontalAlignment.Center:
-                        btnJustify.Image = centerToolStripMenuItem.Image;
+                        textAlignComboButton.Image = centerToolStripMenuItem.Image;
                         break;
                 }
 
@@ -726,9 +714,9 @@ namespace LiveMixApplication
 
                 FontStyle fs = FontStyle.Regular;
 
-                if (btnBold.Checked) fs |= FontStyle.Bold;
-                if (btnItalic.Checked) fs |= FontStyle.Italic;
-                if (btnUnderline.Checked) fs |= FontStyle.Underline;
+                if (boldBtn.Checked) fs |= FontStyle.Bold;
+                if (italicBtn.Checked) fs |= FontStyle.Italic;
+                if (underlineBtn.Checked) fs |= FontStyle.Underline;
 
                 // 24 is used only when the selection has no single font and the size box does not
                 // parse.
@@ -738,11 +726,11 @@ namespace LiveMixApplication
                     fSize = rtbEditBlock.SelectionFont.Size;
 
                 float parsedSize;
-                if (float.TryParse(toolStripComboBox2.Text, out parsedSize)) fSize = parsedSize;
+                if (float.TryParse(fontSizeComboBox.Text, out parsedSize)) fSize = parsedSize;
 
                 // Needs an item chosen in the font list; SelectedItem is null otherwise and the
                 // exception is logged.
-                rtbEditBlock.SelectionFont = new Font(toolStripComboBox1.SelectedItem.ToString(), fSize, fs);
+                rtbEditBlock.SelectionFont = new Font(fontComboBox.SelectedItem.ToString(), fSize, fs);
             }
             catch (Exception ex)
             {
@@ -758,6 +746,272 @@ namespace LiveMixApplication
         void toolStripComboBox2_LostFocus(object sender, EventArgs e)
         {
             UpdateRTBFont();
+        }
+
+        bool IgnorePropertyChanges;
+
+        // The same guard under its other name: a handler that sets it also keeps the others from
+        // recording while it changes their controls.
+        bool IZOTrnrEn3
+        {
+            get { return IgnorePropertyChanges; }
+            set { IgnorePropertyChanges = value; }
+        }
+
+        void myRichTextBox1_SelectionChanged(object sender, EventArgs e)
+        {
+            rtbEditBlock_SelectionChanged(sender, e);
+        }
+
+        void myRichTextBox1_KeyDown(object sender, KeyEventArgs e)
+        {
+            rtbEditBlock_KeyDown(sender, e);
+        }
+
+        void btnApply_Click(object sender, EventArgs e)
+        {
+            CommitTextEdit();
+        }
+
+        void UpdatePropertyBlockProperties()
+        {
+            CommitTextEdit();
+        }
+
+        void UpdateEditText()
+        {
+            RefreshRTBSelectionSettings();
+        }
+
+        void UpdateFontControls()
+        {
+            RefreshRTBSelectionSettings();
+        }
+
+        void textBox1_TextChanged(object sender, EventArgs e)
+        {
+            UpdateEditText();
+        }
+
+        void SetupSlides(Panel panel)
+        {
+            SetupEditor();
+        }
+
+        void NipT3dg29K(object sender, EventArgs e)
+        {
+            tbWidth_TextChanged(sender, e);
+        }
+
+        /// <summary>
+        /// Moves the block in edit within the slide's blocks, which are drawn in list order: a
+        /// positive offset brings it forward, a negative one sends it back.
+        /// </summary>
+        void ArrangeRenderBlock(int Offset)
+        {
+            try
+            {
+                Control p = rtbEditBlock.Parent;
+                if (p == null || CurrentEditSlide == null) return;
+                RenderBlock rb = p.Tag as RenderBlock;
+                if (rb == null) return;
+
+                int index = CurrentEditSlide.RenderBlocks.IndexOf(rb);
+                if (index < 0) return;
+                int newIndex = (int)Math.Max(0, Math.Min(CurrentEditSlide.RenderBlocks.Count - 1, (long)index + Offset));
+                if (newIndex == index) return;
+
+                string Old = Program.XML<MediaSlide>(CurrentEditSlide);
+
+                CurrentEditSlide.RenderBlocks.RemoveAt(index);
+                CurrentEditSlide.RenderBlocks.Insert(newIndex, rb);
+                CurrentEditSlide.ID = Guid.NewGuid();
+                CurrentEditSlide.DoUpdate("Arrange Block");
+
+                MainWindow.History.UpdateSlide(Old, Program.XML(CurrentEditSlide), CurrentEditSlide.SlideGroup.Index, CurrentEditSlide.Index);
+                MainWindow.History.SetUndoPoint("Arrange Block");
+            }
+            catch (Exception ex)
+            {
+                Program.WriteAppException(ex);
+            }
+        }
+
+        void topToolStripMenuItem1_Click(object sender, EventArgs e)
+        {
+            ArrangeRenderBlock(int.MaxValue);
+        }
+
+        void upToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ArrangeRenderBlock(1);
+        }
+
+        void downToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ArrangeRenderBlock(-1);
+        }
+
+        void bottomToolStripMenuItem1_Click(object sender, EventArgs e)
+        {
+            ArrangeRenderBlock(int.MinValue);
+        }
+
+        void addLayerToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            newRenderBlockToolStripMenuItem_Click(sender, e);
+        }
+
+        void cmiClone_Click(object sender, EventArgs e)
+        {
+            copyToolStripMenuItem_Click(sender, e);
+            pasteToolStripMenuItem_Click(sender, e);
+        }
+
+        void layerPropertiesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            tabProperties.SelectedTab = textTab;
+        }
+
+        void deleteSlide(object sender, EventArgs e)
+        {
+            menuDeleteObj_Click(sender, e);
+        }
+
+        void cutBtn_Click(object sender, EventArgs e)
+        {
+            cutToolStripMenuItem_Click(sender, e);
+        }
+
+        void copyBtn_Click(object sender, EventArgs e)
+        {
+            copyToolStripMenuItem_Click(sender, e);
+        }
+
+        void pasteBtn_Click(object sender, EventArgs e)
+        {
+            pasteToolStripMenuItem_Click(sender, e);
+        }
+
+        void undoBtn_Click(object sender, EventArgs e)
+        {
+            undoToolStripMenuItem_Click(sender, e);
+        }
+
+        void redoBtn_Click(object sender, EventArgs e)
+        {
+            redoToolStripMenuItem_Click(sender, e);
+        }
+
+        void boldBtn_Click(object sender, EventArgs e)
+        {
+            btnBold_Click(sender, e);
+        }
+
+        void italicBtn_Click(object sender, EventArgs e)
+        {
+            btnItalic_Click(sender, e);
+        }
+
+        void underlineBtn_Click(object sender, EventArgs e)
+        {
+            btnUnderline_Click(sender, e);
+        }
+
+        void fontComboBox_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            toolStripComboBox1_Click(sender, e);
+        }
+
+        void fontComboBox_Leave(object sender, EventArgs e)
+        {
+            UpdateFontName(sender, e);
+        }
+
+        void fontSizeComboBox_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            toolStripComboBox2_LostFocus(sender, e);
+        }
+
+        void fontSizeComboBox_Leave(object sender, EventArgs e)
+        {
+            toolStripComboBox2_LostFocus(sender, e);
+        }
+
+        void fontColorCB_SelectedColorChanged(object sender, EventArgs e)
+        {
+            OnColorPickerChanged(sender, e);
+        }
+
+        void leftToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            alignLeftToolStripMenuItem_Click(sender, e);
+        }
+
+        void centerToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            alignCenterToolStripMenuItem_Click(sender, e);
+        }
+
+        void rightToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            alignRightToolStripMenuItem_Click(sender, e);
+        }
+
+        void selectBackgroundImage_Click(object sender, EventArgs e)
+        {
+            btnImageBrowse_Click(sender, e);
+        }
+
+        void selectBackgroundImageToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            btnImageBrowse_Click(sender, e);
+        }
+
+        // Without its image the background is a plain colour: the one in the colour box.
+        void removeBackgroundImageToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            panelBackgroundColor_Click(sender, e);
+        }
+
+        void rdBtnColor_CheckedChanged(object sender, EventArgs e)
+        {
+            if (rdBtnColor.Checked) panelBackgroundColor_Click(sender, e);
+        }
+
+        void cboBackColor_SelectedColorChanged(object sender, EventArgs e)
+        {
+            panelBackgroundColor_Click(sender, e);
+        }
+
+        void txtSlideName_Leave(object sender, EventArgs e)
+        {
+            txtTitle_LostFocus(sender, e);
+        }
+
+        void textWindowBounds_Leave(object sender, EventArgs e)
+        {
+            tbShadowX_ValidStringTyped(sender, e);
+        }
+
+        void titleTab_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            UpdatePropertyTabs();
+        }
+
+        void saveBtn_Click(object sender, EventArgs e)
+        {
+            mnuSaveSlideGroupAs_Click(sender, e);
+        }
+
+        void saveSlideGroupAsToolStripMenuItemSlideMode_Click(object sender, EventArgs e)
+        {
+            mnuSaveSlideGroupAs_Click(sender, e);
+        }
+
+        void SlideEditor_Leave(object sender, EventArgs e)
+        {
+            CommitTextEdit();
         }
     }
 }
