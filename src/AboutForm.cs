@@ -25,6 +25,11 @@ namespace LiveMixApplication
 		private Label messageLabel;
 		private LinkLabel tempFileLinkLabel;
 
+		public AboutForm()
+		{
+			InitializeComponent();
+		}
+
 		public string AssemblyTitle
 		{
 			get

@@ -135,6 +135,52 @@ namespace LiveMixApplication
         }
 
         [System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public MainWindow()
+        {
+            // The slide editor built by InitializeComponent reads TheMainWindow, so it is set first
+            TheMainWindow = this;
+            InitializeComponent();
+            try
+            {
+                ScriptView.BuildTransitionMenu(mnuTransition.Items);
+                LoadMRUList();
+
+                // Restore the saved window position; an empty saved size means none was saved yet
+                if (LiveMixApplication.Properties.Settings.Default.MainWindowSize != System.Drawing.Size.Empty)
+                {
+                    StartPosition = FormStartPosition.Manual;
+                    Location = LiveMixApplication.Properties.Settings.Default.MainWindowLocation;
+                    Size = LiveMixApplication.Properties.Settings.Default.MainWindowSize;
+                }
+                if (LiveMixApplication.Properties.Settings.Default.MainWindowMaximized)
+                {
+                    WindowState = FormWindowState.Maximized;
+                }
+
+                // Shown by the previews when there is no slide
+                BlankPreviewImage = new Bitmap(LiveMixApplication.Properties.Settings.Default.ScreenPixelSize.Width, LiveMixApplication.Properties.Settings.Default.ScreenPixelSize.Height);
+                using (Graphics g = Graphics.FromImage(BlankPreviewImage))
+                {
+                    g.Clear(Color.Black);
+                }
+
+                // Join the handlers to the history, the script and the viewer
+                History.StatusChanged += new EventHandler(HistoryTimer_Tick);
+                SlideGroupList.AllSlideGroups.SlideGroupListUpdated += new EventHandler<EventArgs<string>>(SlideGroupList_Updated);
+                Viewer.CurrentSlideChanging += new EventHandler(ScriptView.Slides_PreDisplayEvent);
+                Viewer.CurrentSlideChanged += new EventHandler(ScriptView.Slides_DisplayEvent);
+                Viewer.CurrentSlideChanged += new EventHandler(CurrentSlidePreview_Refresh);
+                Viewer.NextSlideChanging += new EventHandler(ScriptView.Slides_PreSelectEvent);
+                Viewer.NextSlideChanged += new EventHandler(ScriptView.Slides_SelectEvent);
+                Viewer.NextSlideChanged += new EventHandler(PlaybackControls_Refresh);
+            }
+            catch (Exception ex)
+            {
+                Program.WriteAppException(ex);
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void HistoryTimer_Tick(object sender, System.EventArgs e)
         {
             // Update the controls based on the timer event
@@ -539,6 +585,7 @@ namespace LiveMixApplication
                         SlideGroupList.AllSlideGroups.OpenMediaShout(FileName);
                         break;
                     case ".pro4":
+                    case ".proplaylist":
                         SlideGroupList.AllSlideGroups.OpenProPresenter(FileName);
                         break;
                     case ".pptx":
@@ -683,7 +730,7 @@ namespace LiveMixApplication
                             // The next background video is paused as soon as the viewer is shown,
                             // working around WPF drawing a video's first frame in the wrong place
                             // while the window size changes.
-                            Viewer.MediaViewer.NextBackgroundMovie.Pause(); // Work around a bug in WPF media playback that displays the first frame of a video in the wrong location when the window size transitions
+                            Viewer.MediaViewer.NextBackgroundMovie?.Pause(); // Work around a bug in WPF media playback that displays the first frame of a video in the wrong location when the window size transitions
                             this.Focus();
                             this.ActiveControl = btnTake;
                         }
@@ -996,7 +1043,7 @@ namespace LiveMixApplication
 
 
                 string btnTitle = NextTransition.GetType().Name;
-                if (NextTransition.Direction != TransitionDirection.None)
+                if (NextTransition.Direction != Transition.Directions.None)
                 {
                     btnTitle += " - " + NextTransition.Direction.ToString();
                 }
@@ -1416,9 +1463,9 @@ namespace LiveMixApplication
                 // The current value is pre-loaded, but a failed TryParse sets its out value to 0,
                 // so unparseable text becomes a 0 s transition. Math.Abs turns negative input
                 // positive. Seconds are stored as whole milliseconds; for example, 1.25 becomes
-                // 1250.
+                // 1250. The " s" unit the box shows is trimmed before parsing.
                 double TransitionTime = NextTransition.TransitionTime / 1000.0;
-                double.TryParse(txtTransitionTime.Text, out TransitionTime);
+                double.TryParse(txtTransitionTime.Text.TrimEnd(' ', 's'), out TransitionTime);
                 TransitionTime = Math.Abs(TransitionTime);
                 NextTransition.TransitionTime = (int)(TransitionTime * 1000);
                 txtTransitionTime.Text = (NextTransition.TransitionTime / 1000.0).ToString("0.# s");
@@ -1805,7 +1852,7 @@ namespace LiveMixApplication
                 if (Viewer.MediaViewer.CurrentBackgroundMovie != null)
                 {
                     Viewer.MediaViewer.CurrentBackgroundMovie.Play();
-                    Viewer.MediaViewer.CurrentSoundtrack.Play();
+                    Viewer.MediaViewer.CurrentSoundtrack?.Play();
                     btnBackgroundPause.Visible = true;
                     btnBackgroundPlay.Visible = false;
                 }
@@ -1825,7 +1872,7 @@ namespace LiveMixApplication
                 if (Viewer.MediaViewer.CurrentBackgroundMovie != null)
                 {
                     Viewer.MediaViewer.CurrentBackgroundMovie.Pause();
-                    Viewer.MediaViewer.CurrentSoundtrack.Pause();
+                    Viewer.MediaViewer.CurrentSoundtrack?.Pause();
                     btnBackgroundPause.Visible = false;
                     btnBackgroundPlay.Visible = true;
                 }

@@ -25,6 +25,42 @@ namespace LiveMixApplication
             public const int Warning = 1;
         }
 
+        [STAThread]
+        static void Main()
+        {
+            System.Windows.Forms.Application.EnableVisualStyles();
+            System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
+            try
+            {
+                // Carry the user's settings over from an earlier version
+                if (LiveMixApplication.Properties.Settings.Default.UpgradeRequired)
+                {
+                    LiveMixApplication.Properties.Settings.Default.Upgrade();
+                    LiveMixApplication.Properties.Settings.Default.UpgradeRequired = false;
+                    LiveMixApplication.Properties.Settings.Default.Save();
+                }
+
+                // Reading the data folders creates any that are missing
+                WriteAppLog(LogMessageTypes.Information, "Starting. Data folders: " + SlideGroupPath + ", " + SlideTemplatesPath + ", " + LicensePath + ", " + TempPath);
+
+                MainWindow Window = new MainWindow();
+                Window.LoadLicense();
+
+                // The about box is shown over the main window as a splash, closed by its timer
+                AboutForm Splash = new AboutForm();
+                Window.Shown += delegate(object sender, EventArgs e)
+                {
+                    Splash.Show(Window);
+                    Splash.closeTimer.Start();
+                };
+                System.Windows.Forms.Application.Run(Window);
+            }
+            catch (Exception ex)
+            {
+                WriteAppException(ex);
+            }
+        }
+
         // Transitions return at once while this is set; nothing sets it.
         public static bool Defcon1Enabled = false;
 
