@@ -370,7 +370,7 @@ namespace LiveMixApplication
         /// The slide fitted into the viewer's client area at its group's aspect ratio, as margins:
         /// the rectangle Uncover starts from.
         /// </summary>
-        private Thickness GetSlideMargin(MediaSlide Slide)
+        internal Thickness GetSlideMargin(MediaSlide Slide)
         {
             if (Slide == null || Slide.SlideGroup == null)
             {

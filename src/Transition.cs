@@ -136,7 +136,7 @@ namespace LiveMixApplication
 
         /// <summary>
         /// Opacity as given, no mask, no Z order, and letterboxed to Slide the way the viewer lays
-        /// out its layers (the rectangle Uncover starts from).
+        /// out its layers.
         /// </summary>
         private static void ResetLayer(FrameworkElement Element, double Opacity, MediaSlide Slide)
         {
@@ -148,14 +148,7 @@ namespace LiveMixApplication
             Element.Opacity = Opacity;
             Element.OpacityMask = null;
             Panel.SetZIndex(Element, 0);
-
-            Thickness Margin = new Thickness(0);
-            if (Slide != null && Slide.SlideGroup != null)
-            {
-                Rect ContainerRect = DrawingHelper.ScaleRectToFitContainer(DrawingHelper.ToRect(MainWindow.Viewer.ClientRectangle), new Rect(0, 0, Slide.SlideGroup.SlideSize.Width, Slide.SlideGroup.SlideSize.Height));
-                Margin = new Thickness(ContainerRect.Left, ContainerRect.Top, ContainerRect.Left, ContainerRect.Top);
-            }
-            Element.Margin = Margin;
+            Element.Margin = Viewer.GetSlideMargin(Slide);
         }
 
         public virtual void SetProgress(double Percent)
