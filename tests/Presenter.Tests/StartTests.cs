@@ -6,6 +6,9 @@ using System.Windows.Forms;
 using LiveMixApplication;
 using Xunit;
 
+// Mono's WinForms opens its X display once, from one thread: the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Presenter.Tests
 {
     public class StartTests
