@@ -166,6 +166,7 @@ namespace LiveMixApplication
 
                 // Join the handlers to the history, the script and the viewer
                 History.StatusChanged += new EventHandler(HistoryTimer_Tick);
+                HistoryTimer_Tick(this, new System.EventArgs());
                 SlideGroupList.AllSlideGroups.SlideGroupListUpdated += new EventHandler<EventArgs<string>>(SlideGroupList_Updated);
                 Viewer.CurrentSlideChanging += new EventHandler(ScriptView.Slides_PreDisplayEvent);
                 Viewer.CurrentSlideChanged += new EventHandler(ScriptView.Slides_DisplayEvent);

@@ -157,6 +157,7 @@ namespace LiveMixApplication
                     }
 
                     _CurrentSlide = value;
+                    if (_NextSlide != null) _NextSlide.SlideUpdated -= NextSlide_SlideUpdated;
                     _NextSlide = null;
                     NextSlideLoaded = false;
                     ResetLayers();
@@ -183,7 +184,10 @@ namespace LiveMixApplication
                 try
                 {
                     NextSlideLoaded = false;
+                    // An edit of the slide loaded as next reloads its layers, so the take shows it as it stands.
+                    if (_NextSlide != null) _NextSlide.SlideUpdated -= NextSlide_SlideUpdated;
                     _NextSlide = value;
+                    if (_NextSlide != null) _NextSlide.SlideUpdated += NextSlide_SlideUpdated;
                     _NextTextElement.Source = RenderBlock.GetOverlayBitmapImage(value);
 
                     CloseMovie(NextBackgroundMovie);
@@ -326,7 +330,11 @@ namespace LiveMixApplication
         {
             try
             {
-                if (sender == CurrentBackgroundMovie && _CurrentSlide != null && _CurrentSlide.LoopBackground)
+                if (sender == CurrentBackgroundMovie && _CurrentSlide != null && _CurrentSlide.AdvanceAtEnd)
+                {
+                    MainWindow.TheMainWindow.Take(true);
+                }
+                else if (sender == CurrentBackgroundMovie && _CurrentSlide != null && _CurrentSlide.LoopBackground)
                 {
                     CurrentBackgroundMovie.Position = TimeSpan.Zero;
                     CurrentBackgroundMovie.Play();
@@ -336,6 +344,11 @@ namespace LiveMixApplication
             {
                 Program.WriteAppException(ex);
             }
+        }
+
+        private void NextSlide_SlideUpdated(object sender, EventArgs<string> e)
+        {
+            NextSlide = _NextSlide;
         }
 
         /// <summary>
