@@ -277,6 +277,8 @@ namespace LiveMixApplication
                 NewSlide.LoopBackground = LoopBackground;
                 NewSlide.AdvanceAtEnd = AdvanceAtEnd;
                 NewSlide.ZoomPercent = ZoomPercent;
+                NewSlide.Title = Title;
+                NewSlide.SpliitSeq = SpliitSeq;
                 return NewSlide;
             }
             catch (Exception ex)

@@ -293,8 +293,8 @@ namespace LiveMixApplication
 				NewRow.Tag = SlideGroup;
 				if (SlideGroup.Count > 1)
 				{
-					NewRow.Cells[Column_Expand.Index].Value = "▼";
-					NewRow.Cells[Column_Expand.Index].ToolTipText = "Collapse Group";
+					NewRow.Cells[Column_Expand.Index].Value = "◄";
+					NewRow.Cells[Column_Expand.Index].ToolTipText = "Expand Group";
 				}
 				else
 					NewRow.Cells[Column_Expand.Index].Value = "";
@@ -2204,7 +2204,7 @@ namespace LiveMixApplication
 					newGroup.Title = SlideGroupList.XMLUnescape(IO.Path.GetFileNameWithoutExtension (dlg.FileName));
 					newGroup.Open (dlg.FileName);
 					InsertSlideGroup (newGroup);
-					MainWindow.History.InsertSlideGroup (Program.XML<PPTSlideGroup> (newGroup), newGroup.Index);
+					MainWindow.History.InsertSlideGroup (Program.XML<SlideGroup> (newGroup), newGroup.Index);
 					MainWindow.History.SetUndoPoint ("Import Powerpoint");
 					if (newGroup != null && newGroup.Slides.Count > 0)
 					{

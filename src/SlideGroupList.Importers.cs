@@ -211,13 +211,13 @@ namespace LiveMixApplication
                             }
                             else if (Image != null)
                             {
-                                Slide.Background = new RenderBlock(Slide, SlideRect, GetProPresenterFile(Image.source));
+                                Slide.RenderBlocks.Add(new RenderBlock(Slide, new Rect(Image.Position.x, Image.Position.y, Image.Position.width, Image.Position.height), GetProPresenterFile(Image.source)));
                             }
                         }
                     }
 
-                    // Without an image element the slide's media cue gives the background.
-                    if (Slide.Background == null && Item.Cues != null)
+                    // The slide's media cue gives the background.
+                    if (Item.Cues != null)
                     {
                         foreach (RVMediaCue Media in Item.Cues)
                         {
