@@ -515,10 +515,10 @@ namespace LiveMixApplication
                         bool Loop = CurrentEditSlide.LoopBackground;
                         bool Aae = CurrentEditSlide.AdvanceAtEnd;
 
-                        // A background file name that starts with "*None" under the temp path
-                        // means a plain colour background with no image or video, so stretch does
-                        // not apply.
-                        if (ImageFile.StartsWith(Path.Combine(Program.TempPath, "*None")))
+                        // A background file name that starts with "color" under the temp path
+                        // (RenderBlock.GetBackgroundColorText) means a plain colour background with
+                        // no image or video, so stretch does not apply.
+                        if (ImageFile.StartsWith(Path.Combine(Program.TempPath, "color")))
                         {
                             cboBackColor.Color = CurrentEditSlide.Background.BackgroundColor;
                             rdBtnColor.Checked = true;

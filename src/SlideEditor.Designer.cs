@@ -1026,6 +1026,7 @@ namespace LiveMixApplication
             this.Name = "SlideEditor";
             this.Size = new System.Drawing.Size(668, 640);
             this.Layout += new System.Windows.Forms.LayoutEventHandler(this.SlideEditor_Layout);
+            this.Enter += new System.EventHandler(this.MediaSlideEditor_Enter);
             this.Leave += new System.EventHandler(this.SlideEditor_Leave);
             this.toolStrip.ResumeLayout(false);
             this.toolStrip.PerformLayout();
@@ -1056,7 +1057,8 @@ namespace LiveMixApplication
         /// <summary>
         /// Creates the editor's controls that InitializeComponent lacks: the slide group's details
         /// (Slide Group tab), the slide's background and playback settings (Slide tab), the block's
-        /// outline and shadow (Window tab) and the edit box's split and tag items.
+        /// outline and shadow (Window tab), the edit box's split and tag items and the preview's
+        /// Add Layer item.
         /// </summary>
         private void InitializeEditControls()
         {
@@ -1098,6 +1100,7 @@ namespace LiveMixApplication
             this.tagKeyToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.tagNameTagToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.tagBackgroundToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.newRenderBlockToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.button1 = new System.Windows.Forms.Button();
             this.cmTransition = new System.Windows.Forms.Button();
             this.tabInfo.SuspendLayout();
@@ -1444,6 +1447,13 @@ namespace LiveMixApplication
             this.tagBackgroundToolStripMenuItem.Text = "{Background=No}";
             this.tagBackgroundToolStripMenuItem.Click += new System.EventHandler(this.pasteToolStripMenuItem_BackgroundText_Click);
             this.insertTagToolStripMenuItem.DropDownItems.Add(this.tagBackgroundToolStripMenuItem);
+            // 
+            // newRenderBlockToolStripMenuItem
+            // 
+            this.newRenderBlockToolStripMenuItem.Name = "newRenderBlockToolStripMenuItem";
+            this.newRenderBlockToolStripMenuItem.Text = "Add Layer";
+            this.newRenderBlockToolStripMenuItem.Click += new System.EventHandler(this.newRenderBlockToolStripMenuItem_Click);
+            this.imageCMS.Items.Add(this.newRenderBlockToolStripMenuItem);
             this.tabInfo.ResumeLayout(false);
             this.tabInfo.PerformLayout();
             this.slideTab.ResumeLayout(false);
@@ -1577,5 +1587,6 @@ namespace LiveMixApplication
         private System.Windows.Forms.ToolStripMenuItem tagKeyToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem tagNameTagToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem tagBackgroundToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem newRenderBlockToolStripMenuItem;
     }
 }
