@@ -95,10 +95,11 @@ namespace LiveMixApplication
                 foreach (System.Windows.Rect rect in rects.Values)
                 {
                     GeometryDrawing newDrawing = new GeometryDrawing(Brushes.Black, null, new RectangleGeometry(rect));
-                    // Squares ranked above the Percent cut stay in the incoming group. The rest,
-                    // including index 0 even at Percent 0, go to the outgoing group. At Percent 40
-                    // the cut is 90, so indexes 0 to 90 move.
-                    if (index > Percent * rects.Count / 100)
+                    // A GeometryGroup fills EvenOdd, so each square is cut out of its group's
+                    // full-tile rect. Squares ranked at or above the Percent cut are cut out of the
+                    // incoming mask, the rest out of the outgoing one, so at Percent 0 nothing of
+                    // the next slide shows. At Percent 40 the cut is 90: indexes 0 to 89 show it.
+                    if (index >= Percent * rects.Count / 100)
                     {
                         groupOn.Children.Add(newDrawing.Geometry);
                     }
