@@ -52,7 +52,9 @@ namespace LiveMixApplication
         private const int WMSZ_RIGHT = 2;
         private const int WMSZ_TOP = 3;
         private const int WMSZ_TOPLEFT = 4;
+        private const int WMSZ_TOPRIGHT = 5;
         private const int WMSZ_BOTTOM = 6;
+        private const int WMSZ_BOTTOMLEFT = 7;
         private const int WMSZ_BOTTOMRIGHT = 8;
 
         [DllImport("user32.dll")]
@@ -225,8 +227,8 @@ namespace LiveMixApplication
         protected override void WndProc(ref Message m)
         {
             // Runs while the user drags a border. The proposed rectangle is changed in place so
-            // the client area keeps the BaseSize ratio. The border and caption sizes are added
-            // back as Height - ClientSize.Height.
+            // the client area keeps the BaseSize ratio. The border and caption sizes are taken off
+            // the proposed size and added back as Height - ClientSize.Height.
             if (m.Msg == WM_SIZING)
             {
                 RECT rect = (RECT)System.Runtime.InteropServices.Marshal.PtrToStructure(m.LParam, typeof(RECT));
@@ -237,19 +239,22 @@ namespace LiveMixApplication
                     case WMSZ_RIGHT:
                         // Example: BaseSize 800x600 and a client width of 1000 give a client
                         // height of 750.
-                        rect.Bottom = rect.Top + BaseSize.Height * ClientSize.Width / BaseSize.Width + (Height - ClientSize.Height);
+                        rect.Bottom = rect.Top + BaseSize.Height * (rect.Right - rect.Left - (Width - ClientSize.Width)) / BaseSize.Width + (Height - ClientSize.Height);
                         break;
                     case WMSZ_TOP:
                     case WMSZ_BOTTOM:
-                        rect.Right = rect.Left + BaseSize.Width * ClientSize.Height / BaseSize.Height + (Width - ClientSize.Width);
+                    // Dragging from the top-right corner keeps the bottom-left corner fixed.
+                    case WMSZ_TOPRIGHT:
+                        rect.Right = rect.Left + BaseSize.Width * (rect.Bottom - rect.Top - (Height - ClientSize.Height)) / BaseSize.Height + (Width - ClientSize.Width);
                         break;
                     case WMSZ_BOTTOMRIGHT:
-                        rect.Bottom = rect.Top + BaseSize.Height * ClientSize.Width / BaseSize.Width + (Height - ClientSize.Height);
+                    case WMSZ_BOTTOMLEFT:
+                        rect.Bottom = rect.Top + BaseSize.Height * (rect.Right - rect.Left - (Width - ClientSize.Width)) / BaseSize.Width + (Height - ClientSize.Height);
                         break;
                     // Dragging from the top-left corner keeps the right edge fixed and moves the
                     // left edge to match.
                     case WMSZ_TOPLEFT:
-                        rect.Left = rect.Right - (BaseSize.Width * ClientSize.Height / BaseSize.Height + (Width - ClientSize.Width));
+                        rect.Left = rect.Right - (BaseSize.Width * (rect.Bottom - rect.Top - (Height - ClientSize.Height)) / BaseSize.Height + (Width - ClientSize.Width));
                         break;
                 }
                 // The changed rectangle is written back to LParam before base.WndProc runs, so
