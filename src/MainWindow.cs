@@ -977,7 +977,13 @@ namespace LiveMixApplication
                     // Preview the next slide as a thumbnail
                     if (picNextPreview.Visible && picNextPreview.Width > 0)
                     {
+                        Image OldPreview = picNextPreview.Image;
                         picNextPreview.Image = Image.FromStream(RenderBlock.GetCompositeThumbnail(Viewer.NextSlide.Background, Viewer.NextSlide, picNextPreview.Width, picNextPreview.Height));
+                        // The shared blank image stays; a rendered preview is released once replaced.
+                        if (OldPreview != null && OldPreview != BlankPreviewImage)
+                        {
+                            OldPreview.Dispose();
+                        }
                     }
                     if (Viewer.NextSlide.Index > 0)
                     {
@@ -1049,7 +1055,7 @@ namespace LiveMixApplication
                     btnTitle += " - " + NextTransition.Direction.ToString();
                 }
                 btnTransitionType.Text = btnTitle;
-                txtTransitionTime.Text = (NextTransition.TransitionTime / 1000.0).ToString("0.# s");
+                txtTransitionTime.Text = (NextTransition.TransitionTime / 1000.0).ToString("0.### s");
                 if (Viewer.CurrentSlide != null)
                 {
                     if (Viewer.CurrentSlide.AutoAdvance > 0)
@@ -1463,13 +1469,21 @@ namespace LiveMixApplication
 
                 // The current value is pre-loaded, but a failed TryParse sets its out value to 0,
                 // so unparseable text becomes a 0 s transition. Math.Abs turns negative input
-                // positive. Seconds are stored as whole milliseconds; for example, 1.25 becomes
-                // 1250. The " s" unit the box shows is trimmed before parsing.
+                // positive. Seconds are stored as whole milliseconds, rounded, and shown to the
+                // millisecond; for example, 1.25 becomes 1250 and shows as "1.25 s". The " s" unit
+                // the box shows is trimmed before parsing.
+                int OldTransitionTime = NextTransition.TransitionTime;
                 double TransitionTime = NextTransition.TransitionTime / 1000.0;
                 double.TryParse(txtTransitionTime.Text.TrimEnd(' ', 's'), out TransitionTime);
                 TransitionTime = Math.Abs(TransitionTime);
-                NextTransition.TransitionTime = (int)(TransitionTime * 1000);
-                txtTransitionTime.Text = (NextTransition.TransitionTime / 1000.0).ToString("0.# s");
+                NextTransition.TransitionTime = (int)Math.Round(TransitionTime * 1000);
+                txtTransitionTime.Text = (NextTransition.TransitionTime / 1000.0).ToString("0.### s");
+
+                // An unchanged time, as when the box is only tabbed through, records no undo step.
+                if (NextTransition.TransitionTime == OldTransitionTime)
+                {
+                    return;
+                }
 
                 History.UpdateSlide(OldNextSlide, Program.XML<MediaSlide>(Viewer.NextSlide), Viewer.NextSlide.SlideGroup.Index, Viewer.NextSlide.Index);
 
@@ -1941,8 +1955,10 @@ namespace LiveMixApplication
             // Let the user modify the settings
             try
             {
-                SettingsDlg Dlg = new SettingsDlg();
-                Dlg.ShowDialog();
+                using (SettingsDlg Dlg = new SettingsDlg())
+                {
+                    Dlg.ShowDialog();
+                }
 
                 // Refresh the program so it shows the changes
                 ScriptView.RefreshView();
