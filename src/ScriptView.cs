@@ -1979,7 +1979,7 @@ namespace LiveMixApplication
 					using (System.IO.MemoryStream writer = new System.IO.MemoryStream ())
 					{
 						MultiSlideGroupSerializer.Serialize (writer, SelectedSlideGroups.ToArray<SlideGroup> ());
-						string multiSlideGroups = System.Text.Encoding.UTF8.GetString(writer.GetBuffer());
+						string multiSlideGroups = System.Text.Encoding.UTF8.GetString(writer.ToArray());
 						return multiSlideGroups;
 					}
 				}
@@ -1989,7 +1989,7 @@ namespace LiveMixApplication
 					using (System.IO.MemoryStream writer = new System.IO.MemoryStream ())
 					{
 						MultiSlideSerializer.Serialize (writer, SelectedSlides.ToArray<MediaSlide> ());
-						string multiSlide = System.Text.Encoding.UTF8.GetString(writer.GetBuffer());
+						string multiSlide = System.Text.Encoding.UTF8.GetString(writer.ToArray());
 						return multiSlide;
 					}
 				}
@@ -2013,7 +2013,7 @@ namespace LiveMixApplication
 					{
 						MultiSlideGroupSerializer.Serialize (writer, SelectedSlideGroups.ToArray<SlideGroup> ());
 						System.Windows.Forms.Clipboard.Clear ();
-						string multiSlideGroups = System.Text.Encoding.UTF8.GetString(writer.GetBuffer());
+						string multiSlideGroups = System.Text.Encoding.UTF8.GetString(writer.ToArray());
 						System.Windows.Forms.Clipboard.SetData ("SlideGroups", multiSlideGroups);
 					}
 				}
@@ -2024,7 +2024,7 @@ namespace LiveMixApplication
 					{
 						MultiSlideSerializer.Serialize (writer, SelectedSlides.ToArray<MediaSlide> ());
 						System.Windows.Forms.Clipboard.Clear ();
-						string multiSlide = System.Text.Encoding.UTF8.GetString(writer.GetBuffer());
+						string multiSlide = System.Text.Encoding.UTF8.GetString(writer.ToArray());
 						System.Windows.Forms.Clipboard.SetData ("Slides", multiSlide);
 					}
 				}
