@@ -1382,7 +1382,8 @@ namespace LiveMixApplication
 		/// <summary>
 		/// Creates a group titled "New Slide Group", optionally holding a full copy of slide. When
 		/// sGroup is given, the group goes right after it in AllSlideGroups, and its title row goes
-		/// before the next group's title row, or at the end of the grid.
+		/// before the next group's title row, or at the end of the grid. Without sGroup, the group and
+		/// its title row both go at the top.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private SlideGroup AddSlideGroup(MediaSlide slide, SlideGroup sGroup)
@@ -1422,7 +1423,7 @@ namespace LiveMixApplication
                 }
                 else
                 {
-                    SlideGroupList.AllSlideGroups.Add(NewSlideGroup);
+                    SlideGroupList.AllSlideGroups.Insert(0, NewSlideGroup);
                     InsertTitleRow(0, NewSlideGroup);
 					if (firstSlide != null)
 						InsertSlideRow(1, firstSlide);
