@@ -685,17 +685,18 @@ namespace LiveMixApplication
 						if (MainWindow.TheMainWindow.TabPages.SelectedTab.Name == MainWindow.TheMainWindow.tabEdit.Name)
 						{
 							if (Row.Selected)
-								e.Graphics.FillRectangle (new SolidBrush (System.Drawing.SystemColors.ButtonShadow), e.CellBounds);
+								e.Graphics.FillRectangle (System.Drawing.SystemBrushes.ButtonShadow, e.CellBounds);
 							else
-								e.Graphics.FillRectangle (new SolidBrush (System.Drawing.SystemColors.ButtonFace), e.CellBounds);
+								e.Graphics.FillRectangle (System.Drawing.SystemBrushes.ButtonFace, e.CellBounds);
 						}
 						else
-							e.Graphics.FillRectangle (new SolidBrush (e.CellStyle.BackColor), e.CellBounds);
+							using (var brush = new SolidBrush (e.CellStyle.BackColor))
+								e.Graphics.FillRectangle (brush, e.CellBounds);
 						var brdrRect = e.CellBounds;
 						brdrRect.Inflate (-1, -1);
 						brdrRect.Width -= 1;
 						brdrRect.Height -= 1;
-						e.Graphics.DrawRectangle (new System.Drawing.Pen (Brushes.Black), brdrRect);
+						e.Graphics.DrawRectangle (Pens.Black, brdrRect);
 						brdrRect.Inflate (-2, -2);
 						e.Graphics.DrawString ((Slide.Index + 1).ToString (), e.CellStyle.Font, Brushes.Black, brdrRect);
 						e.Handled = true;
@@ -726,26 +727,27 @@ namespace LiveMixApplication
 				}
 				else if (Row.Tag is SlideGroup)
 				{
-					e.Graphics.FillRectangle (new SolidBrush(this.BackColor), e.RowBounds);
+					using (var brush = new SolidBrush(this.BackColor))
+						e.Graphics.FillRectangle (brush, e.RowBounds);
 					var bounds = e.RowBounds;
 					bounds.Width = Row.Cells [0].AccessibilityObject.Bounds.Width + Row.Cells [1].AccessibilityObject.Bounds.Width + Row.Cells [2].AccessibilityObject.Bounds.Width + 2;
 					if (Row.Selected)
-						e.Graphics.FillRectangle (new SolidBrush (System.Drawing.SystemColors.Highlight), bounds);
+						e.Graphics.FillRectangle (System.Drawing.SystemBrushes.Highlight, bounds);
 					else
-						e.Graphics.FillRectangle (new SolidBrush (Color.Beige), bounds);
+						e.Graphics.FillRectangle (Brushes.Beige, bounds);
 					bounds.Width -= 1;
 					bounds.Height -= 1;
-					e.Graphics.DrawRectangle (new System.Drawing.Pen(Brushes.Silver), bounds);
+					e.Graphics.DrawRectangle (Pens.Silver, bounds);
 					var bounds2 = bounds;
 					bounds2.X += bounds2.Height - 4;
 					bounds2.Width -= bounds2.Height * 2 - 4;
-					e.Graphics.DrawRectangle (new System.Drawing.Pen(Brushes.Silver), bounds2);
+					e.Graphics.DrawRectangle (Pens.Silver, bounds2);
 					bounds.Offset (3, 4);
-					e.Graphics.DrawString (Row.Cells [Column_Expand.Index].Value.ToString (),
-						new System.Drawing.Font (new System.Drawing.FontFamily ("Arial"), Grid.Font.Size, FontStyle.Bold),
-						Brushes.Black, bounds);
+					using (var font = new System.Drawing.Font ("Arial", Grid.Font.Size, FontStyle.Bold))
+						e.Graphics.DrawString (Row.Cells [Column_Expand.Index].Value.ToString (), font, Brushes.Black, bounds);
 					bounds.Offset (15, 0);
-					e.Graphics.DrawString (((SlideGroup)Row.Tag).Title, new System.Drawing.Font (Grid.Font, FontStyle.Bold), Brushes.Black, bounds);
+					using (var font = new System.Drawing.Font (Grid.Font, FontStyle.Bold))
+						e.Graphics.DrawString (((SlideGroup)Row.Tag).Title, font, Brushes.Black, bounds);
 					e.Handled=true;
                 }
                 else if (Row.Tag is MediaSlide)
