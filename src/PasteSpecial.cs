@@ -119,7 +119,8 @@ namespace LiveMixApplication
             {
                 MainWindow.TheMainWindow.Cursor = Cursors.WaitCursor;
                 // When groups are selected, every slide in them is processed and one group-level
-                // undo point is set; otherwise only the selected slides are processed.
+                // undo point is set; otherwise only the selected slides are processed, under one
+                // undo point too.
                 if (MainWindow.TheMainWindow.ScriptView.SelectedSlideGroups.Length>0)
                 {
                     foreach (SlideGroup theGroup in MainWindow.TheMainWindow.ScriptView.SelectedSlideGroups)
@@ -140,6 +141,8 @@ namespace LiveMixApplication
                     {
                         ProcessMS(ms);
                     }
+
+                    MainWindow.History.SetUndoPoint("Paste Special slides");
                 }
 
                 // The dialog closes only after every slide has been processed; if an exception is
@@ -149,6 +152,8 @@ namespace LiveMixApplication
             catch (Exception ec)
             {
                 Program.WriteAppException(ec);
+                // The slides changed before the failure still make one undo step.
+                MainWindow.History.SetUndoPoint("Paste Special");
             }
             finally
             {
@@ -162,9 +167,9 @@ namespace LiveMixApplication
         /// </summary>
         private void ProcessMS(MediaSlide ms)
         {
+            string UndoPoint = Program.XML(ms);
             try
             {
-                string UndoPoint = Program.XML(ms);
 
 
                 // For each render block
@@ -235,6 +240,10 @@ namespace LiveMixApplication
             catch (Exception ec)
             {
                 Program.WriteAppException(ec);
+                // A slide left half changed is still recorded for undo, and the failure stops
+                // btnOk_Click, so the dialog stays open.
+                MainWindow.History.UpdateSlide(UndoPoint, Program.XML(ms), ms.SlideGroup.Index, ms.Index);
+                throw;
             }
         }
 
