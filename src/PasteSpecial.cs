@@ -79,28 +79,27 @@ namespace LiveMixApplication
         {
             try
             {
-                using (RichTextBox cr = new RichTextBox())
+                RichTextBox cr = new RichTextBox();
+                cr.Rtf = TheRTF;
+                if (cr.Text.Length > 0)
                 {
-                    cr.Rtf = TheRTF;
-                    if (cr.Text.Length > 0)
-                    {
-                        FontNameCB.Enabled = true;
-                        FontSizeCB.Enabled = true;
-                        FontStyleCB.Enabled = true;
-                        FontColorCB.Enabled = true;
+                    FontNameCB.Enabled = true;
+                    FontSizeCB.Enabled = true;
+                    FontStyleCB.Enabled = true;
+                    FontColorCB.Enabled = true;
 
-                        // Only the first character is sampled, so a mixed-format source
-                        // contributes just its leading font and colour.
-                        cr.Select(0, 1);
-                        System.Drawing.Font tmp = cr.SelectionFont;
-                        MyFont = tmp;
-                        FontNameCB.Text = "Font Name: " + tmp.FontFamily.Name;
-                        FontSizeCB.Text = "Font Size: " + tmp.SizeInPoints;
-                        FontStyleCB.Text = "Font Style: " + tmp.Style;
-                        FontColorPreview.BackColor = cr.SelectionColor;
-                        MyColor = cr.SelectionColor;
-                    }
+                    // Only the first character is sampled, so a mixed-format source contributes
+                    // just its leading font and colour.
+                    cr.Select(0, 1);
+                    System.Drawing.Font tmp = cr.SelectionFont;
+                    MyFont = tmp;
+                    FontNameCB.Text = "Font Name: " + tmp.FontFamily.Name;
+                    FontSizeCB.Text = "Font Size: " + tmp.SizeInPoints;
+                    FontStyleCB.Text = "Font Style: " + tmp.Style;
+                    FontColorPreview.BackColor = cr.SelectionColor;
+                    MyColor = cr.SelectionColor;
                 }
+                cr.Dispose();
             }
             catch (Exception e)
             {
@@ -176,38 +175,38 @@ namespace LiveMixApplication
                 foreach (RenderBlock rb in ms.RenderBlocks)
                 {
                     // Run through the RenderBlock textbox and change any differences
-                    using (RichTextBox cr = new RichTextBox())
+                    RichTextBox cr = new RichTextBox();
+                    cr.Rtf = rb.RTF;
+                    if (cr.Text.Length > 0)
                     {
-                        cr.Rtf = rb.RTF;
-                        if (cr.Text.Length > 0)
+                        // Each character is rewritten one at a time, so properties that are not
+                        // checked keep their existing per-character values rather than being
+                        // flattened.
+                        for (int i = 0; i < cr.Text.Length; i++)
                         {
-                            // Each character is rewritten one at a time, so properties that are
-                            // not checked keep their existing per-character values rather than
-                            // being flattened.
-                            for (int i = 0; i < cr.Text.Length; i++)
-                            {
-                                cr.Select(i, 1);
-                                // Unchecked properties fall back to the character's own value,
-                                // keeping mixed formatting.
-                                string fn = cr.SelectionFont.Name;
-                                if (FontNameCB.Checked)
-                                    fn = MyFont.Name;
-                                float fs = cr.SelectionFont.Size;
-                                if (FontSizeCB.Checked)
-                                    fs = MyFont.Size;
-                                System.Drawing.FontStyle nfs = cr.SelectionFont.Style;
-                                if (FontStyleCB.Checked)
-                                    nfs = MyFont.Style;
-                                System.Drawing.Color fc = cr.SelectionColor;
-                                if (FontColorCB.Checked)
-                                    fc = MyColor;
-                                using (System.Drawing.Font nf = new System.Drawing.Font(fn, fs, nfs))
-                                    cr.SelectionFont = nf;
-                                cr.SelectionColor = fc;
-                            }
+                            cr.Select(i, 1);
+                            // Unchecked properties fall back to the character's own value, keeping
+                            // mixed formatting.
+                            string fn = cr.SelectionFont.Name;
+                            if (FontNameCB.Checked)
+                                fn = MyFont.Name;
+                            float fs = cr.SelectionFont.Size;
+                            if (FontSizeCB.Checked)
+                                fs = MyFont.Size;
+                            System.Drawing.FontStyle nfs = cr.SelectionFont.Style;
+                            if (FontStyleCB.Checked)
+                                nfs = MyFont.Style;
+                            System.Drawing.Color fc = cr.SelectionColor;
+                            if (FontColorCB.Checked)
+                                fc = MyColor;
+                            System.Drawing.Font nf = new System.Drawing.Font(fn, fs, nfs);
+                            cr.SelectionFont = nf;
+                            nf.Dispose();
+                            cr.SelectionColor = fc;
                         }
-                        rb.RTF = cr.Rtf;
                     }
+                    rb.RTF = cr.Rtf;
+                    cr.Dispose();
                 }
 
                 // Copies are taken so slides never share a Transition or Background instance with
