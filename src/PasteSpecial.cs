@@ -99,6 +99,7 @@ namespace LiveMixApplication
                     FontColorPreview.BackColor = cr.SelectionColor;
                     MyColor = cr.SelectionColor;
                 }
+                cr.Dispose();
             }
             catch (Exception e)
             {
@@ -117,7 +118,8 @@ namespace LiveMixApplication
             {
                 MainWindow.TheMainWindow.Cursor = Cursors.WaitCursor;
                 // When groups are selected, every slide in them is processed and one group-level
-                // undo point is set; otherwise only the selected slides are processed.
+                // undo point is set; otherwise only the selected slides are processed, under one
+                // undo point too.
                 if (MainWindow.TheMainWindow.ScriptView.SelectedSlideGroups.Length>0)
                 {
                     foreach (SlideGroup theGroup in MainWindow.TheMainWindow.ScriptView.SelectedSlideGroups)
@@ -138,6 +140,8 @@ namespace LiveMixApplication
                     {
                         ProcessMS(ms);
                     }
+
+                    MainWindow.History.SetUndoPoint("Paste Special slides");
                 }
 
                 // The dialog closes only after every slide has been processed; if an exception is
@@ -147,6 +151,8 @@ namespace LiveMixApplication
             catch (Exception ec)
             {
                 Program.WriteAppException(ec);
+                // The slides changed before the failure still make one undo step.
+                MainWindow.History.SetUndoPoint("Paste Special");
             }
             finally
             {
@@ -160,9 +166,9 @@ namespace LiveMixApplication
         /// </summary>
         private void ProcessMS(MediaSlide ms)
         {
+            string UndoPoint = Program.XML(ms);
             try
             {
-                string UndoPoint = Program.XML(ms);
 
 
                 // For each render block
@@ -193,11 +199,14 @@ namespace LiveMixApplication
                             System.Drawing.Color fc = cr.SelectionColor;
                             if (FontColorCB.Checked)
                                 fc = MyColor;
-                            cr.SelectionFont = new System.Drawing.Font(fn, fs, nfs);
+                            System.Drawing.Font nf = new System.Drawing.Font(fn, fs, nfs);
+                            cr.SelectionFont = nf;
+                            nf.Dispose();
                             cr.SelectionColor = fc;
                         }
                     }
                     rb.RTF = cr.Rtf;
+                    cr.Dispose();
                 }
 
                 // Copies are taken so slides never share a Transition or Background instance with
@@ -230,6 +239,10 @@ namespace LiveMixApplication
             catch (Exception ec)
             {
                 Program.WriteAppException(ec);
+                // A slide left half changed is still recorded for undo, and the failure stops
+                // btnOk_Click, so the dialog stays open.
+                MainWindow.History.UpdateSlide(UndoPoint, Program.XML(ms), ms.SlideGroup.Index, ms.Index);
+                throw;
             }
         }
 
