@@ -70,25 +70,37 @@ namespace LiveMixApplication
 			{
 				return false;
 			}
+			LiveMix.PowerPoint.Interop.Application NewApplication = null;
 			try
 			{
-				// Each call starts a new application instance; a previous instance is not quit
-				// here, so calling Open repeatedly without ClosePPT leaves earlier instances
-				// running.
-				CurrentApplication = new LiveMix.PowerPoint.Interop.ApplicationClass();
+				// Each call starts a new application instance. Once its file has opened, the
+				// previous presentation is closed and its instance quit; an instance whose file
+				// fails to open is quit at once and the previous one is kept.
+				NewApplication = new LiveMix.PowerPoint.Interop.ApplicationClass();
 				// Opened read-only, untitled and without its own window, so the file is not
 				// changed and nothing appears until ShowSlides runs.
-				CurrentPresentation = CurrentApplication.Presentations.Open(File,
+				LiveMix.PowerPoint.Interop.Presentation NewPresentation = NewApplication.Presentations.Open(File,
 					Microsoft.Office.Core.MsoTriState.msoTrue,
 					Microsoft.Office.Core.MsoTriState.msoTrue,
 					Microsoft.Office.Core.MsoTriState.msoFalse);
 
+				Close();
+				if (CurrentApplication != null)
+				{
+					CurrentApplication.Quit();
+				}
+				CurrentApplication = NewApplication;
+				CurrentPresentation = NewPresentation;
 				CurrentFile = File;
 				return true;
 			}
 			catch (Exception e)
 			{
 				Program.WriteAppException(e);
+				if (NewApplication != null)
+				{
+					NewApplication.Quit();
+				}
 			}
 
 			return false;

@@ -67,10 +67,19 @@ namespace LiveMix.PowerPoint.Interop
 
     public class Application
     {
+        // Instances started and not yet quit, as the running application processes would be.
+        public static int Running;
+
         public Presentations Presentations = new Presentations();
+
+        public Application()
+        {
+            Running++;
+        }
 
         public void Quit()
         {
+            Running--;
         }
     }
 
