@@ -64,12 +64,16 @@ namespace LiveMixApplication
                 }
                 // Strips surrounding double quotes, so a path passed in quoted form still opens.
                 FileName = FileName.Trim('"');
-                // The bar may already be shown at this point. Returning here skips the cleanup at
-                // the end, so it stays visible.
+                // The bar may already be shown at this point. A failed open skips the cleanup at
+                // the end, so it hides a bar this call showed before returning.
                 if (PPTOCX == null)
                     return false;
                 if (!PPTOCX.Open(FileName))
+                {
+                    if (bCloseProgressBar)
+                        MainWindow.TheMainWindow.ProgressBar.Visible = false;
                     return false;
+                }
                 // Progress is counted from wherever the bar stands after the open, so a load
                 // nested in a larger operation continues from the outer progress instead of
                 // resetting it.
@@ -110,10 +114,11 @@ namespace LiveMixApplication
                 }
                 // The group loops only when its last slide auto-advances. A timed final slide
                 // therefore wraps back to the start instead of stopping.
-                if (this[Count - 1].AutoAdvance != 0)
+                if (Count > 0 && this[Count - 1].AutoAdvance != 0)
                     Loop = true;
-                // PPTOCX is closed only after every slide image and property has been read.
-                // Anything read after this point would come from a closed presentation.
+                // PPTOCX is closed only after every slide image and property has been read, or
+                // when reading fails. Anything read after this point would come from a closed
+                // presentation.
                 PPTOCX.Close();
                 if (bCloseProgressBar)
                 {
@@ -125,7 +130,7 @@ namespace LiveMixApplication
                 MainWindow.TheMainWindow.lblStatus.Text = "";
                 return true;
             }
-            catch (Exception exc) { Program.WriteAppException(exc); }
+            catch (Exception exc) { Program.WriteAppException(exc); if (PPTOCX != null) PPTOCX.Close(); }
             return false;
         }
 
