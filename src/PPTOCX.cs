@@ -416,17 +416,18 @@ namespace LiveMixApplication
 
 							if (shape.HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue)
 							{  
-								RichTextBox rtb = new RichTextBox(); 
- 
-								// Text formatting is carried over through the system clipboard:
-								// the range is copied as rich text and pasted into a hidden
-								// RichTextBox to obtain RTF. This overwrites whatever the user had
-								// on the clipboard and needs an STA thread.
-								shape.TextFrame.TextRange.Copy();
-								
-								//Paste into the richtextbox 
-								rtb.Paste(); 
-								block.RTF = rtb.Rtf;
+								using (RichTextBox rtb = new RichTextBox())
+								{
+									// Text formatting is carried over through the system clipboard:
+									// the range is copied as rich text and pasted into a hidden
+									// RichTextBox to obtain RTF. This overwrites whatever the user had
+									// on the clipboard and needs an STA thread.
+									shape.TextFrame.TextRange.Copy();
+
+									//Paste into the richtextbox 
+									rtb.Paste(); 
+									block.RTF = rtb.Rtf;
+								}
 								Output.RenderBlocks.Add(block);
 							}
 							else 
@@ -475,17 +476,27 @@ namespace LiveMixApplication
 						LiveMix.PowerPoint.Interop.Shape TextBox1 = powerpointSlide.Shapes[TextBox];
 						if (TextBox1.HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue)
 						{
-							RichTextBox rtb = new RichTextBox();
-
-							// Runs(-1, -1) walks every formatting run; the last font set applies
-							// to the whole box, so mixed fonts collapse to one.
-							foreach (LiveMix.PowerPoint.Interop.TextRange text in TextBox1.TextFrame.TextRange.Runs(-1, -1))
+							string Rtf;
+							System.Collections.Generic.List<System.Drawing.Font> Fonts = new System.Collections.Generic.List<System.Drawing.Font>();
+							using (RichTextBox rtb = new RichTextBox())
 							{
-								rtb.Font = new System.Drawing.Font(text.Font.Name, text.Font.Size);
-								rtb.AppendText(text.Text);
+								// Runs(-1, -1) walks every formatting run; the last font set applies
+								// to the whole box, so mixed fonts collapse to one.
+								foreach (LiveMix.PowerPoint.Interop.TextRange text in TextBox1.TextFrame.TextRange.Runs(-1, -1))
+								{
+									Fonts.Add(new System.Drawing.Font(text.Font.Name, text.Font.Size));
+									rtb.Font = Fonts[Fonts.Count - 1];
+									rtb.AppendText(text.Text);
+								}
+								Rtf = rtb.Rtf;
+							}
+							// The fonts are disposed once the box that used them is gone.
+							foreach (System.Drawing.Font Font in Fonts)
+							{
+								Font.Dispose();
 							}
 
-							return rtb.Rtf;
+							return Rtf;
 						}
 					}
 				}
