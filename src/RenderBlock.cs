@@ -134,8 +134,8 @@ namespace LiveMixApplication
                 if (String.IsNullOrEmpty(_RTF))
                     return "";
 
-                // Every newline is written back as "\line " followed by a space; a newline that
-                // was in the value before it was set comes back as "\line " too.
+                // Every newline is written back as "\line " followed by a space; line breaks that
+                // were in the value before it was set are kept as a lone "\r".
                 return _RTF.Replace("\n","\\line ");
             }
             set
@@ -147,8 +147,10 @@ namespace LiveMixApplication
                 }
 
                 // Only "\line " with its trailing space is collapsed; a "\line" directly followed
-                // by another control word or a brace stays as it is.
-                _RTF = value.Replace("\\line ", "\n");
+                // by another control word or a brace stays as it is. The raw line breaks that an
+                // editor writes between groups, which RTF readers ignore, become a lone "\r" so
+                // that they are not read back as "\line ".
+                _RTF = value.Replace("\r\n", "\r").Replace('\n', '\r').Replace("\\line ", "\n");
             }
         }
 
