@@ -877,20 +877,19 @@ namespace LiveMixApplication
                         switch (block.VerticalAlignment)
                         {
                             case VerticalAlignment.Bottom:
-                                // Bottom alignment uses fmtTxt.Height multiplied by ZoomFactor
-                                // again, even though the font sizes already include the zoom. The
-                                // text is then lifted by the shadow height so the shadow stays
-                                // inside the bounds.
-                                tgtRect.Y = (block.Bounds.Bottom * ZoomFactor) - (fmtTxt.Height * ZoomFactor);
+                                // fmtTxt.Height is already zoomed, since the font sizes include
+                                // the zoom. The text is then lifted by the shadow height so the
+                                // shadow stays inside the bounds.
+                                tgtRect.Y = (block.Bounds.Bottom * ZoomFactor) - fmtTxt.Height;
                                 if (block.ShadowOffset.Height > 0)
                                 {
                                     tgtRect.Y = tgtRect.Y - (block.ShadowOffset.Height * ZoomFactor);
                                 }       
                                 break;
                             case VerticalAlignment.Center:
-                                // Center alignment also scales the text height by ZoomFactor. The
-                                // block's Left is not added to Y, which this line does not need.
-                                tgtRect.Y = (block.Bounds.Top * ZoomFactor) + (((block.Bounds.Height * ZoomFactor) / 2) - ((fmtTxt.Height * ZoomFactor) / 2));
+                                // The block's Left is not added to Y, which this line does not
+                                // need.
+                                tgtRect.Y = (block.Bounds.Top * ZoomFactor) + (((block.Bounds.Height * ZoomFactor) / 2) - (fmtTxt.Height / 2));
                                 break;
                             case VerticalAlignment.Stretch:
                             case VerticalAlignment.Top:
@@ -985,12 +984,12 @@ namespace LiveMixApplication
                         {
                             try
                             {
-                                // The image is drawn at its unscaled Bounds even when ZoomFactor
-                                // is not 1. A file that cannot be loaded is skipped silently so
+                                // The image is drawn at its Bounds scaled by ZoomFactor, as the
+                                // text is. A file that cannot be loaded is skipped silently so
                                 // the other blocks still render.
                                 System.Windows.Media.Imaging.BitmapImage img = new BitmapImage(new System.Uri(block.OriginalImageFileName));
 
-                                drawingContext.DrawImage(img, block.Bounds);
+                                drawingContext.DrawImage(img, new System.Windows.Rect(block.Bounds.Left * ZoomFactor, block.Bounds.Top * ZoomFactor, block.Bounds.Width * ZoomFactor, block.Bounds.Height * ZoomFactor));
                             }
                             catch
                             {                               
