@@ -1373,6 +1373,7 @@ namespace LiveMixApplication
                     Stream.Write(Buffer, 0, (int)Fs.Length);
                 }
 
+                Stream.Position = 0;
                 return Stream;
             }
             catch (Exception ex)
