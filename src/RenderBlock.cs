@@ -601,7 +601,8 @@ namespace LiveMixApplication
                 if (_VideoGenerationLibrary.ContainsKey(DisplayImageFileName))
                 {
                     //Just add this item to the library
-                    _VideoGenerationLibrary[DisplayImageFileName].Add(this);
+                    if (!_VideoGenerationLibrary[DisplayImageFileName].Contains(this))
+                        _VideoGenerationLibrary[DisplayImageFileName].Add(this);
                     return;
 		        }
                 else
@@ -619,6 +620,7 @@ namespace LiveMixApplication
             
                 _VideoGenerator = new MediaPlayer();
                 _VideoGenerator.MediaOpened += new EventHandler(VideoGenerator_MediaOpened);                
+                _VideoGenerator.MediaFailed += new EventHandler<ExceptionEventArgs>(VideoGenerator_MediaFailed);
                 // Scrubbing has to be enabled so that setting Position shows a frame while the
                 // player is paused; otherwise DrawVideo may capture nothing.
                 _VideoGenerator.ScrubbingEnabled = true;                
@@ -671,6 +673,21 @@ namespace LiveMixApplication
                     //Clean up after ourselves
                     _VideoGenerationLibrary.Remove(DisplayImageFileName);
                 }
+            }
+            catch (Exception ex)
+            {
+                Program.WriteAppException(ex);
+            }
+        }
+
+        // A file that cannot be opened frees its registry entry, so a later request tries again.
+        void VideoGenerator_MediaFailed(object sender, ExceptionEventArgs e)
+        {
+            try
+            {
+                _VideoGenerator.Close();
+                _VideoGenerator = null;
+                _VideoGenerationLibrary.Remove(DisplayImageFileName);
             }
             catch (Exception ex)
             {
