@@ -496,6 +496,9 @@ namespace LiveMixApplication
                 catch (Exception ex)
                 {
                     Program.WriteAppException(ex);
+                    // A value whose temp file could not be written is kept in memory instead.
+                    dataNonTemp = value;
+                    dataIsTemp = false;
                 }
             }
         }
