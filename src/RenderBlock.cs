@@ -602,7 +602,7 @@ namespace LiveMixApplication
                 {
                     //Just add this item to the library
                     if (!_VideoGenerationLibrary[DisplayImageFileName].Contains(this))
-                        _VideoGenerationLibrary[DisplayImageFileName].Add(this);
+                    _VideoGenerationLibrary[DisplayImageFileName].Add(this);
                     return;
 		        }
                 else
@@ -1122,91 +1122,91 @@ namespace LiveMixApplication
 
                         //Read the RTF text (control words are stripped) and apply
                         //the font styling information
-                        using (System.Windows.Forms.RichTextBox RtfViewer = new System.Windows.Forms.RichTextBox())
+                        System.Windows.Forms.RichTextBox RtfViewer = new System.Windows.Forms.RichTextBox();                        
+
+                        string RtfText = RenderBlock.RTF;
+
+                        if (RenderBlock.ParentSlide != null && RenderBlock.ParentSlide.SlideGroup != null)
                         {
-                            string RtfText = RenderBlock.RTF;
-
-                            if (RenderBlock.ParentSlide != null && RenderBlock.ParentSlide.SlideGroup != null)
-                            {
-                                // The fields are replaced in the RTF too, so the RichTextBox text has
-                                // the same length as the FormattedText string built above.
-                                RtfText = ReplaceTextFields(RtfText, RenderBlock.ParentSlide.SlideGroup);
-                            }
-
-                            RtfViewer.Rtf = RtfText;
-                            int CharOffset = 0;
-                            int PreviousLineLength = 0;
-                            for (int i = 0; i < RtfViewer.TextLength; i++)
-                            {
-                                //Track the character farthest to the right, but in the special case where the ENTIRE character is a newline,
-                                //assume that it ends on the next character.  This only seems to happen right after called with a newline as a result
-                                //of 
-                                int CharLength = 1;
-
-                                RtfViewer.Select(i, 1);
-                                if (RtfViewer.SelectedText == "\n")
-                                {
-                                    // A newline directly after another newline, or at the very start,
-                                    // covers two characters in the formatted text. This keeps
-                                    // CharOffset in step with the " " prefix and the collapsed "\r\r".
-                                    if (i == PreviousLineLength)
-                                    {
-                                        CharLength++;                                 
-                                    }                                
-
-                                    PreviousLineLength = i+1;
-                                }
-                            
-                                // Style is applied at CharOffset, which can run ahead of i, not at i,
-                                // so the two strings stay aligned when their lengths differ.
-                                fmtTxt.SetFontFamily(RtfViewer.SelectionFont.FontFamily.Name, CharOffset, CharLength);
-                                if ((RtfViewer.SelectionFont.Style & System.Drawing.FontStyle.Bold) == System.Drawing.FontStyle.Bold)
-                                {
-                                    fmtTxt.SetFontWeight(System.Windows.FontWeights.Bold, CharOffset, CharLength);
-                                }
-                                
-                                if ((RtfViewer.SelectionFont.Style & System.Drawing.FontStyle.Italic) == System.Drawing.FontStyle.Italic)
-                                {
-                                    fmtTxt.SetFontStyle(System.Windows.FontStyles.Italic, CharOffset, CharLength);
-                                }
-
-                                if ((RtfViewer.SelectionFont.Style & System.Drawing.FontStyle.Underline) == System.Drawing.FontStyle.Underline)
-                                {
-                                    fmtTxt.SetTextDecorations(System.Windows.TextDecorations.Underline, CharOffset, CharLength);
-                                }
-
-                                // Point size is multiplied by both zoom and the group font factor. For
-                                // example, 24pt at zoom 0.5 and factor 1.0 gives 12.
-                                fmtTxt.SetFontSize(RtfViewer.SelectionFont.SizeInPoints * ZoomFactor * FontSizeFactor, CharOffset, CharLength);
-
-                                //Apply the paragraph Alignment to the fmtTxt
-                                //The whole textblock should be the same, which shouldn't be surprising since the
-                                //numbers themselves are not length or character based but rather row/line based
-                                switch (RtfViewer.SelectionAlignment)
-                                {
-                                    case System.Windows.Forms.HorizontalAlignment.Left:
-                                        fmtTxt.TextAlignment = System.Windows.TextAlignment.Left;
-                                        break;
-                                    case System.Windows.Forms.HorizontalAlignment.Center:
-                                        fmtTxt.TextAlignment = System.Windows.TextAlignment.Center;
-                                        break;
-                                    case System.Windows.Forms.HorizontalAlignment.Right:
-                                        fmtTxt.TextAlignment = System.Windows.TextAlignment.Right;
-                                        break;
-                                }
-                            
-                                // A brush and offset are recorded only for characters that produce a
-                                // glyph, so the lists match the glyph children walked in
-                                // GetOverlayTextVisual. Only white space draws no glyph.
-                                if (!String.IsNullOrWhiteSpace(RtfViewer.SelectedText))
-                                {
-                                    RenderBlock.TextForegroundBrushes.Add(new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(RtfViewer.SelectionColor.A, RtfViewer.SelectionColor.R, RtfViewer.SelectionColor.G, RtfViewer.SelectionColor.B)));
-                                    RenderBlock.VCharOffsets.Add(RtfViewer.SelectionCharOffset);
-                                }
-
-                                CharOffset += CharLength;
-                            }
+                            // The fields are replaced in the RTF too, so the RichTextBox text has
+                            // the same length as the FormattedText string built above.
+                            RtfText = ReplaceTextFields(RtfText, RenderBlock.ParentSlide.SlideGroup);
                         }
+
+                        RtfViewer.Rtf = RtfText;
+                        int CharOffset = 0;
+                        int PreviousLineLength = 0;
+                        for (int i = 0; i < RtfViewer.TextLength; i++)
+                        {
+                            //Track the character farthest to the right, but in the special case where the ENTIRE character is a newline,
+                            //assume that it ends on the next character.  This only seems to happen right after called with a newline as a result
+                            //of 
+                            int CharLength = 1;
+
+                            RtfViewer.Select(i, 1);
+                            if (RtfViewer.SelectedText == "\n")
+                            {
+                                // A newline directly after another newline, or at the very start,
+                                // covers two characters in the formatted text. This keeps
+                                // CharOffset in step with the " " prefix and the collapsed "\r\r".
+                                if (i == PreviousLineLength)
+                                {
+                                    CharLength++;                                 
+                                }                                
+
+                                PreviousLineLength = i+1;
+                            }
+                            
+                            // Style is applied at CharOffset, which can run ahead of i, not at i,
+                            // so the two strings stay aligned when their lengths differ.
+                            fmtTxt.SetFontFamily(RtfViewer.SelectionFont.FontFamily.Name, CharOffset, CharLength);
+                            if ((RtfViewer.SelectionFont.Style & System.Drawing.FontStyle.Bold) == System.Drawing.FontStyle.Bold)
+                            {
+                                fmtTxt.SetFontWeight(System.Windows.FontWeights.Bold, CharOffset, CharLength);
+                            }
+                                
+                            if ((RtfViewer.SelectionFont.Style & System.Drawing.FontStyle.Italic) == System.Drawing.FontStyle.Italic)
+                            {
+                                fmtTxt.SetFontStyle(System.Windows.FontStyles.Italic, CharOffset, CharLength);
+                            }
+
+                            if ((RtfViewer.SelectionFont.Style & System.Drawing.FontStyle.Underline) == System.Drawing.FontStyle.Underline)
+                            {
+                                fmtTxt.SetTextDecorations(System.Windows.TextDecorations.Underline, CharOffset, CharLength);
+                            }
+
+                            // Point size is multiplied by both zoom and the group font factor. For
+                            // example, 24pt at zoom 0.5 and factor 1.0 gives 12.
+                            fmtTxt.SetFontSize(RtfViewer.SelectionFont.SizeInPoints * ZoomFactor * FontSizeFactor, CharOffset, CharLength);
+
+                            //Apply the paragraph Alignment to the fmtTxt
+                            //The whole textblock should be the same, which shouldn't be surprising since the
+                            //numbers themselves are not length or character based but rather row/line based
+                            switch (RtfViewer.SelectionAlignment)
+                            {
+                                case System.Windows.Forms.HorizontalAlignment.Left:
+                                    fmtTxt.TextAlignment = System.Windows.TextAlignment.Left;
+                                    break;
+                                case System.Windows.Forms.HorizontalAlignment.Center:
+                                    fmtTxt.TextAlignment = System.Windows.TextAlignment.Center;
+                                    break;
+                                case System.Windows.Forms.HorizontalAlignment.Right:
+                                    fmtTxt.TextAlignment = System.Windows.TextAlignment.Right;
+                                    break;
+                            }
+                            
+                            // A brush and offset are recorded only for characters that produce a
+                            // glyph, so the lists match the glyph children walked in
+                            // GetOverlayTextVisual. Only white space draws no glyph.
+                            if (!String.IsNullOrWhiteSpace(RtfViewer.SelectedText))
+                            {
+                                RenderBlock.TextForegroundBrushes.Add(new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(RtfViewer.SelectionColor.A, RtfViewer.SelectionColor.R, RtfViewer.SelectionColor.G, RtfViewer.SelectionColor.B)));
+                                RenderBlock.VCharOffsets.Add(RtfViewer.SelectionCharOffset);
+                            }
+
+                            CharOffset += CharLength;
+                        }
+                        RtfViewer.Dispose();
                     }
                 }
                 catch (Exception ex)
