@@ -134,8 +134,8 @@ namespace LiveMixApplication
                 if (String.IsNullOrEmpty(_RTF))
                     return "";
 
-                // Every newline is written back as "\line " followed by a space; a newline that
-                // was in the value before it was set comes back as "\line " too.
+                // Every newline is written back as "\line " followed by a space; line breaks that
+                // were in the value before it was set are kept as a lone "\r".
                 return _RTF.Replace("\n","\\line ");
             }
             set
@@ -147,8 +147,10 @@ namespace LiveMixApplication
                 }
 
                 // Only "\line " with its trailing space is collapsed; a "\line" directly followed
-                // by another control word or a brace stays as it is.
-                _RTF = value.Replace("\\line ", "\n");
+                // by another control word or a brace stays as it is. The raw line breaks that an
+                // editor writes between groups, which RTF readers ignore, become a lone "\r" so
+                // that they are not read back as "\line ".
+                _RTF = value.Replace("\r\n", "\r").Replace('\n', '\r').Replace("\\line ", "\n");
             }
         }
 
@@ -599,6 +601,7 @@ namespace LiveMixApplication
                 if (_VideoGenerationLibrary.ContainsKey(DisplayImageFileName))
                 {
                     //Just add this item to the library
+                    if (!_VideoGenerationLibrary[DisplayImageFileName].Contains(this))
                     _VideoGenerationLibrary[DisplayImageFileName].Add(this);
                     return;
 		        }
@@ -617,6 +620,7 @@ namespace LiveMixApplication
             
                 _VideoGenerator = new MediaPlayer();
                 _VideoGenerator.MediaOpened += new EventHandler(VideoGenerator_MediaOpened);                
+                _VideoGenerator.MediaFailed += new EventHandler<ExceptionEventArgs>(VideoGenerator_MediaFailed);
                 // Scrubbing has to be enabled so that setting Position shows a frame while the
                 // player is paused; otherwise DrawVideo may capture nothing.
                 _VideoGenerator.ScrubbingEnabled = true;                
@@ -669,6 +673,21 @@ namespace LiveMixApplication
                     //Clean up after ourselves
                     _VideoGenerationLibrary.Remove(DisplayImageFileName);
                 }
+            }
+            catch (Exception ex)
+            {
+                Program.WriteAppException(ex);
+            }
+        }
+
+        // A file that cannot be opened frees its registry entry, so a later request tries again.
+        void VideoGenerator_MediaFailed(object sender, ExceptionEventArgs e)
+        {
+            try
+            {
+                _VideoGenerator.Close();
+                _VideoGenerator = null;
+                _VideoGenerationLibrary.Remove(DisplayImageFileName);
             }
             catch (Exception ex)
             {
@@ -875,20 +894,19 @@ namespace LiveMixApplication
                         switch (block.VerticalAlignment)
                         {
                             case VerticalAlignment.Bottom:
-                                // Bottom alignment uses fmtTxt.Height multiplied by ZoomFactor
-                                // again, even though the font sizes already include the zoom. The
-                                // text is then lifted by the shadow height so the shadow stays
-                                // inside the bounds.
-                                tgtRect.Y = (block.Bounds.Bottom * ZoomFactor) - (fmtTxt.Height * ZoomFactor);
+                                // fmtTxt.Height is already zoomed, since the font sizes include
+                                // the zoom. The text is then lifted by the shadow height so the
+                                // shadow stays inside the bounds.
+                                tgtRect.Y = (block.Bounds.Bottom * ZoomFactor) - fmtTxt.Height;
                                 if (block.ShadowOffset.Height > 0)
                                 {
                                     tgtRect.Y = tgtRect.Y - (block.ShadowOffset.Height * ZoomFactor);
                                 }       
                                 break;
                             case VerticalAlignment.Center:
-                                // Center alignment also scales the text height by ZoomFactor. The
-                                // block's Left is not added to Y, which this line does not need.
-                                tgtRect.Y = (block.Bounds.Top * ZoomFactor) + (((block.Bounds.Height * ZoomFactor) / 2) - ((fmtTxt.Height * ZoomFactor) / 2));
+                                // The block's Left is not added to Y, which this line does not
+                                // need.
+                                tgtRect.Y = (block.Bounds.Top * ZoomFactor) + (((block.Bounds.Height * ZoomFactor) / 2) - (fmtTxt.Height / 2));
                                 break;
                             case VerticalAlignment.Stretch:
                             case VerticalAlignment.Top:
@@ -983,12 +1001,12 @@ namespace LiveMixApplication
                         {
                             try
                             {
-                                // The image is drawn at its unscaled Bounds even when ZoomFactor
-                                // is not 1. A file that cannot be loaded is skipped silently so
+                                // The image is drawn at its Bounds scaled by ZoomFactor, as the
+                                // text is. A file that cannot be loaded is skipped silently so
                                 // the other blocks still render.
                                 System.Windows.Media.Imaging.BitmapImage img = new BitmapImage(new System.Uri(block.OriginalImageFileName));
 
-                                drawingContext.DrawImage(img, block.Bounds);
+                                drawingContext.DrawImage(img, new System.Windows.Rect(block.Bounds.Left * ZoomFactor, block.Bounds.Top * ZoomFactor, block.Bounds.Width * ZoomFactor, block.Bounds.Height * ZoomFactor));
                             }
                             catch
                             {                               
@@ -1179,8 +1197,8 @@ namespace LiveMixApplication
                             
                             // A brush and offset are recorded only for characters that produce a
                             // glyph, so the lists match the glyph children walked in
-                            // GetOverlayTextVisual. The range A-z also includes [ \ ] ^ _ and `.
-                            if (System.Text.RegularExpressions.Regex.Replace(RtfViewer.SelectedText, @"[^A-z0-9]", "").Length > 0)
+                            // GetOverlayTextVisual. Only white space draws no glyph.
+                            if (!String.IsNullOrWhiteSpace(RtfViewer.SelectedText))
                             {
                                 RenderBlock.TextForegroundBrushes.Add(new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(RtfViewer.SelectionColor.A, RtfViewer.SelectionColor.R, RtfViewer.SelectionColor.G, RtfViewer.SelectionColor.B)));
                                 RenderBlock.VCharOffsets.Add(RtfViewer.SelectionCharOffset);
@@ -1188,6 +1206,7 @@ namespace LiveMixApplication
 
                             CharOffset += CharLength;
                         }
+                        RtfViewer.Dispose();
                     }
                 }
                 catch (Exception ex)
@@ -1371,6 +1390,7 @@ namespace LiveMixApplication
                     Stream.Write(Buffer, 0, (int)Fs.Length);
                 }
 
+                Stream.Position = 0;
                 return Stream;
             }
             catch (Exception ex)
