@@ -234,9 +234,17 @@ namespace LiveMixApplication
                 {
                     // A fresh RenderSlide is built on every call and the old one is removed with
                     // Controls.Clear, so any selection state held by the previous instance is lost.
+                    // The old one is then disposed with its panels, all but the panel that still
+                    // hosts the edit box: its Tag names the block in edit until the edit is applied.
+                    RenderSlide oldDisplay = slideDisplay;
                     slideDisplay = new RenderSlide();
                     imgSlide.Controls.Clear();
                     imgSlide.Controls.Add(slideDisplay);
+                    if (oldDisplay != null)
+                    {
+                        oldDisplay.Controls.Remove(rtbEditBlock.Parent);
+                        oldDisplay.Dispose();
+                    }
 
                     // Wider slide than the preview: use the full width and centre vertically. Example:
                     // slide 1920x1080 in a 400x400 preview gives wRatio 4.8 and hRatio 2.7, so the
