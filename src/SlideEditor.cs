@@ -210,7 +210,9 @@ namespace LiveMixApplication
 
                 if (CurrentEditSlide == null)
                 {
+                    Image oldImage = imgSlide.Image;
                     imgSlide.Image = MainWindow.BlankPreviewImage;
+                    if (oldImage != null && oldImage != MainWindow.BlankPreviewImage) oldImage.Dispose();
                     return;
                 }
 
@@ -260,7 +262,10 @@ namespace LiveMixApplication
 
                     // The composite thumbnail is rendered at the exact size of slideDisplay, so
                     // slideDisplay.Bounds must be set before this call.
+                    // The previous thumbnail is disposed once replaced; the shared blank image is not.
+                    Image oldImage = imgSlide.Image;
                     imgSlide.Image = Image.FromStream(RenderBlock.GetCompositeThumbnail(CurrentEditSlide.Background, CurrentEditSlide, slideDisplay.Size.Width, slideDisplay.Size.Height));
+                    if (oldImage != null && oldImage != MainWindow.BlankPreviewImage) oldImage.Dispose();
 
                     slideDisplay.BackColor = Color.Transparent;
 
