@@ -627,10 +627,9 @@ namespace LiveMixApplication
 				int w = CurrentEditSlide.SlideGroup.SlideSize.Width;
 				int h = CurrentEditSlide.SlideGroup.SlideSize.Height;
 
-				// A failed parse sets w or h to 0, not to the current size, so the preset values
-				// above are replaced either way.
-				int.TryParse(tbSlideGroupWidth.Text, out w);
-				int.TryParse(tbSlideGroupHeight.Text, out h);
+				// A box that is empty or does not hold a positive number keeps the current size.
+				if (!int.TryParse(tbSlideGroupWidth.Text, out w) || w <= 0) w = CurrentEditSlide.SlideGroup.SlideSize.Width;
+				if (!int.TryParse(tbSlideGroupHeight.Text, out h) || h <= 0) h = CurrentEditSlide.SlideGroup.SlideSize.Height;
 
 				// The scale factors are taken before SlideSize is replaced, so each block's bounds
 				// scale by new/old size, e.g. 1024 to 1280 wide gives multh 1.25 and a block at
