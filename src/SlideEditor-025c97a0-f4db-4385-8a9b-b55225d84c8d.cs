@@ -658,6 +658,8 @@ namespace LiveMixApplication
 
 				MainWindow.History.UpdateSlideGroup(oldGroupXml, Program.XML<SlideGroup>(CurrentEditSlide.SlideGroup), CurrentEditSlide.SlideGroup.Index);
 				MainWindow.History.SetUndoPoint("Size changed");
+				// UpdatePropertyTabs returns at once while the flag is set, so it is cleared first.
+				IZOTrnrEn3 = false;
 				UpdatePropertyTabs();
 			}
 			catch (System.Exception x)

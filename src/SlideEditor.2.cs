@@ -166,6 +166,9 @@ namespace LiveMixApplication
                     // undo reverts the whole background change.
                     MainWindow.History.SetUndoPoint("Change Background"); // lastly set an Undo Point for the slide and all effected slides.
 
+                    // UpdatePropertyTabs returns at once while the flag is set, so it is cleared
+                    // first; the refresh then guards the handlers itself.
+                    IgnorePropertyChanges = false;
                     UpdatePropertyTabs();
                 }
             }
