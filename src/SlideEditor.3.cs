@@ -109,7 +109,7 @@ namespace LiveMixApplication
                         while (true) {
                             oldState = Program.XML(slide);
                             slide.Title = this.txtSlideName.Text;
-                            slide.DoUpdate("NOTES");
+                            slide.DoUpdate("TITLE");
                             MainWindow.History.UpdateSlide(oldState, Program.XML(slide), slide.SlideGroup.Index, slide.Index);
                             if (slide.SlideGroup != null && slide.Index < slide.SlideGroup.Slides.Count - 1) {
                                 slide = slide.SlideGroup.Slides[slide.Index + 1];
