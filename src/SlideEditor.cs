@@ -437,7 +437,9 @@ namespace LiveMixApplication
                 RenderBlock rb = (RenderBlock)panel.Tag;
 
                 // A new RichTextBox is created on every selection and the field is repointed at
-                // it. Edits that have not been applied live only in this box.
+                // it. Edits that have not been applied live only in this box. The previous box,
+                // once its edit is applied and it has left its panel, is disposed.
+                if (rtbEditBlock.Parent == null) rtbEditBlock.Dispose();
                 rtbEditBlock = new RichTextBox();
                 panel.Controls.Add(rtbEditBlock);
                 rtbEditBlock.BorderStyle = BorderStyle.None;
