@@ -57,6 +57,8 @@ namespace LiveMixApplication
                 rtbEditBlock.KeyDown -= new System.Windows.Forms.KeyEventHandler(this.myRichTextBox1_KeyDown);
 
                 p.Controls.Clear();
+                // The panel of a preview rebuilt since the edit began is shown nowhere, so it goes.
+                if (p.Parent == null) p.Dispose();
 
                 // A new ID marks the edited slide as different from any copy that shares its old
                 // ID.
