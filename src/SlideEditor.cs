@@ -745,9 +745,9 @@ namespace LiveMixApplication
                 float parsedSize;
                 if (float.TryParse(fontSizeComboBox.Text, out parsedSize)) fSize = parsedSize;
 
-                // Needs an item chosen in the font list; SelectedItem is null otherwise and the
-                // exception is logged.
-                rtbEditBlock.SelectionFont = new Font(fontComboBox.SelectedItem.ToString(), fSize, fs);
+                // The item chosen in the font list, or the name typed into the box when none is
+                // chosen.
+                rtbEditBlock.SelectionFont = new Font(fontComboBox.SelectedItem != null ? fontComboBox.SelectedItem.ToString() : fontComboBox.Text, fSize, fs);
             }
             catch (Exception ex)
             {
