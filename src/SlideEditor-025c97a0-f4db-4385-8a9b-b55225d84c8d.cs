@@ -340,37 +340,37 @@ namespace LiveMixApplication
 					return;
 				}
 
-				using (SaveFileDialog dlg = new SaveFileDialog())
+				SaveFileDialog dlg = new SaveFileDialog();
+
+				dlg.Filter = "LiveMix Slide Group Files (*.livemix)|*.livemix";
+				dlg.Title = "Save Slide Group As...";
+				dlg.FileName = CurrentEditSlide.SlideGroup.Title;
+				// Characters not allowed in file names become spaces, then "*" becomes "Untitled",
+				// so an empty or invalid title still gives a usable name.
+				foreach (char c in Path.GetInvalidFileNameChars())
 				{
-					dlg.Filter = "LiveMix Slide Group Files (*.livemix)|*.livemix";
-					dlg.Title = "Save Slide Group As...";
-					dlg.FileName = CurrentEditSlide.SlideGroup.Title;
-					// Characters not allowed in file names become spaces, then "*" becomes "Untitled",
-					// so an empty or invalid title still gives a usable name.
-					foreach (char c in Path.GetInvalidFileNameChars())
-					{
-						dlg.FileName = dlg.FileName.Replace(c, ' ');
-					}
-					dlg.FileName = dlg.FileName.Replace("*", "Untitled");
-					dlg.FileName = dlg.FileName.Trim();
-
-					dlg.InitialDirectory = Program.SlideGroupPath;
-
-					if (DialogResult.OK == dlg.ShowDialog(this))
-					{
-						// The stored auto-save name is relative to SlideGroupPath when the file was
-						// saved under that folder.
-						CurrentEditSlide.SlideGroup.AutoSaveFile = dlg.FileName.Replace(Program.SlideGroupPath, "");
-						SaveSlideGroup(CurrentEditSlide.SlideGroup, dlg.FileName);
-						tbGroupAutoFilePath.Text = CurrentEditSlide.SlideGroup.AutoSaveFile;
-					}
-					else
-					{
-						// Cancelling the dialog unchecks the save-file box so it does not show a save
-						// that never took place.
-						ckGroupAutoSave.Checked = false;
-					}
+					dlg.FileName = dlg.FileName.Replace(c, ' ');
 				}
+				dlg.FileName = dlg.FileName.Replace("*", "Untitled");
+				dlg.FileName = dlg.FileName.Trim();
+
+				dlg.InitialDirectory = Program.SlideGroupPath;
+
+				if (DialogResult.OK == dlg.ShowDialog(this))
+				{
+					// The stored auto-save name is relative to SlideGroupPath when the file was
+					// saved under that folder.
+					CurrentEditSlide.SlideGroup.AutoSaveFile = dlg.FileName.Replace(Program.SlideGroupPath, "");
+					SaveSlideGroup(CurrentEditSlide.SlideGroup, dlg.FileName);
+					tbGroupAutoFilePath.Text = CurrentEditSlide.SlideGroup.AutoSaveFile;
+				}
+				else
+				{
+					// Cancelling the dialog unchecks the save-file box so it does not show a save
+					// that never took place.
+					ckGroupAutoSave.Checked = false;
+				}
+				dlg.Dispose();
 			}
 			catch (System.Exception x)
 			{

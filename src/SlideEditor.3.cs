@@ -15,23 +15,23 @@ namespace LiveMixApplication
                 if (CurrentEditSlide == null || CurrentEditSlide.SlideGroup == null) {
                     return;
                 }
-                using (OpenFileDialog ofd = new OpenFileDialog()) {
-                    ofd.Filter = "Audio Files|*" + Program.AudioFileTypes;
-                    ofd.Title = "SELECT AUDIO";
-                    ofd.InitialDirectory = Program.DecodeFilePath(Properties.Settings.Default.LastAudioLocation);
-                    if (ofd.ShowDialog(this) == DialogResult.OK) {
-                        SlideGroup selectedSlideGroup = CurrentEditSlide.SlideGroup;
-                        // The group's state is captured before the sound track changes, so undo can
-                        // restore the previous track.
-                        string oldState = Program.XML(selectedSlideGroup);
-                        selectedSlideGroup.SoundTrack = Program.EncodeFilePath(ofd.FileName);
-                        tbSlideGroupSound.Text = selectedSlideGroup.SoundTrack;
-                        // The next audio dialog opens in the folder of this file.
-                        Properties.Settings.Default.LastAudioLocation = Program.EncodeFilePath(System.IO.Path.GetDirectoryName(ofd.FileName));
-                        MainWindow.History.UpdateSlideGroup(oldState, Program.XML(selectedSlideGroup), selectedSlideGroup.Index);
-                        MainWindow.History.SetUndoPoint("AUDIO ADDED");                    
-                    }
+                OpenFileDialog ofd = new OpenFileDialog();
+                ofd.Filter = "Audio Files|*" + Program.AudioFileTypes;
+                ofd.Title = "SELECT AUDIO";
+                ofd.InitialDirectory = Program.DecodeFilePath(Properties.Settings.Default.LastAudioLocation);
+                if (ofd.ShowDialog(this) == DialogResult.OK) {
+                    SlideGroup selectedSlideGroup = CurrentEditSlide.SlideGroup;
+                    // The group's state is captured before the sound track changes, so undo can
+                    // restore the previous track.
+                    string oldState = Program.XML(selectedSlideGroup);
+                    selectedSlideGroup.SoundTrack = Program.EncodeFilePath(ofd.FileName);
+                    tbSlideGroupSound.Text = selectedSlideGroup.SoundTrack;
+                    // The next audio dialog opens in the folder of this file.
+                    Properties.Settings.Default.LastAudioLocation = Program.EncodeFilePath(System.IO.Path.GetDirectoryName(ofd.FileName));
+                    MainWindow.History.UpdateSlideGroup(oldState, Program.XML(selectedSlideGroup), selectedSlideGroup.Index);
+                    MainWindow.History.SetUndoPoint("AUDIO ADDED");                    
                 }
+                ofd.Dispose();
             }
             catch (Exception x) {
                 Program.WriteAppException(x);

@@ -210,9 +210,9 @@ namespace LiveMixApplication
 
                 if (CurrentEditSlide == null)
                 {
-                    Image oldImage = imgSlide.Image;
+                    Image oldPreview = imgSlide.Image;
                     imgSlide.Image = MainWindow.BlankPreviewImage;
-                    if (oldImage != null && oldImage != MainWindow.BlankPreviewImage) oldImage.Dispose();
+                    if (oldPreview != null && oldPreview != MainWindow.BlankPreviewImage) oldPreview.Dispose();
                     return;
                 }
 
@@ -229,109 +229,107 @@ namespace LiveMixApplication
                 double hRatio = (double)CurrentEditSlide.SlideGroup.SlideSize.Height / (double)imgSlide.Height;
 
                 // Repainting of the preview is frozen while child controls are rebuilt, so that
-                // the partly built layout does not flicker. The finally block releases it again,
-                // also after an exception.
+                // the partly built layout does not flicker. It is released further down, or in
+                // the catch block after an exception.
                 MainWindow.LockWindowUpdate(imgSlide.Handle);
-                try
-                {
-                    // A fresh RenderSlide is built on every call and the old one is removed with
-                    // Controls.Clear, so any selection state held by the previous instance is lost.
-                    // The old one is then disposed with its panels, all but the panel that still
-                    // hosts the edit box: its Tag names the block in edit until the edit is applied.
-                    RenderSlide oldDisplay = slideDisplay;
-                    slideDisplay = new RenderSlide();
-                    imgSlide.Controls.Clear();
-                    imgSlide.Controls.Add(slideDisplay);
-                    if (oldDisplay != null)
-                    {
-                        oldDisplay.Controls.Remove(rtbEditBlock.Parent);
-                        oldDisplay.Dispose();
-                    }
 
-                    // Wider slide than the preview: use the full width and centre vertically. Example:
-                    // slide 1920x1080 in a 400x400 preview gives wRatio 4.8 and hRatio 2.7, so the
-                    // height is 400*2.7/4.8 = 225 and the top offset is (400-225)/2 = 87.
-                    if (wRatio > hRatio)
+                // A fresh RenderSlide is built on every call and the old one is removed with
+                // Controls.Clear, so any selection state held by the previous instance is lost.
+                // The old one is then disposed with its panels, all but the panel that still
+                // hosts the edit box: its Tag names the block in edit until the edit is applied.
+                RenderSlide oldDisplay = slideDisplay;
+                slideDisplay = new RenderSlide();
+                imgSlide.Controls.Clear();
+                imgSlide.Controls.Add(slideDisplay);
+                if (oldDisplay != null)
+                {
+                    oldDisplay.Controls.Remove(rtbEditBlock.Parent);
+                    oldDisplay.Dispose();
+                }
+
+                // Wider slide than the preview: use the full width and centre vertically. Example:
+                // slide 1920x1080 in a 400x400 preview gives wRatio 4.8 and hRatio 2.7, so the
+                // height is 400*2.7/4.8 = 225 and the top offset is (400-225)/2 = 87.
+                if (wRatio > hRatio)
+                {
+                    slideDisplay.Bounds = new Rectangle(0, (int)((imgSlide.Height - (imgSlide.Height * hRatio / wRatio)) / 2), imgSlide.Width, (int)(imgSlide.Height * hRatio / wRatio));
+                }
+                else
+                {
+                    slideDisplay.Bounds = new Rectangle((int)((imgSlide.Width - (imgSlide.Width * wRatio / hRatio)) / 2), 0, (int)(imgSlide.Width * wRatio / hRatio), imgSlide.Height);
+                }
+
+                // The composite thumbnail is rendered at the exact size of slideDisplay, so
+                // slideDisplay.Bounds must be set before this call.
+                // The previous thumbnail is disposed once replaced; the shared blank image is not.
+                Image oldImage = imgSlide.Image;
+                imgSlide.Image = Image.FromStream(RenderBlock.GetCompositeThumbnail(CurrentEditSlide.Background, CurrentEditSlide, slideDisplay.Size.Width, slideDisplay.Size.Height));
+                if (oldImage != null && oldImage != MainWindow.BlankPreviewImage) oldImage.Dispose();
+
+                slideDisplay.BackColor = Color.Transparent;
+
+                slideDisplay.Controls.Clear();
+
+                foreach (RenderBlock rb in CurrentEditSlide.RenderBlocks)
+                {
+                    Panel panel = new Panel();
+                    panel.Visible = false;
+                    slideDisplay.Controls.Add(panel);
+                    panel.BorderStyle = BorderStyle.FixedSingle;
+
+                    Size bBordersize = new Size(0 - 0, 0 - 0);
+
+                    // Scale from slide pixels to preview pixels, taken from the width only. This
+                    // relies on slideDisplay keeping the slide's aspect ratio. Example: a
+                    // 1920-wide slide shown 480 wide gives 0.25.
+                    double sizeDifferenceModifier = (double)slideDisplay.ClientRectangle.Width / (double)CurrentEditSlide.SlideGroup.SlideSize.Width;
+
+                    panel.Left = (int)(rb.Bounds.Left * sizeDifferenceModifier);
+                    panel.Top = (int)(rb.Bounds.Top * sizeDifferenceModifier);
+                    panel.Width = (int)(rb.Bounds.Width * sizeDifferenceModifier) + bBordersize.Width;
+
+                    // A block with no fixed height takes its height from the measured formatted
+                    // text plus the shadow offset.
+                    if (rb.Bounds.Height > 0)
                     {
-                        slideDisplay.Bounds = new Rectangle(0, (int)((imgSlide.Height - (imgSlide.Height * hRatio / wRatio)) / 2), imgSlide.Width, (int)(imgSlide.Height * hRatio / wRatio));
+                        panel.Height = (int)(rb.Bounds.Height * sizeDifferenceModifier) + bBordersize.Height;
                     }
                     else
                     {
-                        slideDisplay.Bounds = new Rectangle((int)((imgSlide.Width - (imgSlide.Width * wRatio / hRatio)) / 2), 0, (int)(imgSlide.Width * wRatio / hRatio), imgSlide.Height);
-                    }
+                        panel.Height = (int)RenderBlock.GetFormattedText(rb, sizeDifferenceModifier, CurrentEditSlide.SlideGroup.FontSizeFactor).Height + bBordersize.Height + rb.ShadowOffset.Height + 0;
 
-                    // The composite thumbnail is rendered at the exact size of slideDisplay, so
-                    // slideDisplay.Bounds must be set before this call.
-                    // The previous thumbnail is disposed once replaced; the shared blank image is not.
-                    Image oldImage = imgSlide.Image;
-                    imgSlide.Image = Image.FromStream(RenderBlock.GetCompositeThumbnail(CurrentEditSlide.Background, CurrentEditSlide, slideDisplay.Size.Width, slideDisplay.Size.Height));
-                    if (oldImage != null && oldImage != MainWindow.BlankPreviewImage) oldImage.Dispose();
-
-                    slideDisplay.BackColor = Color.Transparent;
-
-                    slideDisplay.Controls.Clear();
-
-                    foreach (RenderBlock rb in CurrentEditSlide.RenderBlocks)
-                    {
-                        Panel panel = new Panel();
-                        panel.Visible = false;
-                        slideDisplay.Controls.Add(panel);
-                        panel.BorderStyle = BorderStyle.FixedSingle;
-
-                        Size bBordersize = new Size(0 - 0, 0 - 0);
-
-                        // Scale from slide pixels to preview pixels, taken from the width only. This
-                        // relies on slideDisplay keeping the slide's aspect ratio. Example: a
-                        // 1920-wide slide shown 480 wide gives 0.25.
-                        double sizeDifferenceModifier = (double)slideDisplay.ClientRectangle.Width / (double)CurrentEditSlide.SlideGroup.SlideSize.Width;
-
-                        panel.Left = (int)(rb.Bounds.Left * sizeDifferenceModifier);
-                        panel.Top = (int)(rb.Bounds.Top * sizeDifferenceModifier);
-                        panel.Width = (int)(rb.Bounds.Width * sizeDifferenceModifier) + bBordersize.Width;
-
-                        // A block with no fixed height takes its height from the measured formatted
-                        // text plus the shadow offset.
-                        if (rb.Bounds.Height > 0)
+                        // For a bottom-aligned auto-height block, Top marks its bottom edge, so
+                        // the panel is moved up by its own height. Center is not adjusted here.
+                        switch (rb.VerticalAlignment)
                         {
-                            panel.Height = (int)(rb.Bounds.Height * sizeDifferenceModifier) + bBordersize.Height;
-                        }
-                        else
-                        {
-                            panel.Height = (int)RenderBlock.GetFormattedText(rb, sizeDifferenceModifier, CurrentEditSlide.SlideGroup.FontSizeFactor).Height + bBordersize.Height + rb.ShadowOffset.Height + 0;
-
-                            // For a bottom-aligned auto-height block, Top marks its bottom edge, so
-                            // the panel is moved up by its own height. Center is not adjusted here.
-                            switch (rb.VerticalAlignment)
-                            {
-                                case System.Windows.VerticalAlignment.Bottom:
-                                    panel.Top -= panel.Height;
-                                    break;
-                                case System.Windows.VerticalAlignment.Center:
-                                case System.Windows.VerticalAlignment.Top:
-                                default:
-                                    break;
-                            }
-
+                            case System.Windows.VerticalAlignment.Bottom:
+                                panel.Top -= panel.Height;
+                                break;
+                            case System.Windows.VerticalAlignment.Center:
+                            case System.Windows.VerticalAlignment.Top:
+                            default:
+                                break;
                         }
 
-                        panel.BackColor = Color.Transparent;
-                        panel.Visible = true;
-                        // The RenderBlock is stored in Tag, and SelectControlBlock casts it back, so
-                        // every panel on slideDisplay must carry a RenderBlock.
-                        panel.Tag = rb;
-
-                        panel.MouseMove += new MouseEventHandler(panel_MouseMove);
-                        panel.MouseDown += new MouseEventHandler(panel_MouseDown);
-                        panel.MouseUp += new MouseEventHandler(panel_MouseUp);
-                        // Panels start hidden and are shown only after bounds and colour are set, so a
-                        // half-placed outline is never drawn.
-                        panel.ContextMenuStrip = contextMenuStrip1;
                     }
+
+                    panel.BackColor = Color.Transparent;
+                    panel.Visible = true;
+                    // The RenderBlock is stored in Tag, and SelectControlBlock casts it back, so
+                    // every panel on slideDisplay must carry a RenderBlock.
+                    panel.Tag = rb;
+
+                    panel.MouseMove += new MouseEventHandler(panel_MouseMove);
+                    panel.MouseDown += new MouseEventHandler(panel_MouseDown);
+                    panel.MouseUp += new MouseEventHandler(panel_MouseUp);
+                    // Panels start hidden and are shown only after bounds and colour are set, so a
+                    // half-placed outline is never drawn.
+                    panel.ContextMenuStrip = contextMenuStrip1;
                 }
-                finally
-                {
-                    MainWindow.LockWindowUpdate(IntPtr.Zero);
-                }
+
+
+
+                MainWindow.LockWindowUpdate(IntPtr.Zero);
 
                 // This handler is added on the RenderSlide that was just created, so each instance
                 // gets it exactly once.
@@ -340,6 +338,7 @@ namespace LiveMixApplication
             catch (Exception ex)
             {
                 Program.WriteAppException(ex);
+                MainWindow.LockWindowUpdate(IntPtr.Zero);
             }
         }
 
