@@ -370,6 +370,7 @@ namespace LiveMixApplication
 					// that never took place.
 					ckGroupAutoSave.Checked = false;
 				}
+				dlg.Dispose();
 			}
 			catch (System.Exception x)
 			{
@@ -627,10 +628,9 @@ namespace LiveMixApplication
 				int w = CurrentEditSlide.SlideGroup.SlideSize.Width;
 				int h = CurrentEditSlide.SlideGroup.SlideSize.Height;
 
-				// A failed parse sets w or h to 0, not to the current size, so the preset values
-				// above are replaced either way.
-				int.TryParse(tbSlideGroupWidth.Text, out w);
-				int.TryParse(tbSlideGroupHeight.Text, out h);
+				// A box that is empty or does not hold a positive number keeps the current size.
+				if (!int.TryParse(tbSlideGroupWidth.Text, out w) || w <= 0) w = CurrentEditSlide.SlideGroup.SlideSize.Width;
+				if (!int.TryParse(tbSlideGroupHeight.Text, out h) || h <= 0) h = CurrentEditSlide.SlideGroup.SlideSize.Height;
 
 				// The scale factors are taken before SlideSize is replaced, so each block's bounds
 				// scale by new/old size, e.g. 1024 to 1280 wide gives multh 1.25 and a block at
@@ -659,6 +659,8 @@ namespace LiveMixApplication
 
 				MainWindow.History.UpdateSlideGroup(oldGroupXml, Program.XML<SlideGroup>(CurrentEditSlide.SlideGroup), CurrentEditSlide.SlideGroup.Index);
 				MainWindow.History.SetUndoPoint("Size changed");
+				// UpdatePropertyTabs returns at once while the flag is set, so it is cleared first.
+				IZOTrnrEn3 = false;
 				UpdatePropertyTabs();
 			}
 			catch (System.Exception x)

@@ -57,6 +57,8 @@ namespace LiveMixApplication
                 rtbEditBlock.KeyDown -= new System.Windows.Forms.KeyEventHandler(this.myRichTextBox1_KeyDown);
 
                 p.Controls.Clear();
+                // The panel of a preview rebuilt since the edit began is shown nowhere, so it goes.
+                if (p.Parent == null) p.Dispose();
 
                 // A new ID marks the edited slide as different from any copy that shares its old
                 // ID.
@@ -166,6 +168,9 @@ namespace LiveMixApplication
                     // undo reverts the whole background change.
                     MainWindow.History.SetUndoPoint("Change Background"); // lastly set an Undo Point for the slide and all effected slides.
 
+                    // UpdatePropertyTabs returns at once while the flag is set, so it is cleared
+                    // first; the refresh then guards the handlers itself.
+                    IgnorePropertyChanges = false;
                     UpdatePropertyTabs();
                 }
             }

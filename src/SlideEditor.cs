@@ -210,7 +210,9 @@ namespace LiveMixApplication
 
                 if (CurrentEditSlide == null)
                 {
+                    Image oldPreview = imgSlide.Image;
                     imgSlide.Image = MainWindow.BlankPreviewImage;
+                    if (oldPreview != null && oldPreview != MainWindow.BlankPreviewImage) oldPreview.Dispose();
                     return;
                 }
 
@@ -227,15 +229,23 @@ namespace LiveMixApplication
                 double hRatio = (double)CurrentEditSlide.SlideGroup.SlideSize.Height / (double)imgSlide.Height;
 
                 // Repainting of the preview is frozen while child controls are rebuilt, so that
-                // the partly built layout does not flicker. It is released further down only on
-                // the normal path; an exception in between skips the release.
+                // the partly built layout does not flicker. It is released further down, or in
+                // the catch block after an exception.
                 MainWindow.LockWindowUpdate(imgSlide.Handle);
 
                 // A fresh RenderSlide is built on every call and the old one is removed with
                 // Controls.Clear, so any selection state held by the previous instance is lost.
+                // The old one is then disposed with its panels, all but the panel that still
+                // hosts the edit box: its Tag names the block in edit until the edit is applied.
+                RenderSlide oldDisplay = slideDisplay;
                 slideDisplay = new RenderSlide();
                 imgSlide.Controls.Clear();
                 imgSlide.Controls.Add(slideDisplay);
+                if (oldDisplay != null)
+                {
+                    oldDisplay.Controls.Remove(rtbEditBlock.Parent);
+                    oldDisplay.Dispose();
+                }
 
                 // Wider slide than the preview: use the full width and centre vertically. Example:
                 // slide 1920x1080 in a 400x400 preview gives wRatio 4.8 and hRatio 2.7, so the
@@ -251,7 +261,10 @@ namespace LiveMixApplication
 
                 // The composite thumbnail is rendered at the exact size of slideDisplay, so
                 // slideDisplay.Bounds must be set before this call.
+                // The previous thumbnail is disposed once replaced; the shared blank image is not.
+                Image oldImage = imgSlide.Image;
                 imgSlide.Image = Image.FromStream(RenderBlock.GetCompositeThumbnail(CurrentEditSlide.Background, CurrentEditSlide, slideDisplay.Size.Width, slideDisplay.Size.Height));
+                if (oldImage != null && oldImage != MainWindow.BlankPreviewImage) oldImage.Dispose();
 
                 slideDisplay.BackColor = Color.Transparent;
 
@@ -325,6 +338,7 @@ namespace LiveMixApplication
             catch (Exception ex)
             {
                 Program.WriteAppException(ex);
+                MainWindow.LockWindowUpdate(IntPtr.Zero);
             }
         }
 
@@ -422,7 +436,9 @@ namespace LiveMixApplication
                 RenderBlock rb = (RenderBlock)panel.Tag;
 
                 // A new RichTextBox is created on every selection and the field is repointed at
-                // it. Edits that have not been applied live only in this box.
+                // it. Edits that have not been applied live only in this box. The previous box,
+                // once its edit is applied and it has left its panel, is disposed.
+                if (rtbEditBlock.Parent == null) rtbEditBlock.Dispose();
                 rtbEditBlock = new RichTextBox();
                 panel.Controls.Add(rtbEditBlock);
                 rtbEditBlock.BorderStyle = BorderStyle.None;
@@ -728,9 +744,9 @@ namespace LiveMixApplication
                 float parsedSize;
                 if (float.TryParse(fontSizeComboBox.Text, out parsedSize)) fSize = parsedSize;
 
-                // Needs an item chosen in the font list; SelectedItem is null otherwise and the
-                // exception is logged.
-                rtbEditBlock.SelectionFont = new Font(fontComboBox.SelectedItem.ToString(), fSize, fs);
+                // The item chosen in the font list, or the name typed into the box when none is
+                // chosen.
+                rtbEditBlock.SelectionFont = new Font(fontComboBox.SelectedItem != null ? fontComboBox.SelectedItem.ToString() : fontComboBox.Text, fSize, fs);
             }
             catch (Exception ex)
             {
