@@ -602,7 +602,7 @@ namespace LiveMixApplication
                 {
                     //Just add this item to the library
                     if (!_VideoGenerationLibrary[DisplayImageFileName].Contains(this))
-                    _VideoGenerationLibrary[DisplayImageFileName].Add(this);
+                        _VideoGenerationLibrary[DisplayImageFileName].Add(this);
                     return;
 		        }
                 else
