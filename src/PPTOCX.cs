@@ -416,18 +416,18 @@ namespace LiveMixApplication
 
 							if (shape.HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue)
 							{  
-								using (RichTextBox rtb = new RichTextBox())
-								{
-									// Text formatting is carried over through the system clipboard:
-									// the range is copied as rich text and pasted into a hidden
-									// RichTextBox to obtain RTF. This overwrites whatever the user had
-									// on the clipboard and needs an STA thread.
-									shape.TextFrame.TextRange.Copy();
-
-									//Paste into the richtextbox 
-									rtb.Paste(); 
-									block.RTF = rtb.Rtf;
-								}
+								RichTextBox rtb = new RichTextBox(); 
+ 
+								// Text formatting is carried over through the system clipboard:
+								// the range is copied as rich text and pasted into a hidden
+								// RichTextBox to obtain RTF. This overwrites whatever the user had
+								// on the clipboard and needs an STA thread.
+								shape.TextFrame.TextRange.Copy();
+								
+								//Paste into the richtextbox 
+								rtb.Paste(); 
+								block.RTF = rtb.Rtf;
+								rtb.Dispose();
 								Output.RenderBlocks.Add(block);
 							}
 							else 
@@ -476,26 +476,26 @@ namespace LiveMixApplication
 						LiveMix.PowerPoint.Interop.Shape TextBox1 = powerpointSlide.Shapes[TextBox];
 						if (TextBox1.HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue)
 						{
-							string Rtf;
+							RichTextBox rtb = new RichTextBox();
 							System.Collections.Generic.List<System.Drawing.Font> Fonts = new System.Collections.Generic.List<System.Drawing.Font>();
-							using (RichTextBox rtb = new RichTextBox())
+
+							// Runs(-1, -1) walks every formatting run; the last font set applies
+							// to the whole box, so mixed fonts collapse to one.
+							foreach (LiveMix.PowerPoint.Interop.TextRange text in TextBox1.TextFrame.TextRange.Runs(-1, -1))
 							{
-								// Runs(-1, -1) walks every formatting run; the last font set applies
-								// to the whole box, so mixed fonts collapse to one.
-								foreach (LiveMix.PowerPoint.Interop.TextRange text in TextBox1.TextFrame.TextRange.Runs(-1, -1))
-								{
-									Fonts.Add(new System.Drawing.Font(text.Font.Name, text.Font.Size));
-									rtb.Font = Fonts[Fonts.Count - 1];
-									rtb.AppendText(text.Text);
-								}
-								Rtf = rtb.Rtf;
+								Fonts.Add(new System.Drawing.Font(text.Font.Name, text.Font.Size));
+								rtb.Font = Fonts[Fonts.Count - 1];
+								rtb.AppendText(text.Text);
 							}
-							// The fonts are disposed once the box that used them is gone.
+
+							// The box and the fonts it used are disposed once its RTF is read; a run font
+							// equal to the one before is not taken by the box, so each is kept until here.
+							string Rtf = rtb.Rtf;
+							rtb.Dispose();
 							foreach (System.Drawing.Font Font in Fonts)
 							{
 								Font.Dispose();
 							}
-
 							return Rtf;
 						}
 					}
