@@ -283,7 +283,7 @@ namespace LiveMixApplication
             // Reloads the History menu with the full currently saved list of recently opened scripts
             try
             {
-                Program.WriteAppLog(0, "Loading script files from the registry...");
+                Program.WriteAppLog(Program.LogMessageTypes.Information, "Loading script files from the registry...");
                 // If the saved list is null or empty, the designer's "Empty" placeholder item is
                 // left in the menu.
                 if ((LiveMixApplication.Properties.Settings.Default.MRUList != null) && (LiveMixApplication.Properties.Settings.Default.MRUList.Count > 0))
@@ -293,11 +293,11 @@ namespace LiveMixApplication
                     {
                         mnuFileRecent.DropDownItems.Add(s);
                     }
-                    Program.WriteAppLog(0, "Loaded " + LiveMixApplication.Properties.Settings.Default.MRUList.Count + " files.");
+                    Program.WriteAppLog(Program.LogMessageTypes.Information, "Loaded " + LiveMixApplication.Properties.Settings.Default.MRUList.Count + " files.");
                 }
                 else
                 {
-                    Program.WriteAppLog(0, "No saved registry entries found.");
+                    Program.WriteAppLog(Program.LogMessageTypes.Information, "No saved registry entries found.");
                 }
             }
             catch (Exception ex)
@@ -329,7 +329,7 @@ namespace LiveMixApplication
             // Performs the function of pressing the Previous Slide button
             try
             {
-                Program.WriteAppLog(1, "Previous");
+                Program.WriteAppLog(LogLevelNumber.Minor, "Previous");
                 if (Viewer.CurrentSlide == null)
                 {
                     return;
@@ -415,7 +415,7 @@ namespace LiveMixApplication
                         if (Viewer.MediaViewer.NextSoundtrack != null)
                         {
                             Viewer.MediaViewer.NextSoundtrack.Position = TimeSpan.FromMilliseconds(PlayTimeInMS);
-                            Program.WriteAppLog(1, "Next Soundtrack time set: " + Viewer.MediaViewer.NextSoundtrack.Position);
+                            Program.WriteAppLog(LogLevelNumber.Minor, "Next Soundtrack time set: " + Viewer.MediaViewer.NextSoundtrack.Position);
                         }
                     }
                     else
@@ -424,7 +424,7 @@ namespace LiveMixApplication
                         if (Viewer.MediaViewer.CurrentSoundtrack != null)
                         {
                             Viewer.MediaViewer.CurrentSoundtrack.Position = TimeSpan.FromMilliseconds(PlayTimeInMS);
-                            Program.WriteAppLog(1, "Current Soundtrack time set: " + Viewer.MediaViewer.CurrentSoundtrack.Position);
+                            Program.WriteAppLog(LogLevelNumber.Minor, "Current Soundtrack time set: " + Viewer.MediaViewer.CurrentSoundtrack.Position);
                         }
                     }
                 }
@@ -471,7 +471,7 @@ namespace LiveMixApplication
                 Viewer.AdjustLayoutForSlide(Viewer.NextSlide);
                 Viewer.PerformLayout();
 
-                Program.WriteAppLog(1, "Taking - AutoTake = " + (AutoTake ? "true" : "false"));
+                Program.WriteAppLog(LogLevelNumber.Minor, "Taking - AutoTake = " + (AutoTake ? "true" : "false"));
                 // A next slide with no auto-advance clears the deadline, so no stale schedule is
                 // chained onto a later timed slide.
                 if (Viewer.NextSlide.AutoAdvance <= 0)
@@ -576,7 +576,7 @@ namespace LiveMixApplication
             {
                 AddFileToMRU(FileName);
                 LiveMixApplication.Properties.Settings.Default.LastScriptLocation = Program.EncodeFilePath(Path.GetDirectoryName(FileName));
-                Program.WriteAppLog(0, "Opening script " + FileName);
+                Program.WriteAppLog(Program.LogMessageTypes.Information, "Opening script " + FileName);
 
                 // Remove the playback update handler so that LoadFile doesn't trigger four update events
                 SlideGroupList.AllSlideGroups.SlideGroupListUpdated -= new EventHandler<EventArgs<string>>(SlideGroupList_Updated);
@@ -1375,7 +1375,7 @@ namespace LiveMixApplication
             // Support for beginning auto-timer
             if (Viewer.CurrentSlide.AutoAdvance > 0)
             {
-                Program.WriteAppLog(1, "Auto advance deadline = " + autoAdvanceDeadline.ToString("hh:mm:ss.ff"));
+                Program.WriteAppLog(LogLevelNumber.Minor, "Auto advance deadline = " + autoAdvanceDeadline.ToString("hh:mm:ss.ff"));
                 // A deadline of MinValue means no schedule is running, so timing starts from now.
                 // Otherwise the new duration is chained onto the previous deadline, so transition
                 // and tick latency do not accumulate drift across consecutive slides.
@@ -1391,7 +1391,7 @@ namespace LiveMixApplication
                 }
 
                 trkAutoAdvance.Value = 0;
-                Program.WriteAppLog(1, "Auto Advance: " + autoAdvanceDuration.ToString() + ", TimeRemaining: " + autoAdvanceDeadline.ToString("hh:mm:ss.ff") );
+                Program.WriteAppLog(LogLevelNumber.Minor, "Auto Advance: " + autoAdvanceDuration.ToString() + ", TimeRemaining: " + autoAdvanceDeadline.ToString("hh:mm:ss.ff") );
                 // The slider maximum is the duration in timer ticks, rounded. For example, 5000 ms
                 // at a 100 ms interval gives 50 steps.
                 trkAutoAdvance.Maximum = (int)(autoAdvanceDuration / tmrAutoAdvance.Interval + 0.5);
@@ -2075,7 +2075,7 @@ namespace LiveMixApplication
             try
             {
                 string ManualFile = System.IO.Path.Combine(Program.AppPath, @"ProgramHelpAndManual.pdf");
-                Program.WriteAppLog(0, "Opening User Manual: " + ManualFile);
+                Program.WriteAppLog(Program.LogMessageTypes.Information, "Opening User Manual: " + ManualFile);
                 System.Diagnostics.Process.Start(ManualFile);
             }
             catch (Exception ex)
@@ -2162,7 +2162,7 @@ namespace LiveMixApplication
             try
             {
                 string ChangelogFile = System.IO.Path.Combine(Program.AppPath, @"ProgramChangelog.pdf");
-                Program.WriteAppLog(0, "Opening Changelog: " + ChangelogFile);
+                Program.WriteAppLog(Program.LogMessageTypes.Information, "Opening Changelog: " + ChangelogFile);
                 System.Diagnostics.Process.Start(ChangelogFile);
             }
             catch (Exception ex)
@@ -2353,9 +2353,9 @@ namespace LiveMixApplication
             try
             {
                 autoAdvanceDeadline = DateTime.Now;
-                Program.WriteAppLog(1, "Auto advance start = " + autoAdvanceDeadline.ToString("hh:mm:ss.ff"));
+                Program.WriteAppLog(LogLevelNumber.Minor, "Auto advance start = " + autoAdvanceDeadline.ToString("hh:mm:ss.ff"));
                 autoAdvanceDeadline = autoAdvanceDeadline.AddMilliseconds(pausedRemainingTime);
-                Program.WriteAppLog(1, "Auto advance deadline = " + autoAdvanceDeadline.ToString("hh:mm:ss.ff"));
+                Program.WriteAppLog(LogLevelNumber.Minor, "Auto advance deadline = " + autoAdvanceDeadline.ToString("hh:mm:ss.ff"));
                 if (Viewer.MediaViewer.CurrentSoundtrack != null)
                 {
                     Viewer.MediaViewer.CurrentSoundtrack.Play();
