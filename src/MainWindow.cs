@@ -165,8 +165,8 @@ namespace LiveMixApplication
                 }
 
                 // Join the handlers to the history, the script and the viewer
-                History.StatusChanged += new EventHandler(HistoryTimer_Tick);
-                HistoryTimer_Tick(this, new System.EventArgs());
+                History.StatusChanged += new EventHandler(History_StatusChanged);
+                History_StatusChanged(this, new System.EventArgs());
                 SlideGroupList.AllSlideGroups.SlideGroupListUpdated += new EventHandler<EventArgs<string>>(SlideGroupList_Updated);
                 Viewer.CurrentSlideChanging += new EventHandler(ScriptView.Slides_PreDisplayEvent);
                 Viewer.CurrentSlideChanged += new EventHandler(ScriptView.Slides_DisplayEvent);
@@ -182,9 +182,9 @@ namespace LiveMixApplication
         }
 
         [System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void HistoryTimer_Tick(object sender, System.EventArgs e)
+        private void History_StatusChanged(object sender, System.EventArgs e)
         {
-            // Update the controls based on the timer event
+            // Update the controls based on the history status event
             try
             {
                 tsMainUndo.Enabled = History.CanUndo;
