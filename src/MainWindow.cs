@@ -1457,13 +1457,13 @@ namespace LiveMixApplication
                 }
 
                 // Commit the TransitionTime to the underlying object
-                string OldCurrentSlide = "";
+                string OldNextSlideGroup = "";
                 string OldNextSlide = "";
                 if (Viewer.NextSlide != null)
                 {
                     // A copy of the group is serialised both before and after, so undo can restore
                     // the group-level transition as well as the slide's.
-                    OldCurrentSlide = Program.XML<SlideGroup>(Viewer.NextSlide.SlideGroup.MakeCopy());
+                    OldNextSlideGroup = Program.XML<SlideGroup>(Viewer.NextSlide.SlideGroup.MakeCopy());
                     OldNextSlide = Program.XML<MediaSlide>(Viewer.NextSlide);
                 }
 
@@ -1487,7 +1487,7 @@ namespace LiveMixApplication
 
                 History.UpdateSlide(OldNextSlide, Program.XML<MediaSlide>(Viewer.NextSlide), Viewer.NextSlide.SlideGroup.Index, Viewer.NextSlide.Index);
 
-                History.UpdateSlideGroup(OldCurrentSlide, Program.XML<SlideGroup>(Viewer.NextSlide.SlideGroup.MakeCopy()), Viewer.NextSlide.SlideGroup.Index);
+                History.UpdateSlideGroup(OldNextSlideGroup, Program.XML<SlideGroup>(Viewer.NextSlide.SlideGroup.MakeCopy()), Viewer.NextSlide.SlideGroup.Index);
                 History.SetUndoPoint("Set Transition Time");
             }
             catch (Exception ex)
