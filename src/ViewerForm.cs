@@ -270,8 +270,7 @@ namespace LiveMixApplication
             BaseSize = LiveMixApplication.Properties.Settings.Default.ScreenPixelSize;
             // Adds the difference between the window and its client area, so that the client area,
             // not the outer window, equals the screen pixel size.
-            Size NewSize = new Size(BaseSize.Width + Width - ClientSize.Width, BaseSize.Height + Height - ClientSize.Height);
-            Size = NewSize;
+            Size = new Size(BaseSize.Width + Width - ClientSize.Width, BaseSize.Height + Height - ClientSize.Height);
         }
 
         private System.ComponentModel.IContainer components = null;
