@@ -176,7 +176,6 @@ namespace LiveMixApplication
 				// tile.
 				Rect viewBox = new Rect(GetGradientPoint(ctrl, new Point(0, 0)),
 										  GetGradientPoint(ctrl, new Point(1, 1)));
-				var viewPort = viewBox;
 				var drawingBrush = new DrawingBrush(new GeometryDrawing(gradientBrush, null,
 																  new
 																	  RectangleGeometry(
@@ -184,7 +183,7 @@ namespace LiveMixApplication
 				{
 					ViewboxUnits =
 						BrushMappingMode.Absolute,
-					Viewbox = viewPort,
+					Viewbox = viewBox,
 					ViewportUnits =
 						BrushMappingMode.Absolute
 				};
