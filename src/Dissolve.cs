@@ -88,9 +88,9 @@ namespace LiveMixApplication
                 var UpperLeftRect = new GeometryDrawing(Brushes.Transparent, null, new RectangleGeometry(new System.Windows.Rect(0, 0, 100 * 1.5, 100 * 1.5)));
                 GeometryGroup groupOn=new GeometryGroup();
                 groupOn.Children.Add(UpperLeftRect.Geometry);
-                GeometryDrawing upperrightr = new GeometryDrawing(Brushes.Transparent, null, new RectangleGeometry(new System.Windows.Rect (0,0, 100 * 1.5, 100 * 1.5)));
+                GeometryDrawing UpperLeftRect2 = new GeometryDrawing(Brushes.Transparent, null, new RectangleGeometry(new System.Windows.Rect (0,0, 100 * 1.5, 100 * 1.5)));
                 GeometryGroup groupOff = new GeometryGroup();
-                groupOff.Children.Add(upperrightr.Geometry);
+                groupOff.Children.Add(UpperLeftRect2.Geometry);
                 int index = 0;
                 foreach (System.Windows.Rect rect in rects.Values)
                 {
