@@ -287,7 +287,7 @@ namespace LiveMixApplication
 		{
 			try
 			{
-				PreviewSlide.Items.Insert(SlideGroupList.AllSlideGroups.IndexOf(SlideGroup), SlideGroup);
+				SlideGroupCombo.Items.Insert(SlideGroupList.AllSlideGroups.IndexOf(SlideGroup), SlideGroup);
 				Grid.Rows.Insert(Row, 1);
 				var NewRow = Grid.Rows[Row];
 				NewRow.Tag = SlideGroup;
@@ -374,7 +374,7 @@ namespace LiveMixApplication
 				// The text column takes the rest of the width. With the default 351 px width, a 30
 				// px expand column and a 158 px thumbnail column: 351 - 30 - 158 - 20 = 143.
 				Grid.Columns[ColumnText.Index].Width = Grid.ClientSize.Width - Grid.Columns[Column_Expand.Index].Width - Grid.Columns[Column_Thumbnail.Index].Width - 20;
-				PreviewSlide.Items.Clear ();
+				SlideGroupCombo.Items.Clear ();
 				Grid.Rows.Clear ();
 				var i = 0;
                 foreach (var SlideGroup in SlideGroupList.AllSlideGroups)
@@ -529,10 +529,10 @@ namespace LiveMixApplication
 				// differs, to avoid a needless change.
 				if (CurrentSlideGroup != null)
 				{
-                    if (PreviewSlide.Items.Contains(CurrentSlideGroup))
+                    if (SlideGroupCombo.Items.Contains(CurrentSlideGroup))
                     {
-                        if (PreviewSlide.SelectedItem != CurrentSlideGroup)
-                            PreviewSlide.SelectedItem = CurrentSlideGroup;
+                        if (SlideGroupCombo.SelectedItem != CurrentSlideGroup)
+                            SlideGroupCombo.SelectedItem = CurrentSlideGroup;
                     }
                 }
                 if (FocusedSlide == null)
@@ -1202,8 +1202,8 @@ namespace LiveMixApplication
 							foreach (SlideGroup groupToCut in (SlideGroup[])DD.GetData("MultiSlideGroupObject"))
 							{
 								MainWindow.History.DeleteSlideGroup(Program.XML<SlideGroup>(groupToCut), groupToCut.Index);
-								if (PreviewSlide.Items.Contains(groupToCut))
-									PreviewSlide.Items.Remove(groupToCut);
+								if (SlideGroupCombo.Items.Contains(groupToCut))
+									SlideGroupCombo.Items.Remove(groupToCut);
 								foreach (var slide in groupToCut.Slides)
 									Grid.Rows.Remove(slide.GridRow);
 								Grid.Rows.Remove(groupToCut.GridRow);
@@ -1836,8 +1836,8 @@ namespace LiveMixApplication
 					MainWindow.TheMainWindow.SlideEditor.UpdatePropertyTabs ();
 					// The combo box entry is replaced at the group's index so it shows the new
 					// title.
-					PreviewSlide.Items.RemoveAt (group.Index);
-					PreviewSlide.Items.Insert (group.Index, group);
+					SlideGroupCombo.Items.RemoveAt (group.Index);
+					SlideGroupCombo.Items.Insert (group.Index, group);
 				}
 			}
 			catch (Exception ex)
@@ -1940,8 +1940,8 @@ namespace LiveMixApplication
 				var SelIndex = SlideGroupList.AllSlideGroups.IndexOf(CurrentSlideGroup);
 				foreach (var SlideGroup in SelectedSlideGroups)
 				{
-					if (PreviewSlide.Items.Contains(SlideGroup)) 
-						PreviewSlide.Items.Remove(SlideGroup);
+					if (SlideGroupCombo.Items.Contains(SlideGroup)) 
+						SlideGroupCombo.Items.Remove(SlideGroup);
 					foreach (var slide in SlideGroup.Slides)
 						Grid.Rows.Remove(slide.GridRow);
 					Grid.Rows.Remove(SlideGroup.GridRow);
@@ -2350,17 +2350,17 @@ namespace LiveMixApplication
 		/// Scrolling is blocked while it applies.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void PreviewSlide_SelectionChangeCommitted(object sender, EventArgs e)
+		private void SlideGroupCombo_SelectionChangeCommitted(object sender, EventArgs e)
         {
 			try
 			{
 				BlockSelectionChanges = true;
-				SlideGroup group = (SlideGroup)PreviewSlide.SelectedItem;
+				SlideGroup group = (SlideGroup)SlideGroupCombo.SelectedItem;
 				if (group == null || group.GridRow == null)
 					return;
                 if(group.Slides.Count > 0)
                 {
-                    Program.WriteAppLog(1, "BEGIN ScriptView.PreviewSlide_SelectionChangeCommitted.group.Slides");
+                    Program.WriteAppLog(1, "BEGIN ScriptView.SlideGroupCombo_SelectionChangeCommitted.group.Slides");
                     MainWindow.TheMainWindow.SlideEditor.CurrentEditSlide = group.Slides[0];
                     MainWindow.Viewer.NextSlide = group.Slides[0];
                     FocusedItem = group.Slides[0];
@@ -2426,7 +2426,7 @@ namespace LiveMixApplication
 			this.mnuImportGraphics = new ToolStripMenuItem();
 			this.mnuDeleteSlideGroup = new ToolStripMenuItem();
 			this.editTitleBox = new TextBox();
-			this.PreviewSlide = new ComboBox();
+			this.SlideGroupCombo = new ComboBox();
 			this.FixDragDrop = new Timer(this.components);
 			this.Grid = new LiveMixGrid();
 			this.Column_Expand = new DataGridViewButtonColumn();
@@ -2575,18 +2575,18 @@ namespace LiveMixApplication
 			this.editTitleBox.KeyPress += new KeyPressEventHandler(this.editTitleBox_KeyPress);
 			this.editTitleBox.Leave += new System.EventHandler(this.editTitleBox_Leave);
 			// 
-			// PreviewSlide
+			// SlideGroupCombo
 			// 
-			this.PreviewSlide.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right)));
-			this.PreviewSlide.DropDownStyle = ComboBoxStyle.DropDownList;
-			this.PreviewSlide.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.PreviewSlide.FormattingEnabled = true;
-			this.PreviewSlide.Location = new System.Drawing.Point(0, 0);
-			this.PreviewSlide.MaxDropDownItems = 20;
-			this.PreviewSlide.Name = "PreviewSlide";
-			this.PreviewSlide.Size = new System.Drawing.Size(351, 23);
-			this.PreviewSlide.TabIndex = 2;
-			this.PreviewSlide.SelectionChangeCommitted += new System.EventHandler(this.PreviewSlide_SelectionChangeCommitted);
+			this.SlideGroupCombo.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right)));
+			this.SlideGroupCombo.DropDownStyle = ComboBoxStyle.DropDownList;
+			this.SlideGroupCombo.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.SlideGroupCombo.FormattingEnabled = true;
+			this.SlideGroupCombo.Location = new System.Drawing.Point(0, 0);
+			this.SlideGroupCombo.MaxDropDownItems = 20;
+			this.SlideGroupCombo.Name = "SlideGroupCombo";
+			this.SlideGroupCombo.Size = new System.Drawing.Size(351, 23);
+			this.SlideGroupCombo.TabIndex = 2;
+			this.SlideGroupCombo.SelectionChangeCommitted += new System.EventHandler(this.SlideGroupCombo_SelectionChangeCommitted);
 			// 
 			// FixDragDrop
 			// 
@@ -2659,7 +2659,7 @@ namespace LiveMixApplication
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = AutoScaleMode.Font;
 			this.AutoScroll = true;
-			this.Controls.Add(this.PreviewSlide);
+			this.Controls.Add(this.SlideGroupCombo);
 			this.Controls.Add(this.editTitleBox);
 			this.Controls.Add(this.Grid);
 			this.Name = "ScriptView";
@@ -2698,7 +2698,7 @@ namespace LiveMixApplication
 		private ToolStripMenuItem mnuImportMedia;
 		private ToolStripMenuItem mnuImportScript;
 		private ToolStripMenuItem mnuImportPPT;
-		private ComboBox PreviewSlide;
+		private ComboBox SlideGroupCombo;
 		private Timer FixDragDrop;
 		private ToolStripMenuItem mnuPasteSpecial;
 	}
