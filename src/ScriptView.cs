@@ -19,7 +19,7 @@ namespace LiveMixApplication
 		/// Slides reported by the pre-display and pre-select events. They are recoloured after the
 		/// new slide is shown or selected, so the previous button loses its highlight.
 		/// </summary>
-		MediaSlide SelectedItemMouseDown, SelectedItemMouseOver;
+		MediaSlide PreviousNextSlide, PreviousCurrentSlide;
 		/// <summary>
 		/// While true, ScrollToFocusedItem does nothing. This keeps the grid from scrolling under
 		/// the mouse during a click or a combo box pick.
@@ -566,7 +566,7 @@ namespace LiveMixApplication
 		{
 			try
 			{
-				SelectedItemMouseOver = (MediaSlide)sender;
+				PreviousCurrentSlide = (MediaSlide)sender;
 			}
 			catch (Exception ex) 
 			{
@@ -591,7 +591,7 @@ namespace LiveMixApplication
 
 				ScrollToFocusedItem ();
 				SetButtonColor (Slide);
-				SetButtonColor (SelectedItemMouseOver);
+				SetButtonColor (PreviousCurrentSlide);
 			}
 			catch (Exception ex)
 			{
@@ -604,7 +604,7 @@ namespace LiveMixApplication
 		{
 			try
 			{
-				SelectedItemMouseDown = (MediaSlide)sender;
+				PreviousNextSlide = (MediaSlide)sender;
 			}
 			catch (Exception ex) 
 			{
@@ -625,7 +625,7 @@ namespace LiveMixApplication
 					return;
                 MainWindow.TheMainWindow.SlideEditor.CurrentEditSlide = (MediaSlide)sender;
                 SetButtonColor((MediaSlide)sender);
-                SetButtonColor(SelectedItemMouseDown);
+                SetButtonColor(PreviousNextSlide);
                 ScrollToFocusedItem();
             }
 			catch (Exception ex)
