@@ -1698,7 +1698,7 @@ namespace LiveMixApplication
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void removeUnusedImagesToolStripMenuItem_Click (object sender, EventArgs e)
+		private void mnuSaveSlideGroupAs_Click (object sender, EventArgs e)
 		{
 			MainWindow.TheMainWindow.SlideEditor.mnuSaveSlideGroupAs_Click (sender, e);
 		}
