@@ -1412,13 +1412,13 @@ namespace LiveMixApplication
                 if (sGroup != null)
                 {
                     var parentIndex = SlideGroupList.AllSlideGroups.IndexOf(sGroup);
-                    SlideGroup prevGroup = null;
+                    SlideGroup nextGroup = null;
                     if (SlideGroupList.AllSlideGroups.Count > parentIndex + 1)
-                        prevGroup = SlideGroupList.AllSlideGroups[parentIndex + 1];
+                        nextGroup = SlideGroupList.AllSlideGroups[parentIndex + 1];
                     SlideGroupList.AllSlideGroups.Insert(parentIndex + 1, NewSlideGroup);
                     int newIndex = Grid.Rows.Count;
-                    if (prevGroup != null)
-                        newIndex = prevGroup.GridRow.Index;
+                    if (nextGroup != null)
+                        newIndex = nextGroup.GridRow.Index;
                     InsertTitleRow(newIndex, NewSlideGroup);
 					if (firstSlide != null)
 						InsertSlideRow(newIndex + 1, firstSlide);
