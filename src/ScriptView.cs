@@ -1186,7 +1186,7 @@ namespace LiveMixApplication
 			try
 			{
 				FixDragDrop.Enabled = false;
-				string _InfoText = "";
+				string DroppedXML = "";
 				// Runs only while the paste marker row still exists, is visible and still holds
 				// the dropped data. If any of these is missing, the drop is ignored.
 				if (PasteLine != null && PasteLine.Visible && PasteLine.Tag is IDataObject)
@@ -1214,7 +1214,7 @@ namespace LiveMixApplication
 						{
 							Program.WriteAppException(ex);
 						}
-						_InfoText = DD.GetData("MULTISLIDE").ToString();
+						DroppedXML = DD.GetData("MULTISLIDE").ToString();
 						// If the marker sits at row 0, nothing gets focus, so InsertSlideGroup
 						// puts the pasted groups at the top. Otherwise the group owning the row
 						// above the marker gets focus, so the paste lands right after that group.
@@ -1232,7 +1232,7 @@ namespace LiveMixApplication
 								groupdropTarget = ((MediaSlide)prevGroup).SlideGroup;
 							FocusedItem = groupdropTarget;
 						}
-						PasteSlideGroups(_InfoText);
+						PasteSlideGroups(DroppedXML);
 						MainWindow.History.SetUndoPoint("Slide Drag/Drop");
 					}
 					else if (DD.GetDataPresent("MultiSlideObject"))
@@ -1255,7 +1255,7 @@ namespace LiveMixApplication
 							Program.WriteAppException(ex);
 						}
 
-						_InfoText = DD.GetData("MULTISLIDE").ToString();
+						DroppedXML = DD.GetData("MULTISLIDE").ToString();
 						// InsertSlide places new slides after the focused slide, or after the
 						// focused group's title row. The row above the marker therefore decides
 						// where the slides land.
@@ -1263,7 +1263,7 @@ namespace LiveMixApplication
 							FocusedItem = Grid.Rows [Grid.Rows.IndexOf (PasteLine) - 1].Tag;
 						else
 							FocusedItem = Grid.Rows [0].Tag;
-						PasteSlides (_InfoText);
+						PasteSlides (DroppedXML);
 						MainWindow.History.SetUndoPoint("Slide Drag/Drop");
 					}
 					else if (DD.GetDataPresent ("OPERATOROBJECT"))
@@ -1474,9 +1474,9 @@ namespace LiveMixApplication
 			{
 				if (MainWindow.Viewer.NextSlide != null)
 				{
-					var info = MainWindow.Viewer.NextSlide.GridRow;
-					info.Cells [Column_Thumbnail.Index].Value = Image.FromStream (RenderBlock.GetCompositeThumbnail (MainWindow.Viewer.NextSlide.Background, MainWindow.Viewer.NextSlide, Properties.Settings.Default.ThumbnailSize.Width, Properties.Settings.Default.ThumbnailSize.Height));
-					info.Cells [Column_Thumbnail.Index].Tag = DateTime.Now;
+					var Row = MainWindow.Viewer.NextSlide.GridRow;
+					Row.Cells [Column_Thumbnail.Index].Value = Image.FromStream (RenderBlock.GetCompositeThumbnail (MainWindow.Viewer.NextSlide.Background, MainWindow.Viewer.NextSlide, Properties.Settings.Default.ThumbnailSize.Width, Properties.Settings.Default.ThumbnailSize.Height));
+					Row.Cells [Column_Thumbnail.Index].Tag = DateTime.Now;
 				}
 			}
 			catch (Exception ex)
