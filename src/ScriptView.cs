@@ -756,9 +756,7 @@ namespace LiveMixApplication
 					// space, so the text fits one line.
 					if (Properties.Settings.Default.CompactView)
 					{
-						var val = Regex.Replace (((MediaSlide)Row.Tag).DisplayText, "[ —\r\n–]+", " ");
-						val = val.Trim (" ".ToCharArray ());
-						Row.Cells [ColumnText.Index].Value = val;
+						Row.Cells [ColumnText.Index].Value = Regex.Replace (((MediaSlide)Row.Tag).DisplayText, "[ —\r\n–]+", " ").Trim (" ".ToCharArray ());
 					}
 					else
 					{
@@ -1716,8 +1714,7 @@ namespace LiveMixApplication
 				var NewSlideGroupLoc=Grid.Rows.Count;
 				if (CurrentSlideGroup != null)
 				{
-					var thisSlideGroup = CurrentSlideGroup;
-					var parentIndex = SlideGroupList.AllSlideGroups.IndexOf(thisSlideGroup);
+					var parentIndex = SlideGroupList.AllSlideGroups.IndexOf(CurrentSlideGroup);
                     SlideGroup nextSlideGroup = null;
                     if (SlideGroupList.AllSlideGroups.Count > parentIndex + 1)
                         nextSlideGroup = SlideGroupList.AllSlideGroups[parentIndex + 1];
@@ -1767,8 +1764,7 @@ namespace LiveMixApplication
 				openScript.Filter = "LiveMix Slide Group Scripts (*.livemix)|*.livemix";
 				openScript.Title = "Import Slide Group";
 				openScript.InitialDirectory = Program.SlideGroupPath;
-				DialogResult result = openScript.ShowDialog(this);
-				if (result == DialogResult.OK)
+				if (openScript.ShowDialog(this) == DialogResult.OK)
 				{
 					XmlSerializer GroupSerializer = new XmlSerializer (typeof(SlideGroup));
 					using (IO.StreamReader reader = new IO.StreamReader (openScript.FileName))
@@ -1982,8 +1978,7 @@ namespace LiveMixApplication
 					using (System.IO.MemoryStream writer = new System.IO.MemoryStream ())
 					{
 						MultiSlideGroupSerializer.Serialize (writer, SelectedSlideGroups.ToArray<SlideGroup> ());
-						string multiSlideGroups = System.Text.Encoding.UTF8.GetString(writer.ToArray());
-						return multiSlideGroups;
+						return System.Text.Encoding.UTF8.GetString(writer.ToArray());
 					}
 				}
 				else
@@ -1992,8 +1987,7 @@ namespace LiveMixApplication
 					using (System.IO.MemoryStream writer = new System.IO.MemoryStream ())
 					{
 						MultiSlideSerializer.Serialize (writer, SelectedSlides.ToArray<MediaSlide> ());
-						string multiSlide = System.Text.Encoding.UTF8.GetString(writer.ToArray());
-						return multiSlide;
+						return System.Text.Encoding.UTF8.GetString(writer.ToArray());
 					}
 				}
 			}
@@ -2016,8 +2010,7 @@ namespace LiveMixApplication
 					{
 						MultiSlideGroupSerializer.Serialize (writer, SelectedSlideGroups.ToArray<SlideGroup> ());
 						System.Windows.Forms.Clipboard.Clear ();
-						string multiSlideGroups = System.Text.Encoding.UTF8.GetString(writer.ToArray());
-						System.Windows.Forms.Clipboard.SetData ("SlideGroups", multiSlideGroups);
+						System.Windows.Forms.Clipboard.SetData ("SlideGroups", System.Text.Encoding.UTF8.GetString(writer.ToArray()));
 					}
 				}
 				else
@@ -2027,8 +2020,7 @@ namespace LiveMixApplication
 					{
 						MultiSlideSerializer.Serialize (writer, SelectedSlides.ToArray<MediaSlide> ());
 						System.Windows.Forms.Clipboard.Clear ();
-						string multiSlide = System.Text.Encoding.UTF8.GetString(writer.ToArray());
-						System.Windows.Forms.Clipboard.SetData ("Slides", multiSlide);
+						System.Windows.Forms.Clipboard.SetData ("Slides", System.Text.Encoding.UTF8.GetString(writer.ToArray()));
 					}
 				}
 			}
@@ -2147,14 +2139,12 @@ namespace LiveMixApplication
 			{
 				if (Clipboard.ContainsData("SlideGroups"))
 				{
-					string multiSlideGroups = Clipboard.GetData("SlideGroups").ToString();
-					PasteSlideGroups(multiSlideGroups);
+					PasteSlideGroups(Clipboard.GetData("SlideGroups").ToString());
                     MainWindow.History.SetUndoPoint("Paste Slide Groups");
 				}
                 else if (Clipboard.ContainsData("Slides"))
                 {
-                    string multiSlide = Clipboard.GetData("Slides").ToString();
-                    PasteSlides(multiSlide);
+                    PasteSlides(Clipboard.GetData("Slides").ToString());
                     MainWindow.History.SetUndoPoint("Paste Slides");
                 }
 			}
