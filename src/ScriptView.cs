@@ -1116,7 +1116,6 @@ namespace LiveMixApplication
 				else
 				{
 					dropOnRow = Grid.Rows[dropOnRowIndex];
-					var bottom = Grid.HitTest(clientPoint.X, clientPoint.Y + dropOnRow.Height / 2).RowIndex;
 				}
 				// PasteLine is a real grid row, 4 px high, that Grid_RowPrePaint paints solid
 				// black as the insertion marker. It is created once per drag at row 0 and then
