@@ -806,7 +806,7 @@ namespace LiveMixApplication
 		{
 			try
 			{
-				TransitionMenuDropDownClick (sender, new ToolStripItemClickedEventArgs ((ToolStripItem)(ToolStripDropDownItem)sender));
+				TransitionMenuDropDownClick (sender, new ToolStripItemClickedEventArgs ((ToolStripDropDownItem)sender));
 			}
 			catch (Exception ex) {
 				Program.WriteAppException (ex);
