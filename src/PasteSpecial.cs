@@ -17,8 +17,8 @@ namespace LiveMixApplication
         private CheckBox TransitionCB;
         private CheckBox BackgroundCB;
         private CheckBox FontSizeCB;
-        private Button btnOk;
-        private Button btnCancel;
+        private Button btnClose;
+        private Button btnApply;
         private CheckBox FontStyleCB;
         private CheckBox FontColorCB;
         private PictureBox FontColorPreview;
@@ -112,7 +112,7 @@ namespace LiveMixApplication
             this.CenterToParent();
         }
 
-        private void btnOk_Click(object sender, EventArgs e)
+        private void btnApply_Click(object sender, EventArgs e)
         {
             try
             {
@@ -240,7 +240,7 @@ namespace LiveMixApplication
             {
                 Program.WriteAppException(ec);
                 // A slide left half changed is still recorded for undo, and the failure stops
-                // btnOk_Click, so the dialog stays open.
+                // btnApply_Click, so the dialog stays open.
                 MainWindow.History.UpdateSlide(UndoPoint, Program.XML(ms), ms.SlideGroup.Index, ms.Index);
                 throw;
             }
@@ -276,8 +276,8 @@ namespace LiveMixApplication
             this.TransitionCB = new System.Windows.Forms.CheckBox();
             this.FontStyleCB = new System.Windows.Forms.CheckBox();
             this.FontSizeCB = new System.Windows.Forms.CheckBox();
-            this.btnOk = new System.Windows.Forms.Button();
-            this.btnCancel = new System.Windows.Forms.Button();
+            this.btnClose = new System.Windows.Forms.Button();
+            this.btnApply = new System.Windows.Forms.Button();
             this.AutoAdvanceCB = new System.Windows.Forms.CheckBox();
             this.groupBox1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.FontColorPreview)).BeginInit();
@@ -372,27 +372,27 @@ namespace LiveMixApplication
             this.FontSizeCB.Text = "Font Size";
             this.FontSizeCB.UseVisualStyleBackColor = true;
             // 
-            // btnOk
+            // btnClose
             // 
-            this.btnOk.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnOk.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnOk.Location = new System.Drawing.Point(197, 200);
-            this.btnOk.Name = "btnOk";
-            this.btnOk.Size = new System.Drawing.Size(75, 23);
-            this.btnOk.TabIndex = 2;
-            this.btnOk.Text = "&Close";
-            this.btnOk.UseVisualStyleBackColor = true;
+            this.btnClose.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnClose.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnClose.Location = new System.Drawing.Point(197, 200);
+            this.btnClose.Name = "btnClose";
+            this.btnClose.Size = new System.Drawing.Size(75, 23);
+            this.btnClose.TabIndex = 2;
+            this.btnClose.Text = "&Close";
+            this.btnClose.UseVisualStyleBackColor = true;
             // 
-            // btnCancel
+            // btnApply
             // 
-            this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnCancel.Location = new System.Drawing.Point(116, 200);
-            this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new System.Drawing.Size(75, 23);
-            this.btnCancel.TabIndex = 3;
-            this.btnCancel.Text = "Apply";
-            this.btnCancel.UseVisualStyleBackColor = true;
-            this.btnCancel.Click += new System.EventHandler(this.btnOk_Click);
+            this.btnApply.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnApply.Location = new System.Drawing.Point(116, 200);
+            this.btnApply.Name = "btnApply";
+            this.btnApply.Size = new System.Drawing.Size(75, 23);
+            this.btnApply.TabIndex = 3;
+            this.btnApply.Text = "Apply";
+            this.btnApply.UseVisualStyleBackColor = true;
+            this.btnApply.Click += new System.EventHandler(this.btnApply_Click);
             // 
             // AutoAdvanceCB
             // 
@@ -406,13 +406,13 @@ namespace LiveMixApplication
             // 
             // PasteSpecial
             // 
-            this.AcceptButton = this.btnCancel;
+            this.AcceptButton = this.btnApply;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.CancelButton = this.btnOk;
+            this.CancelButton = this.btnClose;
             this.ClientSize = new System.Drawing.Size(284, 231);
-            this.Controls.Add(this.btnCancel);
-            this.Controls.Add(this.btnOk);
+            this.Controls.Add(this.btnApply);
+            this.Controls.Add(this.btnClose);
             this.Controls.Add(this.groupBox1);
             this.MaximizeBox = false;
             this.MinimizeBox = false;
