@@ -107,7 +107,7 @@ namespace LiveMixApplication
             }
         }
 
-        private void Form2_Load(object sender, EventArgs e)
+        private void PasteSpecial_Load(object sender, EventArgs e)
         {
             this.CenterToParent();
         }
@@ -166,7 +166,7 @@ namespace LiveMixApplication
         /// </summary>
         private void ProcessMS(MediaSlide ms)
         {
-            string UndoPoint = Program.XML(ms);
+            string OldXML = Program.XML(ms);
             try
             {
 
@@ -234,14 +234,14 @@ namespace LiveMixApplication
 
                 // Records the before and after XML with the group and slide index so the change
                 // can be undone.
-                MainWindow.History.UpdateSlide(UndoPoint, Program.XML(ms), ms.SlideGroup.Index, ms.Index);
+                MainWindow.History.UpdateSlide(OldXML, Program.XML(ms), ms.SlideGroup.Index, ms.Index);
             }
             catch (Exception ec)
             {
                 Program.WriteAppException(ec);
                 // A slide left half changed is still recorded for undo, and the failure stops
                 // btnApply_Click, so the dialog stays open.
-                MainWindow.History.UpdateSlide(UndoPoint, Program.XML(ms), ms.SlideGroup.Index, ms.Index);
+                MainWindow.History.UpdateSlide(OldXML, Program.XML(ms), ms.SlideGroup.Index, ms.Index);
                 throw;
             }
         }
@@ -420,7 +420,7 @@ namespace LiveMixApplication
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.Text = "Paste Special";
-            this.Load += new System.EventHandler(this.Form2_Load);
+            this.Load += new System.EventHandler(this.PasteSpecial_Load);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.FontColorPreview)).EndInit();
