@@ -91,11 +91,10 @@ namespace LiveMixApplication
                     // Only the first character is sampled, so a mixed-format source contributes
                     // just its leading font and colour.
                     cr.Select(0, 1);
-                    System.Drawing.Font tmp = cr.SelectionFont;
-                    MyFont = tmp;
-                    FontNameCB.Text = "Font Name: " + tmp.FontFamily.Name;
-                    FontSizeCB.Text = "Font Size: " + tmp.SizeInPoints;
-                    FontStyleCB.Text = "Font Style: " + tmp.Style;
+                    MyFont = cr.SelectionFont;
+                    FontNameCB.Text = "Font Name: " + MyFont.FontFamily.Name;
+                    FontSizeCB.Text = "Font Size: " + MyFont.SizeInPoints;
+                    FontStyleCB.Text = "Font Style: " + MyFont.Style;
                     FontColorPreview.BackColor = cr.SelectionColor;
                     MyColor = cr.SelectionColor;
                 }
