@@ -473,15 +473,15 @@ namespace LiveMixApplication
 					LiveMix.PowerPoint.Interop.Slide powerpointSlide = CurrentPresentation.Slides[Slide];
 					if (powerpointSlide != null)                 
 					{                                               
-						LiveMix.PowerPoint.Interop.Shape TextBox1 = powerpointSlide.Shapes[TextBox];
-						if (TextBox1.HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue)
+						LiveMix.PowerPoint.Interop.Shape TextBoxShape = powerpointSlide.Shapes[TextBox];
+						if (TextBoxShape.HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue)
 						{
 							RichTextBox rtb = new RichTextBox();
 							System.Collections.Generic.List<System.Drawing.Font> Fonts = new System.Collections.Generic.List<System.Drawing.Font>();
 
 							// Runs(-1, -1) walks every formatting run; the last font set applies
 							// to the whole box, so mixed fonts collapse to one.
-							foreach (LiveMix.PowerPoint.Interop.TextRange text in TextBox1.TextFrame.TextRange.Runs(-1, -1))
+							foreach (LiveMix.PowerPoint.Interop.TextRange text in TextBoxShape.TextFrame.TextRange.Runs(-1, -1))
 							{
 								Fonts.Add(new System.Drawing.Font(text.Font.Name, text.Font.Size));
 								rtb.Font = Fonts[Fonts.Count - 1];
