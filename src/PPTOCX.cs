@@ -608,8 +608,7 @@ namespace LiveMixApplication
 					LiveMix.PowerPoint.Interop.Slide powerpointSlide = CurrentPresentation.Slides[Slide];
 					if (powerpointSlide != null)                 
 					{
-						LiveMix.PowerPoint.Interop.PpEntryEffect effect = powerpointSlide.SlideShowTransition.EntryEffect;
-						return effect.ToString();
+						return powerpointSlide.SlideShowTransition.EntryEffect.ToString();
 					}
 				}
 			}
@@ -632,8 +631,7 @@ namespace LiveMixApplication
 					LiveMix.PowerPoint.Interop.Slide powerpointSlide = CurrentPresentation.Slides[Slide];
 					if (powerpointSlide != null)                 
 					{
-						LiveMix.PowerPoint.Interop.PpTransitionSpeed speed = powerpointSlide.SlideShowTransition.Speed;
-						return speed.ToString();
+						return powerpointSlide.SlideShowTransition.Speed.ToString();
 					}
 				}
 			}
