@@ -1931,8 +1931,7 @@ namespace LiveMixApplication
 			{
 				if ((MainWindow.Viewer.NextSlide == null) || (MainWindow.Viewer.NextSlide.SlideGroup == null))
 					return;
-				var CurrentSlideGroup = MainWindow.Viewer.NextSlide.SlideGroup;
-				var SelIndex = SlideGroupList.AllSlideGroups.IndexOf(CurrentSlideGroup);
+				var SelIndex = SlideGroupList.AllSlideGroups.IndexOf(MainWindow.Viewer.NextSlide.SlideGroup);
 				foreach (var SlideGroup in SelectedSlideGroups)
 				{
 					if (SlideGroupCombo.Items.Contains(SlideGroup)) 
