@@ -19,7 +19,7 @@ namespace LiveMixApplication
 		/// Slides reported by the pre-display and pre-select events. They are recoloured after the
 		/// new slide is shown or selected, so the previous button loses its highlight.
 		/// </summary>
-		MediaSlide SelectedItemMouseDown, SelectedItemMouseOver;
+		MediaSlide PreviousNextSlide, PreviousCurrentSlide;
 		/// <summary>
 		/// While true, ScrollToFocusedItem does nothing. This keeps the grid from scrolling under
 		/// the mouse during a click or a combo box pick.
@@ -287,7 +287,7 @@ namespace LiveMixApplication
 		{
 			try
 			{
-				PreviewSlide.Items.Insert(SlideGroupList.AllSlideGroups.IndexOf(SlideGroup), SlideGroup);
+				SlideGroupCombo.Items.Insert(SlideGroupList.AllSlideGroups.IndexOf(SlideGroup), SlideGroup);
 				Grid.Rows.Insert(Row, 1);
 				var NewRow = Grid.Rows[Row];
 				NewRow.Tag = SlideGroup;
@@ -374,7 +374,7 @@ namespace LiveMixApplication
 				// The text column takes the rest of the width. With the default 351 px width, a 30
 				// px expand column and a 158 px thumbnail column: 351 - 30 - 158 - 20 = 143.
 				Grid.Columns[ColumnText.Index].Width = Grid.ClientSize.Width - Grid.Columns[Column_Expand.Index].Width - Grid.Columns[Column_Thumbnail.Index].Width - 20;
-				PreviewSlide.Items.Clear ();
+				SlideGroupCombo.Items.Clear ();
 				Grid.Rows.Clear ();
 				var i = 0;
                 foreach (var SlideGroup in SlideGroupList.AllSlideGroups)
@@ -529,10 +529,10 @@ namespace LiveMixApplication
 				// differs, to avoid a needless change.
 				if (CurrentSlideGroup != null)
 				{
-                    if (PreviewSlide.Items.Contains(CurrentSlideGroup))
+                    if (SlideGroupCombo.Items.Contains(CurrentSlideGroup))
                     {
-                        if (PreviewSlide.SelectedItem != CurrentSlideGroup)
-                            PreviewSlide.SelectedItem = CurrentSlideGroup;
+                        if (SlideGroupCombo.SelectedItem != CurrentSlideGroup)
+                            SlideGroupCombo.SelectedItem = CurrentSlideGroup;
                     }
                 }
                 if (FocusedSlide == null)
@@ -566,7 +566,7 @@ namespace LiveMixApplication
 		{
 			try
 			{
-				SelectedItemMouseOver = (MediaSlide)sender;
+				PreviousCurrentSlide = (MediaSlide)sender;
 			}
 			catch (Exception ex) 
 			{
@@ -591,7 +591,7 @@ namespace LiveMixApplication
 
 				ScrollToFocusedItem ();
 				SetButtonColor (Slide);
-				SetButtonColor (SelectedItemMouseOver);
+				SetButtonColor (PreviousCurrentSlide);
 			}
 			catch (Exception ex)
 			{
@@ -604,7 +604,7 @@ namespace LiveMixApplication
 		{
 			try
 			{
-				SelectedItemMouseDown = (MediaSlide)sender;
+				PreviousNextSlide = (MediaSlide)sender;
 			}
 			catch (Exception ex) 
 			{
@@ -625,7 +625,7 @@ namespace LiveMixApplication
 					return;
                 MainWindow.TheMainWindow.SlideEditor.CurrentEditSlide = (MediaSlide)sender;
                 SetButtonColor((MediaSlide)sender);
-                SetButtonColor(SelectedItemMouseDown);
+                SetButtonColor(PreviousNextSlide);
                 ScrollToFocusedItem();
             }
 			catch (Exception ex)
@@ -756,9 +756,7 @@ namespace LiveMixApplication
 					// space, so the text fits one line.
 					if (Properties.Settings.Default.CompactView)
 					{
-						var val = Regex.Replace (((MediaSlide)Row.Tag).DisplayText, "[ —\r\n–]+", " ");
-						val = val.Trim (" ".ToCharArray ());
-						Row.Cells [ColumnText.Index].Value = val;
+						Row.Cells [ColumnText.Index].Value = Regex.Replace (((MediaSlide)Row.Tag).DisplayText, "[ —\r\n–]+", " ").Trim (" ".ToCharArray ());
 					}
 					else
 					{
@@ -808,7 +806,7 @@ namespace LiveMixApplication
 		{
 			try
 			{
-				TransitionMenuDropDownClick (sender, new ToolStripItemClickedEventArgs ((ToolStripItem)(ToolStripDropDownItem)sender));
+				TransitionMenuDropDownClick (sender, new ToolStripItemClickedEventArgs ((ToolStripDropDownItem)sender));
 			}
 			catch (Exception ex) {
 				Program.WriteAppException (ex);
@@ -1118,7 +1116,6 @@ namespace LiveMixApplication
 				else
 				{
 					dropOnRow = Grid.Rows[dropOnRowIndex];
-					var bottom = Grid.HitTest(clientPoint.X, clientPoint.Y + dropOnRow.Height / 2).RowIndex;
 				}
 				// PasteLine is a real grid row, 4 px high, that Grid_RowPrePaint paints solid
 				// black as the insertion marker. It is created once per drag at row 0 and then
@@ -1186,7 +1183,7 @@ namespace LiveMixApplication
 			try
 			{
 				FixDragDrop.Enabled = false;
-				string _InfoText = "";
+				string DroppedXML = "";
 				// Runs only while the paste marker row still exists, is visible and still holds
 				// the dropped data. If any of these is missing, the drop is ignored.
 				if (PasteLine != null && PasteLine.Visible && PasteLine.Tag is IDataObject)
@@ -1202,8 +1199,8 @@ namespace LiveMixApplication
 							foreach (SlideGroup groupToCut in (SlideGroup[])DD.GetData("MultiSlideGroupObject"))
 							{
 								MainWindow.History.DeleteSlideGroup(Program.XML<SlideGroup>(groupToCut), groupToCut.Index);
-								if (PreviewSlide.Items.Contains(groupToCut))
-									PreviewSlide.Items.Remove(groupToCut);
+								if (SlideGroupCombo.Items.Contains(groupToCut))
+									SlideGroupCombo.Items.Remove(groupToCut);
 								foreach (var slide in groupToCut.Slides)
 									Grid.Rows.Remove(slide.GridRow);
 								Grid.Rows.Remove(groupToCut.GridRow);
@@ -1214,7 +1211,7 @@ namespace LiveMixApplication
 						{
 							Program.WriteAppException(ex);
 						}
-						_InfoText = DD.GetData("MULTISLIDE").ToString();
+						DroppedXML = DD.GetData("MULTISLIDE").ToString();
 						// If the marker sits at row 0, nothing gets focus, so InsertSlideGroup
 						// puts the pasted groups at the top. Otherwise the group owning the row
 						// above the marker gets focus, so the paste lands right after that group.
@@ -1232,7 +1229,7 @@ namespace LiveMixApplication
 								groupdropTarget = ((MediaSlide)prevGroup).SlideGroup;
 							FocusedItem = groupdropTarget;
 						}
-						PasteSlideGroups(_InfoText);
+						PasteSlideGroups(DroppedXML);
 						MainWindow.History.SetUndoPoint("Slide Drag/Drop");
 					}
 					else if (DD.GetDataPresent("MultiSlideObject"))
@@ -1255,7 +1252,7 @@ namespace LiveMixApplication
 							Program.WriteAppException(ex);
 						}
 
-						_InfoText = DD.GetData("MULTISLIDE").ToString();
+						DroppedXML = DD.GetData("MULTISLIDE").ToString();
 						// InsertSlide places new slides after the focused slide, or after the
 						// focused group's title row. The row above the marker therefore decides
 						// where the slides land.
@@ -1263,7 +1260,7 @@ namespace LiveMixApplication
 							FocusedItem = Grid.Rows [Grid.Rows.IndexOf (PasteLine) - 1].Tag;
 						else
 							FocusedItem = Grid.Rows [0].Tag;
-						PasteSlides (_InfoText);
+						PasteSlides (DroppedXML);
 						MainWindow.History.SetUndoPoint("Slide Drag/Drop");
 					}
 					else if (DD.GetDataPresent ("OPERATOROBJECT"))
@@ -1412,13 +1409,13 @@ namespace LiveMixApplication
                 if (sGroup != null)
                 {
                     var parentIndex = SlideGroupList.AllSlideGroups.IndexOf(sGroup);
-                    SlideGroup prevGroup = null;
+                    SlideGroup nextGroup = null;
                     if (SlideGroupList.AllSlideGroups.Count > parentIndex + 1)
-                        prevGroup = SlideGroupList.AllSlideGroups[parentIndex + 1];
+                        nextGroup = SlideGroupList.AllSlideGroups[parentIndex + 1];
                     SlideGroupList.AllSlideGroups.Insert(parentIndex + 1, NewSlideGroup);
                     int newIndex = Grid.Rows.Count;
-                    if (prevGroup != null)
-                        newIndex = prevGroup.GridRow.Index;
+                    if (nextGroup != null)
+                        newIndex = nextGroup.GridRow.Index;
                     InsertTitleRow(newIndex, NewSlideGroup);
 					if (firstSlide != null)
 						InsertSlideRow(newIndex + 1, firstSlide);
@@ -1474,9 +1471,9 @@ namespace LiveMixApplication
 			{
 				if (MainWindow.Viewer.NextSlide != null)
 				{
-					var info = MainWindow.Viewer.NextSlide.GridRow;
-					info.Cells [Column_Thumbnail.Index].Value = Image.FromStream (RenderBlock.GetCompositeThumbnail (MainWindow.Viewer.NextSlide.Background, MainWindow.Viewer.NextSlide, Properties.Settings.Default.ThumbnailSize.Width, Properties.Settings.Default.ThumbnailSize.Height));
-					info.Cells [Column_Thumbnail.Index].Tag = DateTime.Now;
+					var Row = MainWindow.Viewer.NextSlide.GridRow;
+					Row.Cells [Column_Thumbnail.Index].Value = Image.FromStream (RenderBlock.GetCompositeThumbnail (MainWindow.Viewer.NextSlide.Background, MainWindow.Viewer.NextSlide, Properties.Settings.Default.ThumbnailSize.Width, Properties.Settings.Default.ThumbnailSize.Height));
+					Row.Cells [Column_Thumbnail.Index].Tag = DateTime.Now;
 				}
 			}
 			catch (Exception ex)
@@ -1698,7 +1695,7 @@ namespace LiveMixApplication
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void removeUnusedImagesToolStripMenuItem_Click (object sender, EventArgs e)
+		private void mnuSaveSlideGroupAs_Click (object sender, EventArgs e)
 		{
 			MainWindow.TheMainWindow.SlideEditor.mnuSaveSlideGroupAs_Click (sender, e);
 		}
@@ -1716,8 +1713,7 @@ namespace LiveMixApplication
 				var NewSlideGroupLoc=Grid.Rows.Count;
 				if (CurrentSlideGroup != null)
 				{
-					var thisSlideGroup = CurrentSlideGroup;
-					var parentIndex = SlideGroupList.AllSlideGroups.IndexOf(thisSlideGroup);
+					var parentIndex = SlideGroupList.AllSlideGroups.IndexOf(CurrentSlideGroup);
                     SlideGroup nextSlideGroup = null;
                     if (SlideGroupList.AllSlideGroups.Count > parentIndex + 1)
                         nextSlideGroup = SlideGroupList.AllSlideGroups[parentIndex + 1];
@@ -1767,8 +1763,7 @@ namespace LiveMixApplication
 				openScript.Filter = "LiveMix Slide Group Scripts (*.livemix)|*.livemix";
 				openScript.Title = "Import Slide Group";
 				openScript.InitialDirectory = Program.SlideGroupPath;
-				DialogResult result = openScript.ShowDialog(this);
-				if (result == DialogResult.OK)
+				if (openScript.ShowDialog(this) == DialogResult.OK)
 				{
 					XmlSerializer GroupSerializer = new XmlSerializer (typeof(SlideGroup));
 					using (IO.StreamReader reader = new IO.StreamReader (openScript.FileName))
@@ -1836,8 +1831,8 @@ namespace LiveMixApplication
 					MainWindow.TheMainWindow.SlideEditor.UpdatePropertyTabs ();
 					// The combo box entry is replaced at the group's index so it shows the new
 					// title.
-					PreviewSlide.Items.RemoveAt (group.Index);
-					PreviewSlide.Items.Insert (group.Index, group);
+					SlideGroupCombo.Items.RemoveAt (group.Index);
+					SlideGroupCombo.Items.Insert (group.Index, group);
 				}
 			}
 			catch (Exception ex)
@@ -1936,12 +1931,11 @@ namespace LiveMixApplication
 			{
 				if ((MainWindow.Viewer.NextSlide == null) || (MainWindow.Viewer.NextSlide.SlideGroup == null))
 					return;
-				var CurrentSlideGroup = MainWindow.Viewer.NextSlide.SlideGroup;
-				var SelIndex = SlideGroupList.AllSlideGroups.IndexOf(CurrentSlideGroup);
+				var SelIndex = SlideGroupList.AllSlideGroups.IndexOf(MainWindow.Viewer.NextSlide.SlideGroup);
 				foreach (var SlideGroup in SelectedSlideGroups)
 				{
-					if (PreviewSlide.Items.Contains(SlideGroup)) 
-						PreviewSlide.Items.Remove(SlideGroup);
+					if (SlideGroupCombo.Items.Contains(SlideGroup)) 
+						SlideGroupCombo.Items.Remove(SlideGroup);
 					foreach (var slide in SlideGroup.Slides)
 						Grid.Rows.Remove(slide.GridRow);
 					Grid.Rows.Remove(SlideGroup.GridRow);
@@ -1982,8 +1976,7 @@ namespace LiveMixApplication
 					using (System.IO.MemoryStream writer = new System.IO.MemoryStream ())
 					{
 						MultiSlideGroupSerializer.Serialize (writer, SelectedSlideGroups.ToArray<SlideGroup> ());
-						string multiSlideGroups = System.Text.Encoding.UTF8.GetString(writer.ToArray());
-						return multiSlideGroups;
+						return System.Text.Encoding.UTF8.GetString(writer.ToArray());
 					}
 				}
 				else
@@ -1992,8 +1985,7 @@ namespace LiveMixApplication
 					using (System.IO.MemoryStream writer = new System.IO.MemoryStream ())
 					{
 						MultiSlideSerializer.Serialize (writer, SelectedSlides.ToArray<MediaSlide> ());
-						string multiSlide = System.Text.Encoding.UTF8.GetString(writer.ToArray());
-						return multiSlide;
+						return System.Text.Encoding.UTF8.GetString(writer.ToArray());
 					}
 				}
 			}
@@ -2016,8 +2008,7 @@ namespace LiveMixApplication
 					{
 						MultiSlideGroupSerializer.Serialize (writer, SelectedSlideGroups.ToArray<SlideGroup> ());
 						System.Windows.Forms.Clipboard.Clear ();
-						string multiSlideGroups = System.Text.Encoding.UTF8.GetString(writer.ToArray());
-						System.Windows.Forms.Clipboard.SetData ("SlideGroups", multiSlideGroups);
+						System.Windows.Forms.Clipboard.SetData ("SlideGroups", System.Text.Encoding.UTF8.GetString(writer.ToArray()));
 					}
 				}
 				else
@@ -2027,8 +2018,7 @@ namespace LiveMixApplication
 					{
 						MultiSlideSerializer.Serialize (writer, SelectedSlides.ToArray<MediaSlide> ());
 						System.Windows.Forms.Clipboard.Clear ();
-						string multiSlide = System.Text.Encoding.UTF8.GetString(writer.ToArray());
-						System.Windows.Forms.Clipboard.SetData ("Slides", multiSlide);
+						System.Windows.Forms.Clipboard.SetData ("Slides", System.Text.Encoding.UTF8.GetString(writer.ToArray()));
 					}
 				}
 			}
@@ -2147,14 +2137,12 @@ namespace LiveMixApplication
 			{
 				if (Clipboard.ContainsData("SlideGroups"))
 				{
-					string multiSlideGroups = Clipboard.GetData("SlideGroups").ToString();
-					PasteSlideGroups(multiSlideGroups);
+					PasteSlideGroups(Clipboard.GetData("SlideGroups").ToString());
                     MainWindow.History.SetUndoPoint("Paste Slide Groups");
 				}
                 else if (Clipboard.ContainsData("Slides"))
                 {
-                    string multiSlide = Clipboard.GetData("Slides").ToString();
-                    PasteSlides(multiSlide);
+                    PasteSlides(Clipboard.GetData("Slides").ToString());
                     MainWindow.History.SetUndoPoint("Paste Slides");
                 }
 			}
@@ -2350,17 +2338,17 @@ namespace LiveMixApplication
 		/// Scrolling is blocked while it applies.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void PreviewSlide_SelectionChangeCommitted(object sender, EventArgs e)
+		private void SlideGroupCombo_SelectionChangeCommitted(object sender, EventArgs e)
         {
 			try
 			{
 				BlockSelectionChanges = true;
-				SlideGroup group = (SlideGroup)PreviewSlide.SelectedItem;
+				SlideGroup group = (SlideGroup)SlideGroupCombo.SelectedItem;
 				if (group == null || group.GridRow == null)
 					return;
                 if(group.Slides.Count > 0)
                 {
-                    Program.WriteAppLog(1, "BEGIN ScriptView.PreviewSlide_SelectionChangeCommitted.group.Slides");
+                    Program.WriteAppLog(1, "BEGIN ScriptView.SlideGroupCombo_SelectionChangeCommitted.group.Slides");
                     MainWindow.TheMainWindow.SlideEditor.CurrentEditSlide = group.Slides[0];
                     MainWindow.Viewer.NextSlide = group.Slides[0];
                     FocusedItem = group.Slides[0];
@@ -2426,7 +2414,7 @@ namespace LiveMixApplication
 			this.mnuImportGraphics = new ToolStripMenuItem();
 			this.mnuDeleteSlideGroup = new ToolStripMenuItem();
 			this.editTitleBox = new TextBox();
-			this.PreviewSlide = new ComboBox();
+			this.SlideGroupCombo = new ComboBox();
 			this.FixDragDrop = new Timer(this.components);
 			this.Grid = new LiveMixGrid();
 			this.Column_Expand = new DataGridViewButtonColumn();
@@ -2575,18 +2563,18 @@ namespace LiveMixApplication
 			this.editTitleBox.KeyPress += new KeyPressEventHandler(this.editTitleBox_KeyPress);
 			this.editTitleBox.Leave += new System.EventHandler(this.editTitleBox_Leave);
 			// 
-			// PreviewSlide
+			// SlideGroupCombo
 			// 
-			this.PreviewSlide.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right)));
-			this.PreviewSlide.DropDownStyle = ComboBoxStyle.DropDownList;
-			this.PreviewSlide.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.PreviewSlide.FormattingEnabled = true;
-			this.PreviewSlide.Location = new System.Drawing.Point(0, 0);
-			this.PreviewSlide.MaxDropDownItems = 20;
-			this.PreviewSlide.Name = "PreviewSlide";
-			this.PreviewSlide.Size = new System.Drawing.Size(351, 23);
-			this.PreviewSlide.TabIndex = 2;
-			this.PreviewSlide.SelectionChangeCommitted += new System.EventHandler(this.PreviewSlide_SelectionChangeCommitted);
+			this.SlideGroupCombo.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right)));
+			this.SlideGroupCombo.DropDownStyle = ComboBoxStyle.DropDownList;
+			this.SlideGroupCombo.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.SlideGroupCombo.FormattingEnabled = true;
+			this.SlideGroupCombo.Location = new System.Drawing.Point(0, 0);
+			this.SlideGroupCombo.MaxDropDownItems = 20;
+			this.SlideGroupCombo.Name = "SlideGroupCombo";
+			this.SlideGroupCombo.Size = new System.Drawing.Size(351, 23);
+			this.SlideGroupCombo.TabIndex = 2;
+			this.SlideGroupCombo.SelectionChangeCommitted += new System.EventHandler(this.SlideGroupCombo_SelectionChangeCommitted);
 			// 
 			// FixDragDrop
 			// 
@@ -2659,7 +2647,7 @@ namespace LiveMixApplication
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = AutoScaleMode.Font;
 			this.AutoScroll = true;
-			this.Controls.Add(this.PreviewSlide);
+			this.Controls.Add(this.SlideGroupCombo);
 			this.Controls.Add(this.editTitleBox);
 			this.Controls.Add(this.Grid);
 			this.Name = "ScriptView";
@@ -2698,7 +2686,7 @@ namespace LiveMixApplication
 		private ToolStripMenuItem mnuImportMedia;
 		private ToolStripMenuItem mnuImportScript;
 		private ToolStripMenuItem mnuImportPPT;
-		private ComboBox PreviewSlide;
+		private ComboBox SlideGroupCombo;
 		private Timer FixDragDrop;
 		private ToolStripMenuItem mnuPasteSpecial;
 	}
