@@ -13,14 +13,14 @@ namespace LiveMixApplication
 			// The flag stops handlers from re-entering when they set control values themselves,
 			// such as unchecking the other box below; every handler that sets it must clear it in
 			// finally.
-			if (IZOTrnrEn3) // only allow one update thread
+			if (IgnorePropertyChanges) // only allow one update thread
 			{
 				return;
 			}
 
 			try
 			{
-				IZOTrnrEn3 = true;
+				IgnorePropertyChanges = true;
 
 				MainWindow.TheMainWindow.Cursor = Cursors.WaitCursor;
 
@@ -65,7 +65,7 @@ namespace LiveMixApplication
 			}
 			finally
 			{
-				IZOTrnrEn3 = false;
+				IgnorePropertyChanges = false;
 
 				MainWindow.TheMainWindow.Cursor = Cursors.Default;
 			}
@@ -143,7 +143,7 @@ namespace LiveMixApplication
 
 		private void updatePropertyInfoTabSetting(object sender, System.EventArgs e)
 		{
-			if (IZOTrnrEn3) // only allow one update thread
+			if (IgnorePropertyChanges) // only allow one update thread
 			{
 				return;
 			}
@@ -154,7 +154,7 @@ namespace LiveMixApplication
 				{
 					return;
 				}
-				IZOTrnrEn3 = true;
+				IgnorePropertyChanges = true;
 
 				// Process information tab
 				if (CurrentEditSlide != null && CurrentEditSlide.SlideGroup != null)
@@ -191,7 +191,7 @@ namespace LiveMixApplication
 			}
 			finally
 			{
-				IZOTrnrEn3 = false;
+				IgnorePropertyChanges = false;
 
 				MainWindow.TheMainWindow.Cursor = Cursors.Default;
 			}
@@ -199,7 +199,7 @@ namespace LiveMixApplication
 
 		private void updateRenderBlockValueTabSetting(object sender, System.EventArgs e)
 		{
-			if (IZOTrnrEn3) // only allow one update thread
+			if (IgnorePropertyChanges) // only allow one update thread
 			{
 				return;
 			}
@@ -226,7 +226,7 @@ namespace LiveMixApplication
 					return;
 				}
 
-				IZOTrnrEn3 = true;
+				IgnorePropertyChanges = true;
 
 				int x = block.ShadowOffset.Width;
 				int y = block.ShadowOffset.Height;
@@ -248,13 +248,13 @@ namespace LiveMixApplication
 			}
 			finally
 			{
-				IZOTrnrEn3 = false;
+				IgnorePropertyChanges = false;
 			}
 		}
 
 		private void updateRenderBlockTextRenderTabSetting(object sender, System.EventArgs e)
 		{
-			if (IZOTrnrEn3) // only allow one update thread
+			if (IgnorePropertyChanges) // only allow one update thread
 			{
 				return;
 			}
@@ -272,7 +272,7 @@ namespace LiveMixApplication
 					return;
 				}
 
-				IZOTrnrEn3 = true;
+				IgnorePropertyChanges = true;
 
 				double val = block.OutlineWidth;
 
@@ -288,7 +288,7 @@ namespace LiveMixApplication
 			}
 			finally
 			{
-				IZOTrnrEn3 = false;
+				IgnorePropertyChanges = false;
 			}
 		}
 
@@ -498,13 +498,13 @@ namespace LiveMixApplication
 
 		private void chkSaveFile_CheckedChanged(object sender, System.EventArgs e)
 		{
-			if (IZOTrnrEn3)
+			if (IgnorePropertyChanges)
 			{
 				return;
 			}
 			try
 			{
-				IZOTrnrEn3 = true;
+				IgnorePropertyChanges = true;
 
 				if (ckGroupAutoSave.Checked)
 				{
@@ -522,19 +522,19 @@ namespace LiveMixApplication
 			}
 			finally
 			{
-				IZOTrnrEn3 = false;
+				IgnorePropertyChanges = false;
 			}
 		}
 
 		private void panelBackgroundColor_Click(object sender, System.EventArgs e)
 		{
-			if (IZOTrnrEn3)
+			if (IgnorePropertyChanges)
 			{
 				return;
 			}
 			try
 			{
-				IZOTrnrEn3 = true;
+				IgnorePropertyChanges = true;
 
 				MainWindow.TheMainWindow.Cursor = Cursors.WaitCursor;
 
@@ -575,7 +575,7 @@ namespace LiveMixApplication
 			}
 			finally
 			{
-				IZOTrnrEn3 = false;
+				IgnorePropertyChanges = false;
 
 				MainWindow.TheMainWindow.Cursor = Cursors.Default;
 			}
@@ -583,13 +583,13 @@ namespace LiveMixApplication
 
 		private void panelBackgroundColor_Scroll(object sender, System.EventArgs e)
 		{
-			if (IZOTrnrEn3)
+			if (IgnorePropertyChanges)
 			{
 				return;
 			}
 			try
 			{
-				IZOTrnrEn3 = true;
+				IgnorePropertyChanges = true;
 
 				// Scrolling over the colour box opens its drop-down list instead of changing the
 				// colour.
@@ -601,7 +601,7 @@ namespace LiveMixApplication
 			}
 			finally
 			{
-				IZOTrnrEn3 = false;
+				IgnorePropertyChanges = false;
 			}
 		}
 
@@ -610,7 +610,7 @@ namespace LiveMixApplication
 		/// </summary>
 		private void updateRenderBlockSizeValues(object sender, System.EventArgs e)
 		{
-			if (IZOTrnrEn3)
+			if (IgnorePropertyChanges)
 			{
 				return;
 			}
@@ -621,7 +621,7 @@ namespace LiveMixApplication
 				{
 					return;
 				}
-				IZOTrnrEn3 = true;
+				IgnorePropertyChanges = true;
 
 				MainWindow.TheMainWindow.Cursor = Cursors.WaitCursor;
 
@@ -660,7 +660,7 @@ namespace LiveMixApplication
 				MainWindow.History.UpdateSlideGroup(oldGroupXml, Program.XML<SlideGroup>(CurrentEditSlide.SlideGroup), CurrentEditSlide.SlideGroup.Index);
 				MainWindow.History.SetUndoPoint("Size changed");
 				// UpdatePropertyTabs returns at once while the flag is set, so it is cleared first.
-				IZOTrnrEn3 = false;
+				IgnorePropertyChanges = false;
 				UpdatePropertyTabs();
 			}
 			catch (System.Exception x)
@@ -669,7 +669,7 @@ namespace LiveMixApplication
 			}
 			finally
 			{
-				IZOTrnrEn3 = false;
+				IgnorePropertyChanges = false;
 
 				MainWindow.TheMainWindow.Cursor = Cursors.Default;
 			}
@@ -677,7 +677,7 @@ namespace LiveMixApplication
 
 		private void tbShadowX_ValidStringTyped(object sender, System.EventArgs e)
 		{
-			if (IZOTrnrEn3)
+			if (IgnorePropertyChanges)
 			{
 				return;
 			}
@@ -695,7 +695,7 @@ namespace LiveMixApplication
 					return;
 				}
 
-				IZOTrnrEn3 = true;
+				IgnorePropertyChanges = true;
 
 				// The current bounds are truncated to int before parsing; a field that fails to
 				// parse gives 0 for that value.
@@ -731,7 +731,7 @@ namespace LiveMixApplication
 			}
 			finally
 			{
-				IZOTrnrEn3 = false;
+				IgnorePropertyChanges = false;
 			}
 		}
 
@@ -749,7 +749,7 @@ namespace LiveMixApplication
 
 		private void tbWidth_TextChanged(object sender, System.EventArgs e)
 		{
-			if (IZOTrnrEn3)
+			if (IgnorePropertyChanges)
 			{
 				return;
 			}
@@ -759,7 +759,7 @@ namespace LiveMixApplication
 				// settings copied to every slide in the group.
 				if (ckAllSlides.Checked)
 				{
-					IZOTrnrEn3 = true;
+					IgnorePropertyChanges = true;
 
 					MainWindow.TheMainWindow.Cursor = Cursors.WaitCursor;
 					if (null != CurrentEditSlide)
@@ -790,7 +790,7 @@ namespace LiveMixApplication
 			}
 			finally
 			{
-				IZOTrnrEn3 = false;
+				IgnorePropertyChanges = false;
 
 				MainWindow.TheMainWindow.Cursor = Cursors.Default;
 			}

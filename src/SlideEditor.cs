@@ -766,14 +766,6 @@ namespace LiveMixApplication
 
         bool IgnorePropertyChanges;
 
-        // The same guard under its other name: a handler that sets it also keeps the others from
-        // recording while it changes their controls.
-        bool IZOTrnrEn3
-        {
-            get { return IgnorePropertyChanges; }
-            set { IgnorePropertyChanges = value; }
-        }
-
         void myRichTextBox1_SelectionChanged(object sender, EventArgs e)
         {
             rtbEditBlock_SelectionChanged(sender, e);
