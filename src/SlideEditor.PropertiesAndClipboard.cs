@@ -73,7 +73,7 @@ namespace LiveMixApplication
 
 		private void chkApplyToGroup_CheckedChanged(object sender, System.EventArgs e)
 		{
-			NipT3dg29K(sender, e);
+			copyBackgroundSettingsToGroup(sender, e);
 		}
 
 		private void MediaSlideEditor_Enter(object sender, System.EventArgs e)
@@ -747,7 +747,7 @@ namespace LiveMixApplication
 			}
 		}
 
-		private void tbWidth_TextChanged(object sender, System.EventArgs e)
+		private void copyBackgroundSettingsToGroup(object sender, System.EventArgs e)
 		{
 			if (IgnorePropertyChanges)
 			{

@@ -806,11 +806,6 @@ namespace LiveMixApplication
             SetupEditor();
         }
 
-        void NipT3dg29K(object sender, EventArgs e)
-        {
-            tbWidth_TextChanged(sender, e);
-        }
-
         /// <summary>
         /// Moves the block in edit within the slide's blocks, which are drawn in list order: a
         /// positive offset brings it forward, a negative one sends it back.
