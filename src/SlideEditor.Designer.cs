@@ -1087,7 +1087,7 @@ namespace LiveMixApplication
             this.tbSlideGroupWidth = new System.Windows.Forms.TextBox();
             this.lblSlideGroupSizeX = new System.Windows.Forms.Label();
             this.tbSlideGroupHeight = new System.Windows.Forms.TextBox();
-            this.t5cxr71hJJ = new System.Windows.Forms.ToolStripMenuItem();
+            this.newSlideToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.saveAsTemplateToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.lblObjOutlineWidth = new System.Windows.Forms.Label();
             this.tbObjOutlineWidth = new System.Windows.Forms.TextBox();
@@ -1353,11 +1353,11 @@ namespace LiveMixApplication
             this.tbSlideGroupHeight.Leave += new System.EventHandler(this.updateRenderBlockSizeValues);
             this.slideTab.Controls.Add(this.tbSlideGroupHeight);
             // 
-            // t5cxr71hJJ
+            // newSlideToolStripMenuItem
             // 
-            this.t5cxr71hJJ.Name = "t5cxr71hJJ";
-            this.t5cxr71hJJ.Text = "New Slide";
-            this.fileToolStripMenuItemSlideMode.DropDownItems.Add(this.t5cxr71hJJ);
+            this.newSlideToolStripMenuItem.Name = "newSlideToolStripMenuItem";
+            this.newSlideToolStripMenuItem.Text = "New Slide";
+            this.fileToolStripMenuItemSlideMode.DropDownItems.Add(this.newSlideToolStripMenuItem);
             this.fileToolStripMenuItemSlideMode.DropDownOpening += new System.EventHandler(this.newSlideToolstripMenuitem_DropDownOpening);
             // 
             // saveAsTemplateToolStripMenuItem
@@ -1574,7 +1574,7 @@ namespace LiveMixApplication
         private System.Windows.Forms.TextBox tbSlideGroupWidth;
         private System.Windows.Forms.Label lblSlideGroupSizeX;
         private System.Windows.Forms.TextBox tbSlideGroupHeight;
-        private System.Windows.Forms.ToolStripMenuItem t5cxr71hJJ;
+        private System.Windows.Forms.ToolStripMenuItem newSlideToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem saveAsTemplateToolStripMenuItem;
         private System.Windows.Forms.Label lblObjOutlineWidth;
         private System.Windows.Forms.TextBox tbObjOutlineWidth;

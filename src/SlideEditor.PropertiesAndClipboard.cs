@@ -107,9 +107,9 @@ namespace LiveMixApplication
 		{
 			try
 			{
-				t5cxr71hJJ.DropDown = MainWindow.TheMainWindow.ScriptView.RefreshTemplateMenu();
+				newSlideToolStripMenuItem.DropDown = MainWindow.TheMainWindow.ScriptView.RefreshTemplateMenu();
 				// Reassigning the same drop-down makes the menu pick up the rebuilt template list.
-				t5cxr71hJJ.DropDown = t5cxr71hJJ.DropDown; // force update
+				newSlideToolStripMenuItem.DropDown = newSlideToolStripMenuItem.DropDown; // force update
 			}
 			catch (System.Exception x)
 			{
