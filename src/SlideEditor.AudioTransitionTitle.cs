@@ -9,7 +9,7 @@ namespace LiveMixApplication
         /// </summary>
         /// <param name="sender">The sender object.</param>
         /// <param name="e">The EventArgs object.</param>
-        private void button1_Click(object sender, EventArgs e) {
+        private void btnAddAudio_Click(object sender, EventArgs e) {
             try {
                 // Audio belongs to a slide group, so a slide with no group cannot take a track.
                 if (CurrentEditSlide == null || CurrentEditSlide.SlideGroup == null) {

@@ -1101,7 +1101,7 @@ namespace LiveMixApplication
             this.tagNameTagToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.tagBackgroundToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.newRenderBlockToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btnAddAudio = new System.Windows.Forms.Button();
             this.cmTransition = new System.Windows.Forms.Button();
             this.tabInfo.SuspendLayout();
             this.slideTab.SuspendLayout();
@@ -1198,16 +1198,16 @@ namespace LiveMixApplication
             this.tbSlideGroupSound.Size = new System.Drawing.Size(522, 20);
             this.tabInfo.Controls.Add(this.tbSlideGroupSound);
             // 
-            // button1
+            // btnAddAudio
             // 
-            this.button1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.button1.Location = new System.Drawing.Point(619, 135);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(23, 23);
-            this.button1.Text = "...";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
-            this.tabInfo.Controls.Add(this.button1);
+            this.btnAddAudio.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnAddAudio.Location = new System.Drawing.Point(619, 135);
+            this.btnAddAudio.Name = "btnAddAudio";
+            this.btnAddAudio.Size = new System.Drawing.Size(23, 23);
+            this.btnAddAudio.Text = "...";
+            this.btnAddAudio.UseVisualStyleBackColor = true;
+            this.btnAddAudio.Click += new System.EventHandler(this.btnAddAudio_Click);
+            this.tabInfo.Controls.Add(this.btnAddAudio);
             // 
             // ckGroupAutoSave
             // 

@@ -23,7 +23,7 @@ namespace LiveMixApplication
         private ToolStripColorPicker toolStripColorPicker1;
         private Label label1;
         private ToolStripButton toolStripButton6;
-        private Button button1;
+        private Button btnAddAudio;
         private TextBox textBox1;
         private Label label2;
         private ComboBox comboBox1;
