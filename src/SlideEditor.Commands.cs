@@ -53,8 +53,8 @@ namespace LiveMixApplication
                 // Handlers are removed before the box leaves its parent, so a later focus or
                 // selection change cannot fire them against a block that is no longer being
                 // edited.
-                rtbEditBlock.SelectionChanged -= new System.EventHandler(this.myRichTextBox1_SelectionChanged);
-                rtbEditBlock.KeyDown -= new System.Windows.Forms.KeyEventHandler(this.myRichTextBox1_KeyDown);
+                rtbEditBlock.SelectionChanged -= new System.EventHandler(this.rtbEditBlock_SelectionChanged);
+                rtbEditBlock.KeyDown -= new System.Windows.Forms.KeyEventHandler(this.rtbEditBlock_KeyDown);
 
                 p.Controls.Clear();
                 // The panel of a preview rebuilt since the edit began is shown nowhere, so it goes.
@@ -73,13 +73,13 @@ namespace LiveMixApplication
                 Program.WriteAppException(ex);
             }
         }
-        private void myRichTextBox1_LostFocus(object sender, EventArgs e)
+        private void rtbEditBlock_LostFocus(object sender, EventArgs e)
         {
             CommitTextEdit();
             rtbEditBlock.Visible = false;
         }
 
-        private void myRichTextBox1_FontChanged(object sender, EventArgs e)
+        private void rtbEditBlock_FontChanged(object sender, EventArgs e)
         {
             UpdateFontControls();
         }

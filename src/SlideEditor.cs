@@ -464,8 +464,8 @@ namespace LiveMixApplication
 
                 // Handlers are attached only after RefreshRTBSelectionSettings has run, so the
                 // initial toolbar sync does not fire SelectionChanged through this path.
-                rtbEditBlock.SelectionChanged += new EventHandler(myRichTextBox1_SelectionChanged);
-                rtbEditBlock.KeyDown += new KeyEventHandler(myRichTextBox1_KeyDown);
+                rtbEditBlock.SelectionChanged += new EventHandler(rtbEditBlock_SelectionChanged);
+                rtbEditBlock.KeyDown += new KeyEventHandler(rtbEditBlock_KeyDown);
 
 
                 tabProperties.SelectedTab = textTab;
@@ -765,16 +765,6 @@ namespace LiveMixApplication
         }
 
         bool IgnorePropertyChanges;
-
-        void myRichTextBox1_SelectionChanged(object sender, EventArgs e)
-        {
-            rtbEditBlock_SelectionChanged(sender, e);
-        }
-
-        void myRichTextBox1_KeyDown(object sender, KeyEventArgs e)
-        {
-            rtbEditBlock_KeyDown(sender, e);
-        }
 
         void btnApply_Click(object sender, EventArgs e)
         {
