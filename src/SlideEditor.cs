@@ -145,7 +145,7 @@ namespace LiveMixApplication
 
                         SetupEditor();
                         tabProperties.SelectedTab = slideTab;
-                        textBox1_TextChanged(CurrentEditSlide, new EventArgs());
+                        CurrentEditSlide_Changed(CurrentEditSlide, new EventArgs());
                         UpdatePropertyTabs();
                     }
 
@@ -786,7 +786,7 @@ namespace LiveMixApplication
             RefreshRTBSelectionSettings();
         }
 
-        void textBox1_TextChanged(object sender, EventArgs e)
+        void CurrentEditSlide_Changed(object sender, EventArgs e)
         {
             UpdateEditText();
         }
