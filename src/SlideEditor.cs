@@ -754,16 +754,6 @@ namespace LiveMixApplication
             }
         }
 
-        void toolStripComboBox1_Click(object sender, EventArgs e)
-        {
-            UpdateRTBFont();
-        }
-
-        void toolStripComboBox2_LostFocus(object sender, EventArgs e)
-        {
-            UpdateRTBFont();
-        }
-
         bool IgnorePropertyChanges;
 
         void btnApply_Click(object sender, EventArgs e)
@@ -913,7 +903,7 @@ namespace LiveMixApplication
 
         void fontComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            toolStripComboBox1_Click(sender, e);
+            UpdateRTBFont();
         }
 
         void fontComboBox_Leave(object sender, EventArgs e)
@@ -923,12 +913,12 @@ namespace LiveMixApplication
 
         void fontSizeComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            toolStripComboBox2_LostFocus(sender, e);
+            UpdateRTBFont();
         }
 
         void fontSizeComboBox_Leave(object sender, EventArgs e)
         {
-            toolStripComboBox2_LostFocus(sender, e);
+            UpdateRTBFont();
         }
 
         void fontColorCB_SelectedColorChanged(object sender, EventArgs e)
