@@ -491,7 +491,7 @@ namespace LiveMixApplication
             this.delNodeCtxBtn.Name = "delNodeCtxBtn";
             this.delNodeCtxBtn.Size = new System.Drawing.Size(210, 22);
             this.delNodeCtxBtn.Text = "Delete";
-            this.delNodeCtxBtn.Click += new System.EventHandler(this.deleteSlide);
+            this.delNodeCtxBtn.Click += new System.EventHandler(this.deleteBlock_Click);
             // 
             // lblSlideName
             // 
@@ -798,7 +798,7 @@ namespace LiveMixApplication
             this.deleteImageToolStripMenuItem.Name = "deleteImageToolStripMenuItem";
             this.deleteImageToolStripMenuItem.Size = new System.Drawing.Size(154, 22);
             this.deleteImageToolStripMenuItem.Text = "Delete";
-            this.deleteImageToolStripMenuItem.Click += new System.EventHandler(this.deleteSlide);
+            this.deleteImageToolStripMenuItem.Click += new System.EventHandler(this.deleteBlock_Click);
             // 
             // textTab
             // 
@@ -1007,7 +1007,7 @@ namespace LiveMixApplication
             this.deleteToolStripMenuItem.Name = "deleteToolStripMenuItem";
             this.deleteToolStripMenuItem.Size = new System.Drawing.Size(164, 22);
             this.deleteToolStripMenuItem.Text = "Delete";
-            this.deleteToolStripMenuItem.Click += new System.EventHandler(this.deleteSlide);
+            this.deleteToolStripMenuItem.Click += new System.EventHandler(this.deleteBlock_Click);
             // 
             // saveSlideGroupAsToolStripMenuItem2
             // 

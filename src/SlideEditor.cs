@@ -856,7 +856,7 @@ namespace LiveMixApplication
             tabProperties.SelectedTab = textTab;
         }
 
-        void deleteSlide(object sender, EventArgs e)
+        void deleteBlock_Click(object sender, EventArgs e)
         {
             menuDeleteObj_Click(sender, e);
         }
