@@ -675,7 +675,7 @@ namespace LiveMixApplication
 			}
 		}
 
-		private void tbShadowX_ValidStringTyped(object sender, System.EventArgs e)
+		private void updateRenderBlockBounds(object sender, System.EventArgs e)
 		{
 			if (IgnorePropertyChanges)
 			{

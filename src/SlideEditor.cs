@@ -974,7 +974,7 @@ namespace LiveMixApplication
 
         void textWindowBounds_Leave(object sender, EventArgs e)
         {
-            tbShadowX_ValidStringTyped(sender, e);
+            updateRenderBlockBounds(sender, e);
         }
 
         void titleTab_SelectedIndexChanged(object sender, EventArgs e)
