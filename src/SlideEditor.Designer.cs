@@ -31,7 +31,7 @@ namespace LiveMixApplication
             this.selectBackgroundImageToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.removeBackgroundImageToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.emptyContentTextBox = new System.Windows.Forms.RichTextBox();
-            this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.blockContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.cmiCut = new System.Windows.Forms.ToolStripMenuItem();
             this.cmiCopy = new System.Windows.Forms.ToolStripMenuItem();
             this.cmiPaste = new System.Windows.Forms.ToolStripMenuItem();
@@ -95,7 +95,7 @@ namespace LiveMixApplication
             this.toolStrip.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.imgSlide)).BeginInit();
             this.imageCMS.SuspendLayout();
-            this.contextMenuStrip1.SuspendLayout();
+            this.blockContextMenu.SuspendLayout();
             this.tabProperties.SuspendLayout();
             this.tabInfo.SuspendLayout();
             this.menuStrip5.SuspendLayout();
@@ -370,7 +370,7 @@ namespace LiveMixApplication
             // 
             this.emptyContentTextBox.AutoWordSelection = true;
             this.emptyContentTextBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.emptyContentTextBox.ContextMenuStrip = this.contextMenuStrip1;
+            this.emptyContentTextBox.ContextMenuStrip = this.blockContextMenu;
             this.emptyContentTextBox.HideSelection = false;
             this.emptyContentTextBox.Location = new System.Drawing.Point(273, 96);
             this.emptyContentTextBox.Name = "emptyContentTextBox";
@@ -379,9 +379,9 @@ namespace LiveMixApplication
             this.emptyContentTextBox.Text = "";
             this.emptyContentTextBox.Visible = false;
             // 
-            // contextMenuStrip1
+            // blockContextMenu
             // 
-            this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.blockContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.cmiCut,
             this.cmiCopy,
             this.cmiPaste,
@@ -392,8 +392,8 @@ namespace LiveMixApplication
             this.cmiClone,
             this.cmiLayerProperties,
             this.delNodeCtxBtn});
-            this.contextMenuStrip1.Name = "moveNodeUpCtxBtn";
-            this.contextMenuStrip1.Size = new System.Drawing.Size(211, 214);
+            this.blockContextMenu.Name = "moveNodeUpCtxBtn";
+            this.blockContextMenu.Size = new System.Drawing.Size(211, 214);
             // 
             // cmiCut
             // 
@@ -1032,7 +1032,7 @@ namespace LiveMixApplication
             this.toolStrip.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.imgSlide)).EndInit();
             this.imageCMS.ResumeLayout(false);
-            this.contextMenuStrip1.ResumeLayout(false);
+            this.blockContextMenu.ResumeLayout(false);
             this.tabProperties.ResumeLayout(false);
             this.tabInfo.ResumeLayout(false);
             this.tabInfo.PerformLayout();
@@ -1412,13 +1412,13 @@ namespace LiveMixApplication
             this.splitSlideToolStripMenuItem.Name = "splitSlideToolStripMenuItem";
             this.splitSlideToolStripMenuItem.Text = "Split Slide Here";
             this.splitSlideToolStripMenuItem.Click += new System.EventHandler(this.splitSlideToolStripMenuItem_Click);
-            this.contextMenuStrip1.Items.Add(this.splitSlideToolStripMenuItem);
+            this.blockContextMenu.Items.Add(this.splitSlideToolStripMenuItem);
             // 
             // insertTagToolStripMenuItem
             // 
             this.insertTagToolStripMenuItem.Name = "insertTagToolStripMenuItem";
             this.insertTagToolStripMenuItem.Text = "Insert Tag";
-            this.contextMenuStrip1.Items.Add(this.insertTagToolStripMenuItem);
+            this.blockContextMenu.Items.Add(this.insertTagToolStripMenuItem);
             // 
             // tagClearToolStripMenuItem
             // 
@@ -1490,7 +1490,7 @@ namespace LiveMixApplication
         private System.Windows.Forms.ToolStripMenuItem selectBackgroundImageToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem removeBackgroundImageToolStripMenuItem;
         private System.Windows.Forms.RichTextBox emptyContentTextBox;
-        private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
+        private System.Windows.Forms.ContextMenuStrip blockContextMenu;
         private System.Windows.Forms.ToolStripMenuItem cmiCut;
         private System.Windows.Forms.ToolStripMenuItem cmiCopy;
         private System.Windows.Forms.ToolStripMenuItem cmiPaste;

@@ -324,7 +324,7 @@ namespace LiveMixApplication
                     panel.MouseUp += new MouseEventHandler(panel_MouseUp);
                     // Panels start hidden and are shown only after bounds and colour are set, so a
                     // half-placed outline is never drawn.
-                    panel.ContextMenuStrip = contextMenuStrip1;
+                    panel.ContextMenuStrip = blockContextMenu;
                 }
 
 
@@ -445,7 +445,7 @@ namespace LiveMixApplication
                 rtbEditBlock.BackColor = Color.FromArgb(255, 64, 64, 64);
                 rtbEditBlock.Dock = DockStyle.Fill;
 
-                rtbEditBlock.ContextMenuStrip = contextMenuStrip1;
+                rtbEditBlock.ContextMenuStrip = blockContextMenu;
                 rtbEditBlock.AutoWordSelection = true;
                 rtbEditBlock.HideSelection = false;
                 // ZoomFactor is reset to 1 before loading the RTF, then set to the preview scale
