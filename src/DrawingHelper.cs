@@ -17,18 +17,18 @@ namespace LiveMixApplication
 		public static Rect ScaleRectToFitContainer(this Rect Container, Rect rect)
 		{
 			Rect result = default(Rect);
-			double num = (double)rect.Width / (double)Container.Width;
-			double num2 = (double)rect.Height / (double)Container.Height;
+			double num = rect.Width / Container.Width;
+			double num2 = rect.Height / Container.Height;
 			if (num > num2)
 			{
-				result.Height = (double)rect.Height / num;
-				result.Width = (double)rect.Width / num;
+				result.Height = rect.Height / num;
+				result.Width = rect.Width / num;
 				result.Y = (Container.Height - result.Height) / 2.0;
 			}
 			else
 			{
-				result.Height = (double)rect.Height / num2;
-				result.Width = (double)rect.Width / num2;
+				result.Height = rect.Height / num2;
+				result.Width = rect.Width / num2;
 				result.X = (Container.Width - result.Width) / 2.0;
 			}
 			return result;
@@ -41,18 +41,18 @@ namespace LiveMixApplication
 		public static Rect ScaleRectToFillContainer(this Rect Container, Rect rect)
 		{
 			Rect result = default(Rect);
-			double num = (double)rect.Width / (double)Container.Width;
-			double num2 = (double)rect.Height / (double)Container.Height;
+			double num = rect.Width / Container.Width;
+			double num2 = rect.Height / Container.Height;
 			if (num < num2)
 			{
-				result.Height = (double)rect.Height / num;
-				result.Width = (double)rect.Width / num;
+				result.Height = rect.Height / num;
+				result.Width = rect.Width / num;
 				result.Y = (Container.Height - result.Height) / 2.0;
 			}
 			else
 			{
-				result.Height = (double)rect.Height / num2;
-				result.Width = (double)rect.Width / num2;
+				result.Height = rect.Height / num2;
+				result.Width = rect.Width / num2;
 				result.X = (Container.Width - result.Width) / 2.0;
 			}
 			return result;
