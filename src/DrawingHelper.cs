@@ -17,18 +17,18 @@ namespace LiveMixApplication
 		public static Rect ScaleRectToFitContainer(this Rect Container, Rect rect)
 		{
 			Rect result = default(Rect);
-			double num = rect.Width / Container.Width;
-			double num2 = rect.Height / Container.Height;
-			if (num > num2)
+			double widthRatio = rect.Width / Container.Width;
+			double heightRatio = rect.Height / Container.Height;
+			if (widthRatio > heightRatio)
 			{
-				result.Height = rect.Height / num;
-				result.Width = rect.Width / num;
+				result.Height = rect.Height / widthRatio;
+				result.Width = rect.Width / widthRatio;
 				result.Y = (Container.Height - result.Height) / 2.0;
 			}
 			else
 			{
-				result.Height = rect.Height / num2;
-				result.Width = rect.Width / num2;
+				result.Height = rect.Height / heightRatio;
+				result.Width = rect.Width / heightRatio;
 				result.X = (Container.Width - result.Width) / 2.0;
 			}
 			return result;
@@ -41,18 +41,18 @@ namespace LiveMixApplication
 		public static Rect ScaleRectToFillContainer(this Rect Container, Rect rect)
 		{
 			Rect result = default(Rect);
-			double num = rect.Width / Container.Width;
-			double num2 = rect.Height / Container.Height;
-			if (num < num2)
+			double widthRatio = rect.Width / Container.Width;
+			double heightRatio = rect.Height / Container.Height;
+			if (widthRatio < heightRatio)
 			{
-				result.Height = rect.Height / num;
-				result.Width = rect.Width / num;
+				result.Height = rect.Height / widthRatio;
+				result.Width = rect.Width / widthRatio;
 				result.Y = (Container.Height - result.Height) / 2.0;
 			}
 			else
 			{
-				result.Height = rect.Height / num2;
-				result.Width = rect.Width / num2;
+				result.Height = rect.Height / heightRatio;
+				result.Width = rect.Width / heightRatio;
 				result.X = (Container.Width - result.Width) / 2.0;
 			}
 			return result;
