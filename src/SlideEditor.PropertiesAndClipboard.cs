@@ -433,8 +433,7 @@ namespace LiveMixApplication
 					// Clipboard is cleared first so only the block data, under its custom format
 					// name, is on it.
 					Clipboard.Clear();
-					var ss = System.Text.Encoding.UTF8.GetString(str.ToArray());
-					Clipboard.SetData("LiveMixRenderBlock", ss);
+					Clipboard.SetData("LiveMixRenderBlock", System.Text.Encoding.UTF8.GetString(str.ToArray()));
 				}
 			}
 			catch (System.Exception x)
@@ -465,9 +464,7 @@ namespace LiveMixApplication
 				{
 					XmlSerializer sr = new XmlSerializer(typeof(RenderBlock));
 
-					var s = Clipboard.GetData("LiveMixRenderBlock").ToString();
-
-					using (var str = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(s)))
+					using (var str = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(Clipboard.GetData("LiveMixRenderBlock").ToString())))
 					{
 						RenderBlock block = (RenderBlock)sr.Deserialize(str);
 
