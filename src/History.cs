@@ -198,8 +198,7 @@ namespace LiveMixApplication
                 // so a second one is not recorded.
                 if (HistoryIdx > 0 && Updates[HistoryIdx - 1].Action == Update.ActionType.UndoPoint)
                     return; // Don't save multi-undo steps
-                Update NewUpdate = new Update(Update.ActionType.UndoPoint, Text, -1, -1);
-                AddUpdate(NewUpdate);
+                AddUpdate(new Update(Update.ActionType.UndoPoint, Text, -1, -1));
             }
             catch (Exception ex)
             {
