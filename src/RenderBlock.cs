@@ -649,7 +649,7 @@ namespace LiveMixApplication
                 // to Bounds as still images are.
                 RenderTargetBitmap Target = new RenderTargetBitmap(_VideoGenerator.NaturalVideoWidth, _VideoGenerator.NaturalVideoHeight, 96d, 96d, PixelFormats.Default);
                 DrawingContext Ctx = Vis.RenderOpen();
-                System.Windows.Rect NormalRect = new System.Windows.Rect(0, 0, (double)_VideoGenerator.NaturalVideoWidth, (double)_VideoGenerator.NaturalVideoHeight);
+                System.Windows.Rect NormalRect = new System.Windows.Rect(0, 0, _VideoGenerator.NaturalVideoWidth, _VideoGenerator.NaturalVideoHeight);
                 Ctx.DrawVideo(this._VideoGenerator, NormalRect);
                 Ctx.Close();
                 Target.Render(Vis);
