@@ -31,8 +31,7 @@ namespace OfficePickers.Util
             this.parent = parent;
             // Form.Location is in screen coordinates, so the parent-relative start point is
             // converted first; StartPosition is Manual so Show keeps this location.
-            Point location = parent.PointToScreen(startLocation);
-            this.Location = location;
+            this.Location = parent.PointToScreen(startLocation);
             // Only the width is set here; the height stays at the current client height, 266
             // unless changed.
             Width = width;
