@@ -284,7 +284,7 @@ namespace LiveMixApplication
             return false;
         }
 
-        private void pastToolStripMenuItem_TextOnly_Click(object sender, EventArgs e)
+        private void tagClearToolStripMenuItem_Click(object sender, EventArgs e)
         {
             try
             {
@@ -299,7 +299,7 @@ namespace LiveMixApplication
             }
         }
 
-        private void pastToolStripMenuItem1_ChangeKey_Click(object sender, EventArgs e)
+        private void tagKeyToolStripMenuItem_Click(object sender, EventArgs e)
         {
             try
             {
@@ -312,7 +312,7 @@ namespace LiveMixApplication
             }
         }
 
-        private void pasteToolStripMenuItem_NameTag_Click(object sender, EventArgs e)
+        private void tagNameTagToolStripMenuItem_Click(object sender, EventArgs e)
         {
             try
             {
@@ -325,7 +325,7 @@ namespace LiveMixApplication
             }
         }
 
-        private void pasteToolStripMenuItem_BackgroundText_Click(object sender, EventArgs e)
+        private void tagBackgroundToolStripMenuItem_Click(object sender, EventArgs e)
         {
             try
             {

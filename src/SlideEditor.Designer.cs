@@ -1424,28 +1424,28 @@ namespace LiveMixApplication
             // 
             this.tagClearToolStripMenuItem.Name = "tagClearToolStripMenuItem";
             this.tagClearToolStripMenuItem.Text = "{Clear}";
-            this.tagClearToolStripMenuItem.Click += new System.EventHandler(this.pastToolStripMenuItem_TextOnly_Click);
+            this.tagClearToolStripMenuItem.Click += new System.EventHandler(this.tagClearToolStripMenuItem_Click);
             this.insertTagToolStripMenuItem.DropDownItems.Add(this.tagClearToolStripMenuItem);
             // 
             // tagKeyToolStripMenuItem
             // 
             this.tagKeyToolStripMenuItem.Name = "tagKeyToolStripMenuItem";
             this.tagKeyToolStripMenuItem.Text = "{Key=N}";
-            this.tagKeyToolStripMenuItem.Click += new System.EventHandler(this.pastToolStripMenuItem1_ChangeKey_Click);
+            this.tagKeyToolStripMenuItem.Click += new System.EventHandler(this.tagKeyToolStripMenuItem_Click);
             this.insertTagToolStripMenuItem.DropDownItems.Add(this.tagKeyToolStripMenuItem);
             // 
             // tagNameTagToolStripMenuItem
             // 
             this.tagNameTagToolStripMenuItem.Name = "tagNameTagToolStripMenuItem";
             this.tagNameTagToolStripMenuItem.Text = "{NameTag}";
-            this.tagNameTagToolStripMenuItem.Click += new System.EventHandler(this.pasteToolStripMenuItem_NameTag_Click);
+            this.tagNameTagToolStripMenuItem.Click += new System.EventHandler(this.tagNameTagToolStripMenuItem_Click);
             this.insertTagToolStripMenuItem.DropDownItems.Add(this.tagNameTagToolStripMenuItem);
             // 
             // tagBackgroundToolStripMenuItem
             // 
             this.tagBackgroundToolStripMenuItem.Name = "tagBackgroundToolStripMenuItem";
             this.tagBackgroundToolStripMenuItem.Text = "{Background=No}";
-            this.tagBackgroundToolStripMenuItem.Click += new System.EventHandler(this.pasteToolStripMenuItem_BackgroundText_Click);
+            this.tagBackgroundToolStripMenuItem.Click += new System.EventHandler(this.tagBackgroundToolStripMenuItem_Click);
             this.insertTagToolStripMenuItem.DropDownItems.Add(this.tagBackgroundToolStripMenuItem);
             // 
             // newRenderBlockToolStripMenuItem
