@@ -811,11 +811,11 @@ namespace LiveMixApplication
 				}
 				// The box holds seconds while AutoAdvance holds milliseconds, e.g. "2.5" becomes
 				// 2500; an unparsable entry yields 0, which leaves the box empty.
-				double dTmp = CurrentEditSlide.AutoAdvance / 1000.0;
-				double.TryParse(nudAutoAdvance.Text, out dTmp);
+				double autoAdvanceTime = CurrentEditSlide.AutoAdvance / 1000.0;
+				double.TryParse(nudAutoAdvance.Text, out autoAdvanceTime);
 				// Negative entries are turned positive, so "-3" is stored as 3000.
-				dTmp = Math.Abs(dTmp);
-				CurrentEditSlide.AutoAdvance = (int)(dTmp * 1000.0);
+				autoAdvanceTime = Math.Abs(autoAdvanceTime);
+				CurrentEditSlide.AutoAdvance = (int)(autoAdvanceTime * 1000.0);
 				if (CurrentEditSlide.AutoAdvance > 0)
 				{
 					nudAutoAdvance.Text = (CurrentEditSlide.AutoAdvance / 1000.0).ToString("0.0##");
