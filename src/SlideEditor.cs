@@ -490,7 +490,7 @@ namespace LiveMixApplication
                 if (e.KeyCode == Keys.Enter && e.Control)
                 {
                     e.Handled = true;
-                    btnApply_Click(sender, e);
+                    CommitTextEdit();
                 }
             }
             catch (Exception ex)
@@ -755,11 +755,6 @@ namespace LiveMixApplication
         }
 
         bool IgnorePropertyChanges;
-
-        void btnApply_Click(object sender, EventArgs e)
-        {
-            CommitTextEdit();
-        }
 
         void UpdatePropertyBlockProperties()
         {
