@@ -31,7 +31,7 @@ namespace LiveMixApplication
             this.selectBackgroundImageToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.removeBackgroundImageToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.emptyContentTextBox = new System.Windows.Forms.RichTextBox();
-            this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.blockContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.cmiCut = new System.Windows.Forms.ToolStripMenuItem();
             this.cmiCopy = new System.Windows.Forms.ToolStripMenuItem();
             this.cmiPaste = new System.Windows.Forms.ToolStripMenuItem();
@@ -95,7 +95,7 @@ namespace LiveMixApplication
             this.toolStrip.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.imgSlide)).BeginInit();
             this.imageCMS.SuspendLayout();
-            this.contextMenuStrip1.SuspendLayout();
+            this.blockContextMenu.SuspendLayout();
             this.tabProperties.SuspendLayout();
             this.tabInfo.SuspendLayout();
             this.menuStrip5.SuspendLayout();
@@ -370,7 +370,7 @@ namespace LiveMixApplication
             // 
             this.emptyContentTextBox.AutoWordSelection = true;
             this.emptyContentTextBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.emptyContentTextBox.ContextMenuStrip = this.contextMenuStrip1;
+            this.emptyContentTextBox.ContextMenuStrip = this.blockContextMenu;
             this.emptyContentTextBox.HideSelection = false;
             this.emptyContentTextBox.Location = new System.Drawing.Point(273, 96);
             this.emptyContentTextBox.Name = "emptyContentTextBox";
@@ -379,9 +379,9 @@ namespace LiveMixApplication
             this.emptyContentTextBox.Text = "";
             this.emptyContentTextBox.Visible = false;
             // 
-            // contextMenuStrip1
+            // blockContextMenu
             // 
-            this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.blockContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.cmiCut,
             this.cmiCopy,
             this.cmiPaste,
@@ -392,8 +392,8 @@ namespace LiveMixApplication
             this.cmiClone,
             this.cmiLayerProperties,
             this.delNodeCtxBtn});
-            this.contextMenuStrip1.Name = "moveNodeUpCtxBtn";
-            this.contextMenuStrip1.Size = new System.Drawing.Size(211, 214);
+            this.blockContextMenu.Name = "moveNodeUpCtxBtn";
+            this.blockContextMenu.Size = new System.Drawing.Size(211, 214);
             // 
             // cmiCut
             // 
@@ -491,7 +491,7 @@ namespace LiveMixApplication
             this.delNodeCtxBtn.Name = "delNodeCtxBtn";
             this.delNodeCtxBtn.Size = new System.Drawing.Size(210, 22);
             this.delNodeCtxBtn.Text = "Delete";
-            this.delNodeCtxBtn.Click += new System.EventHandler(this.deleteSlide);
+            this.delNodeCtxBtn.Click += new System.EventHandler(this.deleteBlock_Click);
             // 
             // lblSlideName
             // 
@@ -798,7 +798,7 @@ namespace LiveMixApplication
             this.deleteImageToolStripMenuItem.Name = "deleteImageToolStripMenuItem";
             this.deleteImageToolStripMenuItem.Size = new System.Drawing.Size(154, 22);
             this.deleteImageToolStripMenuItem.Text = "Delete";
-            this.deleteImageToolStripMenuItem.Click += new System.EventHandler(this.deleteSlide);
+            this.deleteImageToolStripMenuItem.Click += new System.EventHandler(this.deleteBlock_Click);
             // 
             // textTab
             // 
@@ -1007,7 +1007,7 @@ namespace LiveMixApplication
             this.deleteToolStripMenuItem.Name = "deleteToolStripMenuItem";
             this.deleteToolStripMenuItem.Size = new System.Drawing.Size(164, 22);
             this.deleteToolStripMenuItem.Text = "Delete";
-            this.deleteToolStripMenuItem.Click += new System.EventHandler(this.deleteSlide);
+            this.deleteToolStripMenuItem.Click += new System.EventHandler(this.deleteBlock_Click);
             // 
             // saveSlideGroupAsToolStripMenuItem2
             // 
@@ -1032,7 +1032,7 @@ namespace LiveMixApplication
             this.toolStrip.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.imgSlide)).EndInit();
             this.imageCMS.ResumeLayout(false);
-            this.contextMenuStrip1.ResumeLayout(false);
+            this.blockContextMenu.ResumeLayout(false);
             this.tabProperties.ResumeLayout(false);
             this.tabInfo.ResumeLayout(false);
             this.tabInfo.PerformLayout();
@@ -1087,7 +1087,7 @@ namespace LiveMixApplication
             this.tbSlideGroupWidth = new System.Windows.Forms.TextBox();
             this.lblSlideGroupSizeX = new System.Windows.Forms.Label();
             this.tbSlideGroupHeight = new System.Windows.Forms.TextBox();
-            this.t5cxr71hJJ = new System.Windows.Forms.ToolStripMenuItem();
+            this.newSlideToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.saveAsTemplateToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.lblObjOutlineWidth = new System.Windows.Forms.Label();
             this.tbObjOutlineWidth = new System.Windows.Forms.TextBox();
@@ -1101,7 +1101,7 @@ namespace LiveMixApplication
             this.tagNameTagToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.tagBackgroundToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.newRenderBlockToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btnAddAudio = new System.Windows.Forms.Button();
             this.cmTransition = new System.Windows.Forms.Button();
             this.tabInfo.SuspendLayout();
             this.slideTab.SuspendLayout();
@@ -1198,16 +1198,16 @@ namespace LiveMixApplication
             this.tbSlideGroupSound.Size = new System.Drawing.Size(522, 20);
             this.tabInfo.Controls.Add(this.tbSlideGroupSound);
             // 
-            // button1
+            // btnAddAudio
             // 
-            this.button1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.button1.Location = new System.Drawing.Point(619, 135);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(23, 23);
-            this.button1.Text = "...";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
-            this.tabInfo.Controls.Add(this.button1);
+            this.btnAddAudio.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnAddAudio.Location = new System.Drawing.Point(619, 135);
+            this.btnAddAudio.Name = "btnAddAudio";
+            this.btnAddAudio.Size = new System.Drawing.Size(23, 23);
+            this.btnAddAudio.Text = "...";
+            this.btnAddAudio.UseVisualStyleBackColor = true;
+            this.btnAddAudio.Click += new System.EventHandler(this.btnAddAudio_Click);
+            this.tabInfo.Controls.Add(this.btnAddAudio);
             // 
             // ckGroupAutoSave
             // 
@@ -1353,11 +1353,11 @@ namespace LiveMixApplication
             this.tbSlideGroupHeight.Leave += new System.EventHandler(this.updateRenderBlockSizeValues);
             this.slideTab.Controls.Add(this.tbSlideGroupHeight);
             // 
-            // t5cxr71hJJ
+            // newSlideToolStripMenuItem
             // 
-            this.t5cxr71hJJ.Name = "t5cxr71hJJ";
-            this.t5cxr71hJJ.Text = "New Slide";
-            this.fileToolStripMenuItemSlideMode.DropDownItems.Add(this.t5cxr71hJJ);
+            this.newSlideToolStripMenuItem.Name = "newSlideToolStripMenuItem";
+            this.newSlideToolStripMenuItem.Text = "New Slide";
+            this.fileToolStripMenuItemSlideMode.DropDownItems.Add(this.newSlideToolStripMenuItem);
             this.fileToolStripMenuItemSlideMode.DropDownOpening += new System.EventHandler(this.newSlideToolstripMenuitem_DropDownOpening);
             // 
             // saveAsTemplateToolStripMenuItem
@@ -1412,40 +1412,40 @@ namespace LiveMixApplication
             this.splitSlideToolStripMenuItem.Name = "splitSlideToolStripMenuItem";
             this.splitSlideToolStripMenuItem.Text = "Split Slide Here";
             this.splitSlideToolStripMenuItem.Click += new System.EventHandler(this.splitSlideToolStripMenuItem_Click);
-            this.contextMenuStrip1.Items.Add(this.splitSlideToolStripMenuItem);
+            this.blockContextMenu.Items.Add(this.splitSlideToolStripMenuItem);
             // 
             // insertTagToolStripMenuItem
             // 
             this.insertTagToolStripMenuItem.Name = "insertTagToolStripMenuItem";
             this.insertTagToolStripMenuItem.Text = "Insert Tag";
-            this.contextMenuStrip1.Items.Add(this.insertTagToolStripMenuItem);
+            this.blockContextMenu.Items.Add(this.insertTagToolStripMenuItem);
             // 
             // tagClearToolStripMenuItem
             // 
             this.tagClearToolStripMenuItem.Name = "tagClearToolStripMenuItem";
             this.tagClearToolStripMenuItem.Text = "{Clear}";
-            this.tagClearToolStripMenuItem.Click += new System.EventHandler(this.pastToolStripMenuItem_TextOnly_Click);
+            this.tagClearToolStripMenuItem.Click += new System.EventHandler(this.tagClearToolStripMenuItem_Click);
             this.insertTagToolStripMenuItem.DropDownItems.Add(this.tagClearToolStripMenuItem);
             // 
             // tagKeyToolStripMenuItem
             // 
             this.tagKeyToolStripMenuItem.Name = "tagKeyToolStripMenuItem";
             this.tagKeyToolStripMenuItem.Text = "{Key=N}";
-            this.tagKeyToolStripMenuItem.Click += new System.EventHandler(this.pastToolStripMenuItem1_ChangeKey_Click);
+            this.tagKeyToolStripMenuItem.Click += new System.EventHandler(this.tagKeyToolStripMenuItem_Click);
             this.insertTagToolStripMenuItem.DropDownItems.Add(this.tagKeyToolStripMenuItem);
             // 
             // tagNameTagToolStripMenuItem
             // 
             this.tagNameTagToolStripMenuItem.Name = "tagNameTagToolStripMenuItem";
             this.tagNameTagToolStripMenuItem.Text = "{NameTag}";
-            this.tagNameTagToolStripMenuItem.Click += new System.EventHandler(this.pasteToolStripMenuItem_NameTag_Click);
+            this.tagNameTagToolStripMenuItem.Click += new System.EventHandler(this.tagNameTagToolStripMenuItem_Click);
             this.insertTagToolStripMenuItem.DropDownItems.Add(this.tagNameTagToolStripMenuItem);
             // 
             // tagBackgroundToolStripMenuItem
             // 
             this.tagBackgroundToolStripMenuItem.Name = "tagBackgroundToolStripMenuItem";
             this.tagBackgroundToolStripMenuItem.Text = "{Background=No}";
-            this.tagBackgroundToolStripMenuItem.Click += new System.EventHandler(this.pasteToolStripMenuItem_BackgroundText_Click);
+            this.tagBackgroundToolStripMenuItem.Click += new System.EventHandler(this.tagBackgroundToolStripMenuItem_Click);
             this.insertTagToolStripMenuItem.DropDownItems.Add(this.tagBackgroundToolStripMenuItem);
             // 
             // newRenderBlockToolStripMenuItem
@@ -1490,7 +1490,7 @@ namespace LiveMixApplication
         private System.Windows.Forms.ToolStripMenuItem selectBackgroundImageToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem removeBackgroundImageToolStripMenuItem;
         private System.Windows.Forms.RichTextBox emptyContentTextBox;
-        private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
+        private System.Windows.Forms.ContextMenuStrip blockContextMenu;
         private System.Windows.Forms.ToolStripMenuItem cmiCut;
         private System.Windows.Forms.ToolStripMenuItem cmiCopy;
         private System.Windows.Forms.ToolStripMenuItem cmiPaste;
@@ -1574,7 +1574,7 @@ namespace LiveMixApplication
         private System.Windows.Forms.TextBox tbSlideGroupWidth;
         private System.Windows.Forms.Label lblSlideGroupSizeX;
         private System.Windows.Forms.TextBox tbSlideGroupHeight;
-        private System.Windows.Forms.ToolStripMenuItem t5cxr71hJJ;
+        private System.Windows.Forms.ToolStripMenuItem newSlideToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem saveAsTemplateToolStripMenuItem;
         private System.Windows.Forms.Label lblObjOutlineWidth;
         private System.Windows.Forms.TextBox tbObjOutlineWidth;

@@ -23,7 +23,7 @@ namespace LiveMixApplication
         private ToolStripColorPicker toolStripColorPicker1;
         private Label label1;
         private ToolStripButton toolStripButton6;
-        private Button button1;
+        private Button btnAddAudio;
         private TextBox textBox1;
         private Label label2;
         private ComboBox comboBox1;
@@ -145,7 +145,7 @@ namespace LiveMixApplication
 
                         SetupEditor();
                         tabProperties.SelectedTab = slideTab;
-                        textBox1_TextChanged(CurrentEditSlide, new EventArgs());
+                        CurrentEditSlide_Changed(CurrentEditSlide, new EventArgs());
                         UpdatePropertyTabs();
                     }
 
@@ -324,7 +324,7 @@ namespace LiveMixApplication
                     panel.MouseUp += new MouseEventHandler(panel_MouseUp);
                     // Panels start hidden and are shown only after bounds and colour are set, so a
                     // half-placed outline is never drawn.
-                    panel.ContextMenuStrip = contextMenuStrip1;
+                    panel.ContextMenuStrip = blockContextMenu;
                 }
 
 
@@ -445,7 +445,7 @@ namespace LiveMixApplication
                 rtbEditBlock.BackColor = Color.FromArgb(255, 64, 64, 64);
                 rtbEditBlock.Dock = DockStyle.Fill;
 
-                rtbEditBlock.ContextMenuStrip = contextMenuStrip1;
+                rtbEditBlock.ContextMenuStrip = blockContextMenu;
                 rtbEditBlock.AutoWordSelection = true;
                 rtbEditBlock.HideSelection = false;
                 // ZoomFactor is reset to 1 before loading the RTF, then set to the preview scale
@@ -464,8 +464,8 @@ namespace LiveMixApplication
 
                 // Handlers are attached only after RefreshRTBSelectionSettings has run, so the
                 // initial toolbar sync does not fire SelectionChanged through this path.
-                rtbEditBlock.SelectionChanged += new EventHandler(myRichTextBox1_SelectionChanged);
-                rtbEditBlock.KeyDown += new KeyEventHandler(myRichTextBox1_KeyDown);
+                rtbEditBlock.SelectionChanged += new EventHandler(rtbEditBlock_SelectionChanged);
+                rtbEditBlock.KeyDown += new KeyEventHandler(rtbEditBlock_KeyDown);
 
 
                 tabProperties.SelectedTab = textTab;
@@ -490,7 +490,7 @@ namespace LiveMixApplication
                 if (e.KeyCode == Keys.Enter && e.Control)
                 {
                     e.Handled = true;
-                    btnApply_Click(sender, e);
+                    CommitTextEdit();
                 }
             }
             catch (Exception ex)
@@ -754,40 +754,7 @@ namespace LiveMixApplication
             }
         }
 
-        void toolStripComboBox1_Click(object sender, EventArgs e)
-        {
-            UpdateRTBFont();
-        }
-
-        void toolStripComboBox2_LostFocus(object sender, EventArgs e)
-        {
-            UpdateRTBFont();
-        }
-
         bool IgnorePropertyChanges;
-
-        // The same guard under its other name: a handler that sets it also keeps the others from
-        // recording while it changes their controls.
-        bool IZOTrnrEn3
-        {
-            get { return IgnorePropertyChanges; }
-            set { IgnorePropertyChanges = value; }
-        }
-
-        void myRichTextBox1_SelectionChanged(object sender, EventArgs e)
-        {
-            rtbEditBlock_SelectionChanged(sender, e);
-        }
-
-        void myRichTextBox1_KeyDown(object sender, KeyEventArgs e)
-        {
-            rtbEditBlock_KeyDown(sender, e);
-        }
-
-        void btnApply_Click(object sender, EventArgs e)
-        {
-            CommitTextEdit();
-        }
 
         void UpdatePropertyBlockProperties()
         {
@@ -804,7 +771,7 @@ namespace LiveMixApplication
             RefreshRTBSelectionSettings();
         }
 
-        void textBox1_TextChanged(object sender, EventArgs e)
+        void CurrentEditSlide_Changed(object sender, EventArgs e)
         {
             UpdateEditText();
         }
@@ -812,11 +779,6 @@ namespace LiveMixApplication
         void SetupSlides(Panel panel)
         {
             SetupEditor();
-        }
-
-        void NipT3dg29K(object sender, EventArgs e)
-        {
-            tbWidth_TextChanged(sender, e);
         }
 
         /// <summary>
@@ -889,7 +851,7 @@ namespace LiveMixApplication
             tabProperties.SelectedTab = textTab;
         }
 
-        void deleteSlide(object sender, EventArgs e)
+        void deleteBlock_Click(object sender, EventArgs e)
         {
             menuDeleteObj_Click(sender, e);
         }
@@ -936,7 +898,7 @@ namespace LiveMixApplication
 
         void fontComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            toolStripComboBox1_Click(sender, e);
+            UpdateRTBFont();
         }
 
         void fontComboBox_Leave(object sender, EventArgs e)
@@ -946,12 +908,12 @@ namespace LiveMixApplication
 
         void fontSizeComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            toolStripComboBox2_LostFocus(sender, e);
+            UpdateRTBFont();
         }
 
         void fontSizeComboBox_Leave(object sender, EventArgs e)
         {
-            toolStripComboBox2_LostFocus(sender, e);
+            UpdateRTBFont();
         }
 
         void fontColorCB_SelectedColorChanged(object sender, EventArgs e)
@@ -1007,7 +969,7 @@ namespace LiveMixApplication
 
         void textWindowBounds_Leave(object sender, EventArgs e)
         {
-            tbShadowX_ValidStringTyped(sender, e);
+            updateRenderBlockBounds(sender, e);
         }
 
         void titleTab_SelectedIndexChanged(object sender, EventArgs e)

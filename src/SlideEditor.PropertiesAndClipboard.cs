@@ -13,14 +13,14 @@ namespace LiveMixApplication
 			// The flag stops handlers from re-entering when they set control values themselves,
 			// such as unchecking the other box below; every handler that sets it must clear it in
 			// finally.
-			if (IZOTrnrEn3) // only allow one update thread
+			if (IgnorePropertyChanges) // only allow one update thread
 			{
 				return;
 			}
 
 			try
 			{
-				IZOTrnrEn3 = true;
+				IgnorePropertyChanges = true;
 
 				MainWindow.TheMainWindow.Cursor = Cursors.WaitCursor;
 
@@ -65,7 +65,7 @@ namespace LiveMixApplication
 			}
 			finally
 			{
-				IZOTrnrEn3 = false;
+				IgnorePropertyChanges = false;
 
 				MainWindow.TheMainWindow.Cursor = Cursors.Default;
 			}
@@ -73,7 +73,7 @@ namespace LiveMixApplication
 
 		private void chkApplyToGroup_CheckedChanged(object sender, System.EventArgs e)
 		{
-			NipT3dg29K(sender, e);
+			copyBackgroundSettingsToGroup(sender, e);
 		}
 
 		private void MediaSlideEditor_Enter(object sender, System.EventArgs e)
@@ -107,9 +107,9 @@ namespace LiveMixApplication
 		{
 			try
 			{
-				t5cxr71hJJ.DropDown = MainWindow.TheMainWindow.ScriptView.RefreshTemplateMenu();
+				newSlideToolStripMenuItem.DropDown = MainWindow.TheMainWindow.ScriptView.RefreshTemplateMenu();
 				// Reassigning the same drop-down makes the menu pick up the rebuilt template list.
-				t5cxr71hJJ.DropDown = t5cxr71hJJ.DropDown; // force update
+				newSlideToolStripMenuItem.DropDown = newSlideToolStripMenuItem.DropDown; // force update
 			}
 			catch (System.Exception x)
 			{
@@ -143,7 +143,7 @@ namespace LiveMixApplication
 
 		private void updatePropertyInfoTabSetting(object sender, System.EventArgs e)
 		{
-			if (IZOTrnrEn3) // only allow one update thread
+			if (IgnorePropertyChanges) // only allow one update thread
 			{
 				return;
 			}
@@ -154,7 +154,7 @@ namespace LiveMixApplication
 				{
 					return;
 				}
-				IZOTrnrEn3 = true;
+				IgnorePropertyChanges = true;
 
 				// Process information tab
 				if (CurrentEditSlide != null && CurrentEditSlide.SlideGroup != null)
@@ -191,7 +191,7 @@ namespace LiveMixApplication
 			}
 			finally
 			{
-				IZOTrnrEn3 = false;
+				IgnorePropertyChanges = false;
 
 				MainWindow.TheMainWindow.Cursor = Cursors.Default;
 			}
@@ -199,7 +199,7 @@ namespace LiveMixApplication
 
 		private void updateRenderBlockValueTabSetting(object sender, System.EventArgs e)
 		{
-			if (IZOTrnrEn3) // only allow one update thread
+			if (IgnorePropertyChanges) // only allow one update thread
 			{
 				return;
 			}
@@ -226,7 +226,7 @@ namespace LiveMixApplication
 					return;
 				}
 
-				IZOTrnrEn3 = true;
+				IgnorePropertyChanges = true;
 
 				int x = block.ShadowOffset.Width;
 				int y = block.ShadowOffset.Height;
@@ -248,13 +248,13 @@ namespace LiveMixApplication
 			}
 			finally
 			{
-				IZOTrnrEn3 = false;
+				IgnorePropertyChanges = false;
 			}
 		}
 
 		private void updateRenderBlockTextRenderTabSetting(object sender, System.EventArgs e)
 		{
-			if (IZOTrnrEn3) // only allow one update thread
+			if (IgnorePropertyChanges) // only allow one update thread
 			{
 				return;
 			}
@@ -272,7 +272,7 @@ namespace LiveMixApplication
 					return;
 				}
 
-				IZOTrnrEn3 = true;
+				IgnorePropertyChanges = true;
 
 				double val = block.OutlineWidth;
 
@@ -288,7 +288,7 @@ namespace LiveMixApplication
 			}
 			finally
 			{
-				IZOTrnrEn3 = false;
+				IgnorePropertyChanges = false;
 			}
 		}
 
@@ -433,8 +433,7 @@ namespace LiveMixApplication
 					// Clipboard is cleared first so only the block data, under its custom format
 					// name, is on it.
 					Clipboard.Clear();
-					var ss = System.Text.Encoding.UTF8.GetString(str.ToArray());
-					Clipboard.SetData("LiveMixRenderBlock", ss);
+					Clipboard.SetData("LiveMixRenderBlock", System.Text.Encoding.UTF8.GetString(str.ToArray()));
 				}
 			}
 			catch (System.Exception x)
@@ -465,9 +464,7 @@ namespace LiveMixApplication
 				{
 					XmlSerializer sr = new XmlSerializer(typeof(RenderBlock));
 
-					var s = Clipboard.GetData("LiveMixRenderBlock").ToString();
-
-					using (var str = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(s)))
+					using (var str = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(Clipboard.GetData("LiveMixRenderBlock").ToString())))
 					{
 						RenderBlock block = (RenderBlock)sr.Deserialize(str);
 
@@ -498,13 +495,13 @@ namespace LiveMixApplication
 
 		private void chkSaveFile_CheckedChanged(object sender, System.EventArgs e)
 		{
-			if (IZOTrnrEn3)
+			if (IgnorePropertyChanges)
 			{
 				return;
 			}
 			try
 			{
-				IZOTrnrEn3 = true;
+				IgnorePropertyChanges = true;
 
 				if (ckGroupAutoSave.Checked)
 				{
@@ -522,19 +519,19 @@ namespace LiveMixApplication
 			}
 			finally
 			{
-				IZOTrnrEn3 = false;
+				IgnorePropertyChanges = false;
 			}
 		}
 
 		private void panelBackgroundColor_Click(object sender, System.EventArgs e)
 		{
-			if (IZOTrnrEn3)
+			if (IgnorePropertyChanges)
 			{
 				return;
 			}
 			try
 			{
-				IZOTrnrEn3 = true;
+				IgnorePropertyChanges = true;
 
 				MainWindow.TheMainWindow.Cursor = Cursors.WaitCursor;
 
@@ -575,7 +572,7 @@ namespace LiveMixApplication
 			}
 			finally
 			{
-				IZOTrnrEn3 = false;
+				IgnorePropertyChanges = false;
 
 				MainWindow.TheMainWindow.Cursor = Cursors.Default;
 			}
@@ -583,13 +580,13 @@ namespace LiveMixApplication
 
 		private void panelBackgroundColor_Scroll(object sender, System.EventArgs e)
 		{
-			if (IZOTrnrEn3)
+			if (IgnorePropertyChanges)
 			{
 				return;
 			}
 			try
 			{
-				IZOTrnrEn3 = true;
+				IgnorePropertyChanges = true;
 
 				// Scrolling over the colour box opens its drop-down list instead of changing the
 				// colour.
@@ -601,7 +598,7 @@ namespace LiveMixApplication
 			}
 			finally
 			{
-				IZOTrnrEn3 = false;
+				IgnorePropertyChanges = false;
 			}
 		}
 
@@ -610,7 +607,7 @@ namespace LiveMixApplication
 		/// </summary>
 		private void updateRenderBlockSizeValues(object sender, System.EventArgs e)
 		{
-			if (IZOTrnrEn3)
+			if (IgnorePropertyChanges)
 			{
 				return;
 			}
@@ -621,7 +618,7 @@ namespace LiveMixApplication
 				{
 					return;
 				}
-				IZOTrnrEn3 = true;
+				IgnorePropertyChanges = true;
 
 				MainWindow.TheMainWindow.Cursor = Cursors.WaitCursor;
 
@@ -660,7 +657,7 @@ namespace LiveMixApplication
 				MainWindow.History.UpdateSlideGroup(oldGroupXml, Program.XML<SlideGroup>(CurrentEditSlide.SlideGroup), CurrentEditSlide.SlideGroup.Index);
 				MainWindow.History.SetUndoPoint("Size changed");
 				// UpdatePropertyTabs returns at once while the flag is set, so it is cleared first.
-				IZOTrnrEn3 = false;
+				IgnorePropertyChanges = false;
 				UpdatePropertyTabs();
 			}
 			catch (System.Exception x)
@@ -669,15 +666,15 @@ namespace LiveMixApplication
 			}
 			finally
 			{
-				IZOTrnrEn3 = false;
+				IgnorePropertyChanges = false;
 
 				MainWindow.TheMainWindow.Cursor = Cursors.Default;
 			}
 		}
 
-		private void tbShadowX_ValidStringTyped(object sender, System.EventArgs e)
+		private void updateRenderBlockBounds(object sender, System.EventArgs e)
 		{
-			if (IZOTrnrEn3)
+			if (IgnorePropertyChanges)
 			{
 				return;
 			}
@@ -695,7 +692,7 @@ namespace LiveMixApplication
 					return;
 				}
 
-				IZOTrnrEn3 = true;
+				IgnorePropertyChanges = true;
 
 				// The current bounds are truncated to int before parsing; a field that fails to
 				// parse gives 0 for that value.
@@ -731,7 +728,7 @@ namespace LiveMixApplication
 			}
 			finally
 			{
-				IZOTrnrEn3 = false;
+				IgnorePropertyChanges = false;
 			}
 		}
 
@@ -747,9 +744,9 @@ namespace LiveMixApplication
 			}
 		}
 
-		private void tbWidth_TextChanged(object sender, System.EventArgs e)
+		private void copyBackgroundSettingsToGroup(object sender, System.EventArgs e)
 		{
-			if (IZOTrnrEn3)
+			if (IgnorePropertyChanges)
 			{
 				return;
 			}
@@ -759,7 +756,7 @@ namespace LiveMixApplication
 				// settings copied to every slide in the group.
 				if (ckAllSlides.Checked)
 				{
-					IZOTrnrEn3 = true;
+					IgnorePropertyChanges = true;
 
 					MainWindow.TheMainWindow.Cursor = Cursors.WaitCursor;
 					if (null != CurrentEditSlide)
@@ -790,7 +787,7 @@ namespace LiveMixApplication
 			}
 			finally
 			{
-				IZOTrnrEn3 = false;
+				IgnorePropertyChanges = false;
 
 				MainWindow.TheMainWindow.Cursor = Cursors.Default;
 			}
@@ -814,11 +811,11 @@ namespace LiveMixApplication
 				}
 				// The box holds seconds while AutoAdvance holds milliseconds, e.g. "2.5" becomes
 				// 2500; an unparsable entry yields 0, which leaves the box empty.
-				double dTmp = CurrentEditSlide.AutoAdvance / 1000.0;
-				double.TryParse(nudAutoAdvance.Text, out dTmp);
+				double autoAdvanceTime = CurrentEditSlide.AutoAdvance / 1000.0;
+				double.TryParse(nudAutoAdvance.Text, out autoAdvanceTime);
 				// Negative entries are turned positive, so "-3" is stored as 3000.
-				dTmp = Math.Abs(dTmp);
-				CurrentEditSlide.AutoAdvance = (int)(dTmp * 1000.0);
+				autoAdvanceTime = Math.Abs(autoAdvanceTime);
+				CurrentEditSlide.AutoAdvance = (int)(autoAdvanceTime * 1000.0);
 				if (CurrentEditSlide.AutoAdvance > 0)
 				{
 					nudAutoAdvance.Text = (CurrentEditSlide.AutoAdvance / 1000.0).ToString("0.0##");
