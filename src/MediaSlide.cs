@@ -217,7 +217,7 @@ namespace LiveMixApplication
         {
             try
             {
-                Program.WriteAppLog(1, "MediaSlide.DoUpdate: " + UpdateName);
+                Program.WriteAppLog(LogLevelNumber.Minor, "MediaSlide.DoUpdate: " + UpdateName);
                 if (SlideUpdated != null)
                 {
                     SlideUpdated(this, new EventArgs<string>(UpdateName));

@@ -106,7 +106,7 @@ namespace LiveMixApplication
         {
             try
             {
-                Program.WriteAppLog(1, "RenderBlock.DoUpdate: " + UpdateName);
+                Program.WriteAppLog(LogLevelNumber.Minor, "RenderBlock.DoUpdate: " + UpdateName);
                 if (RenderBlockUpdated != null)
                 {
                     RenderBlockUpdated(this, new EventArgs<string>(UpdateName));

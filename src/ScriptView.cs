@@ -971,7 +971,7 @@ namespace LiveMixApplication
 				if (Value is MediaSlide)
 				{
 					//Slide Drag
-					Program.WriteAppLog(1, "BEGIN OnBeginDrag");
+					Program.WriteAppLog(LogLevelNumber.Minor, "BEGIN OnBeginDrag");
 					var CopySlide = (MediaSlide)Value;
 
 					MainWindow.Viewer.NextSlide = CopySlide;
@@ -1359,7 +1359,7 @@ namespace LiveMixApplication
 						InsertSlideRow(CurrentSlideGroup.GridRow.Index + 1, ret);
 					else
 						InsertSlideRow(CurrentSlide.GridRow.Index + 1, ret);
-					Program.WriteAppLog(1, "BEGIN ScriptView.InsertSlide");
+					Program.WriteAppLog(LogLevelNumber.Minor, "BEGIN ScriptView.InsertSlide");
 					MainWindow.Viewer.NextSlide = ret;
                     FocusedItem = ret;
 					return ret;
@@ -1429,7 +1429,7 @@ namespace LiveMixApplication
                 }
                 if (firstSlide != null)
                 {
-                    Program.WriteAppLog(1, "BEGIN ScriptView.AddSlideGroup.firstSlide");
+                    Program.WriteAppLog(LogLevelNumber.Minor, "BEGIN ScriptView.AddSlideGroup.firstSlide");
                     MainWindow.Viewer.NextSlide = firstSlide;
                     FocusedItem = firstSlide;
                 }
@@ -1571,7 +1571,7 @@ namespace LiveMixApplication
 				MainWindow.TheMainWindow.ScriptView.RefreshView();
 				if (NewGroup.Slides.Count > 0)
 				{
-					Program.WriteAppLog(1, "BEGIN ScriptView.PasteSlideObject");
+					Program.WriteAppLog(LogLevelNumber.Minor, "BEGIN ScriptView.PasteSlideObject");
 					MainWindow.Viewer.NextSlide = NewGroup.Slides[0];
 					ScrollToFocusedItem();
 				}
@@ -1739,7 +1739,7 @@ namespace LiveMixApplication
 				}
                 if (NewSlideGroup.Slides.Count > 0)
                 {
-                    Program.WriteAppLog(1, "BEGIN ScriptView.AddSlideGroup.firstSlide");
+                    Program.WriteAppLog(LogLevelNumber.Minor, "BEGIN ScriptView.AddSlideGroup.firstSlide");
                     MainWindow.Viewer.NextSlide = NewSlideGroup.Slides[0];
                     FocusedItem = NewSlideGroup.Slides[0];
                 }
@@ -1950,7 +1950,7 @@ namespace LiveMixApplication
 						break;
 					SelIndex--;
 				}
-				Program.WriteAppLog(1, "BEGIN ScriptView.DeleteSelectedSlideGroups");
+				Program.WriteAppLog(LogLevelNumber.Minor, "BEGIN ScriptView.DeleteSelectedSlideGroups");
 				if (SelIndex >= 0)
 					MainWindow.Viewer.NextSlide = SlideGroupList.AllSlideGroups[SelIndex].Slides[0];
 				SlideGroupList.AllSlideGroups.DoUpdate("DeleteSelectedSlideGroups");
@@ -2060,7 +2060,7 @@ namespace LiveMixApplication
 						Grid.ClearSelection ();
 						if (group.Slides.Count > 0)
 						{
-							Program.WriteAppLog(1, "BEGIN ScriptView.PasteSlideGroups.group.Slides");
+							Program.WriteAppLog(LogLevelNumber.Minor, "BEGIN ScriptView.PasteSlideGroups.group.Slides");
 							MainWindow.Viewer.NextSlide = group.Slides[0];
 							FocusedItem = group.Slides[0];
 						}
@@ -2113,7 +2113,7 @@ namespace LiveMixApplication
 						MultiSlidesToHighlight.Add(slide.GridRow);
 						MainWindow.History.InsertSlide(Program.XML<MediaSlide>(slide), slide.SlideGroup.Index, slide.Index);
 					}
-					Program.WriteAppLog(1, "BEGIN ScriptView.PasteSlides");
+					Program.WriteAppLog(LogLevelNumber.Minor, "BEGIN ScriptView.PasteSlides");
 					if (NewSlides.Length > 0)
 						MainWindow.Viewer.NextSlide = slide;
 					foreach (DataGridViewRow row in MultiSlidesToHighlight)
@@ -2199,7 +2199,7 @@ namespace LiveMixApplication
 					MainWindow.History.SetUndoPoint ("Import Powerpoint");
 					if (newGroup != null && newGroup.Slides.Count > 0)
 					{
-						Program.WriteAppLog(1, "BEGIN ScriptView.importPowerPointToolStripMenuItem_Click");
+						Program.WriteAppLog(LogLevelNumber.Minor, "BEGIN ScriptView.importPowerPointToolStripMenuItem_Click");
 						MainWindow.Viewer.NextSlide = newGroup.Slides [0];
 						ScrollToFocusedItem ();
 					}
@@ -2348,7 +2348,7 @@ namespace LiveMixApplication
 					return;
                 if(group.Slides.Count > 0)
                 {
-                    Program.WriteAppLog(1, "BEGIN ScriptView.SlideGroupCombo_SelectionChangeCommitted.group.Slides");
+                    Program.WriteAppLog(LogLevelNumber.Minor, "BEGIN ScriptView.SlideGroupCombo_SelectionChangeCommitted.group.Slides");
                     MainWindow.TheMainWindow.SlideEditor.CurrentEditSlide = group.Slides[0];
                     MainWindow.Viewer.NextSlide = group.Slides[0];
                     FocusedItem = group.Slides[0];

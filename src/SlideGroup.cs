@@ -196,7 +196,7 @@ namespace LiveMixApplication
         {
             try
             {
-                Program.WriteAppLog(1, "SlideGroup.DoUpdate: " + UpdateName);
+                Program.WriteAppLog(LogLevelNumber.Minor, "SlideGroup.DoUpdate: " + UpdateName);
                 SlideGroupList.AllSlideGroups.DoUpdate(UpdateName);
 
                 if (!String.IsNullOrEmpty(AutoSaveFile))

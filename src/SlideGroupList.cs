@@ -44,7 +44,7 @@ namespace LiveMixApplication
         {
             try
             {
-                Program.WriteAppLog(1, "SlideGroupList.DoUpdate: " + UpdateName);
+                Program.WriteAppLog(LogLevelNumber.Minor, "SlideGroupList.DoUpdate: " + UpdateName);
                 if (SlideGroupListUpdated != null)
                 {
                     SlideGroupListUpdated(this, new EventArgs<string>(UpdateName));
